@@ -1,0 +1,36 @@
+namespace ValnoVia
+{
+    partial class BaseBoxTitle
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // BaseBoxTitle
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "BaseBoxTitle";
+            this.Size = new System.Drawing.Size(150, 30);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.do_Paint);
+            this.Resize += new System.EventHandler(this.do_Resize);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+namespace ValnoVia
+{
+    partial class PreSaleBox
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // PreSaleBox
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.DoubleBuffered = true;
+            this.Name = "BuyBox";
+            this.Size = new System.Drawing.Size(561, 127);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.do_Paint);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.do_MouseClick);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.do_MouseMove);
+            this.Resize += new System.EventHandler(this.do_Resize);
+            this.ResumeLayout(false);
+
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace ValnoVia
+{
+    partial class SaleOrderTitle
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // SaleOrderTitle
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "SaleTitle";
+            this.Size = new System.Drawing.Size(641, 39);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.SaleTitle_Paint);
+            this.Resize += new System.EventHandler(this.SaleTitle_Resize);
+            this.ResumeLayout(false);
+
+        }
+    }
+}

@@ -1,0 +1,50 @@
+namespace ValnoVia
+{
+    partial class SaleShowBox
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要修改
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // SaleShowBox
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.DoubleBuffered = true;
+            this.Name = "BuyBox";
+            this.Size = new System.Drawing.Size(561, 127);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.do_Paint);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.do_MouseClick);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.do_MouseMove);
+            this.Resize += new System.EventHandler(this.do_Resize);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,34 @@
+namespace ValnoVia
+{
+    partial class UnpayList
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // SupplierList
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.DoubleBuffered = true;
+            this.Name = "SupplierList";
+            this.Size = new System.Drawing.Size(726, 79);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.do_Paint);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.SupplierList_MouseClick);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SupplierList_MouseMove);
+            this.Resize += new System.EventHandler(this.do_Resize);
+            this.ResumeLayout(false);
+        }
+    }
+}

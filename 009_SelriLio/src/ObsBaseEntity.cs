@@ -1,0 +1,9 @@
+namespace SelriLio
+{
+    /// <summary>
+    /// Internal class with no members.
+    /// </summary>
+    class ObsBaseEntity
+    {
+    }
+}

@@ -150,7 +150,7 @@ namespace ValnoVia
         }
 
         private System.ComponentModel.IContainer components = null;
-        private HongBar hongBar1;
+        private TorvaniaBar hongBar1;
         private System.Windows.Forms.Panel panel1;
         private GoodsTips supplierTips1;
 
@@ -163,7 +163,7 @@ namespace ValnoVia
         {
             this.panel1 = new System.Windows.Forms.Panel();
             this.supplierTips1 = new GoodsTips();
-            this.hongBar1 = new HongBar();
+            this.hongBar1 = new TorvaniaBar();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -202,7 +202,7 @@ namespace ValnoVia
             this.hongBar1.Size = new System.Drawing.Size(6, 460);
             this.hongBar1.TabIndex = 39;
             this.hongBar1.Visible = false;
-            this.hongBar1.OnSetY += new HongBar.setContentPosition(this.hongBar1_OnSetY);
+            this.hongBar1.OnSetY += new TorvaniaBar.setContentPosition(this.hongBar1_OnSetY);
             // 
             // QSupplier
             // 

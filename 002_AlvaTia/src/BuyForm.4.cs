@@ -570,7 +570,7 @@ namespace AlvaTia
                 }
 
                
-                string url = "https://upload.example/file/upload/imgUpload";
+                string url = HongData.UploadURL;
                 string result = QTool.UploadImage(url, openFileDialog.FileName);
 
                 dynamic jsonObject = JsonConvert.DeserializeObject(result);

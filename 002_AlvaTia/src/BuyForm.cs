@@ -65,12 +65,12 @@ namespace AlvaTia
         private BuyBox buyBox1;
         private Label label34;
         private PictureBox pictureBox6;
-        private HongLine hongLine1;
+        private TorvaniaLine hongLine1;
         private QSupplier supplierTips1;
         private QGoods goodsTips1;
         private DistTips distTips1;
         private Panel panel_dist;
-        private HongBar hongBar1;
+        private TorvaniaBar hongBar1;
         private HLabel hLabel2;
         private HLabel hLabel1;
         private HLabel hLabel10;
@@ -85,7 +85,7 @@ namespace AlvaTia
         private PictureBox pictureBox7;
         private System.Drawing.Printing.PrintDocument print_re;
         private PrintPreviewDialog printPreviewDialog1;
-        private HongBar hongBar2;
+        private TorvaniaBar hongBar2;
         private Panel panel3;
         private ALabel aLabel1;
         private PictureBox pictureBox9;

@@ -41,13 +41,13 @@ namespace AlvaTia
 
         private Panel panel2;
         private Panel panel3;
-        private HongBar hongBar1;
+        private TorvaniaBar hongBar1;
         private BuyListHead inComeHead1;
         private BuyListSheet inComeSheet1;
         private PButton pButton1;
         private PButton pButton2;
         private ValnoVia.BuyListBar inComeBar1;
-        private HongLine hongLine1;
+        private TorvaniaLine hongLine1;
         private Label label3;
         private Label label2;
         private Label label1;
@@ -564,7 +564,7 @@ namespace AlvaTia
             this.panel2 = new System.Windows.Forms.Panel();
             this.inComeSheet1 = new BuyListSheet();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.hongLine1 = new ValnoVia.HongLine();
+            this.hongLine1 = new ValnoVia.TorvaniaLine();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -572,7 +572,7 @@ namespace AlvaTia
             this.pButton1 = new ValnoVia.PButton();
             this.pButton2 = new ValnoVia.PButton();
             this.inComeHead1 = new ValnoVia.BuyListHead();
-            this.hongBar1 = new ValnoVia.HongBar();
+            this.hongBar1 = new ValnoVia.TorvaniaBar();
             this.panel_top.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panel3.SuspendLayout();
@@ -762,7 +762,7 @@ namespace AlvaTia
             this.hongBar1.Size = new System.Drawing.Size(10, 406);
             this.hongBar1.TabIndex = 39;
             this.hongBar1.Visible = false;
-            this.hongBar1.OnSetY += new ValnoVia.HongBar.setContentPosition(this.hongBar1_OnSetY);
+            this.hongBar1.OnSetY += new ValnoVia.TorvaniaBar.setContentPosition(this.hongBar1_OnSetY);
             // 
             // BuyListDialog
             // 

@@ -1,5 +1,4 @@
 using ValnoVia;
-using ValnoVia.UtilFile;
 using SelriLio;
 using TorvaniaDB;
 using Newtonsoft.Json;

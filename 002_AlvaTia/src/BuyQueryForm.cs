@@ -23,7 +23,7 @@ namespace AlvaTia
         private PButton pButton1;
         private BuyList buyList1;
         private Panel panel3;
-        private HongBar hongBar2;
+        private TorvaniaBar hongBar2;
         private BuyBar buyBar1;
         private QSupplier supplierTips1;
         private PictureBox pictureBox3;

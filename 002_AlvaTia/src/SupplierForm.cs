@@ -28,7 +28,7 @@ namespace AlvaTia
         private int count = 0;
         private Label label14;
         private STextBox sTextBox_keyword;
-        private HongBar hongBar2;
+        private TorvaniaBar hongBar2;
         private QSupplier qSupplier1;
         private string querystring = "";
         private IContainer components;
@@ -566,7 +566,7 @@ namespace AlvaTia
         {
             panel1 = new Panel();
             qSupplier1 = new QSupplier();
-            hongBar2 = new HongBar();
+            hongBar2 = new TorvaniaBar();
             label14 = new Label();
             sTextBox_keyword = new STextBox();
             pPanel1 = new PPanel();
@@ -601,7 +601,7 @@ namespace AlvaTia
             hongBar2.Size = new Size(10, 395);
             hongBar2.TabIndex = 27;
             hongBar2.Visible = false;
-            hongBar2.OnSetY += new HongBar.setContentPosition(hongBar2_OnSetY);
+            hongBar2.OnSetY += new TorvaniaBar.setContentPosition(hongBar2_OnSetY);
             label14.AutoSize = true;
             label14.Font = new Font("微软雅黑", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 134);
             label14.ForeColor = Color.FromArgb(96, 98, 102);

@@ -55,7 +55,7 @@ namespace ZenleDor
 
 		private PButton pButton1;
 
-		private HongBar hongBar1;
+		private TorvaniaBar hongBar1;
 
 		private STextBox sTextBox_keyword;
 
@@ -485,7 +485,7 @@ namespace ZenleDor
 			this.sTextBox_code = new STextBox();
 			this.pButton2 = new PButton();
 			this.panel1 = new Panel();
-			this.hongBar1 = new HongBar();
+			this.hongBar1 = new TorvaniaBar();
 			this.pButton1 = new PButton();
 			this.pPanel1 = new PPanel();
 			this.feeList1 = new FeeList();
@@ -606,7 +606,7 @@ namespace ZenleDor
 			this.hongBar1.Size = new System.Drawing.Size(10, 396);
 			this.hongBar1.TabIndex = 39;
 			this.hongBar1.Visible = false;
-			this.hongBar1.OnSetY += new HongBar.setContentPosition(this.hongBar1_OnSetY);
+			this.hongBar1.OnSetY += new TorvaniaBar.setContentPosition(this.hongBar1_OnSetY);
 			this.pButton1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.pButton1.Back = System.Drawing.Color.FromArgb(24, 144, 255);
 			this.pButton1.Cursor = Cursors.Hand;

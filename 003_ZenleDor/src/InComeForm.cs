@@ -8,7 +8,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using HongDB;
-using DralaTro;
 
 namespace ZenleDor
 {
@@ -54,7 +53,7 @@ namespace ZenleDor
 
 		private ValnoVia.InComeList inComeList1;
 
-		private ValnoVia.HongBar hongBar1;
+		private ValnoVia.TorvaniaBar hongBar1;
 
 		public InComeForm()
 		{
@@ -444,7 +443,7 @@ namespace ZenleDor
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(InComeForm));
 			this.panel3 = new Panel();
-			this.hongBar1 = new ValnoVia.HongBar();
+			this.hongBar1 = new ValnoVia.TorvaniaBar();
 			this.inComeTitle1 = new ValnoVia.InComeTitle();
 			this.panel2 = new Panel();
 			this.inComeList1 = new ValnoVia.InComeList();
@@ -482,7 +481,7 @@ namespace ZenleDor
 			this.hongBar1.Size = new Size(10, 413);
 			this.hongBar1.TabIndex = 39;
 			this.hongBar1.Visible = false;
-			this.hongBar1.OnSetY += new ValnoVia.HongBar.setContentPosition(this.hongBar1_OnSetY);
+			this.hongBar1.OnSetY += new ValnoVia.TorvaniaBar.setContentPosition(this.hongBar1_OnSetY);
 			this.inComeTitle1.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
 			this.inComeTitle1.BackColor = Color.FromArgb(237, 245, 245);
 			this.inComeTitle1.Location = new Point(17, 18);

@@ -15,7 +15,7 @@ namespace ZenleDor
     public class IncomeDialog : Form
     {
         private System.ComponentModel.IContainer components = null;
-        private HongBar hongBar1;
+        private TorvaniaBar hongBar1;
         private Point m_mousePos;
         private bool m_isMouseDown = false;
         private SaveFileDialog saveFileDialog1;
@@ -366,7 +366,7 @@ namespace ZenleDor
             this.pButton1 = new PButton();
             this.pButton2 = new PButton();
             this.inComeHead1 = new InComeHead();
-            this.hongBar1 = new HongBar();
+            this.hongBar1 = new TorvaniaBar();
             this.panel_top.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panel3.SuspendLayout();
@@ -466,7 +466,7 @@ namespace ZenleDor
             this.hongBar1.Size = new Size(10, 0x196);
             this.hongBar1.TabIndex = 0x27;
             this.hongBar1.Visible = false;
-            this.hongBar1.OnSetY += new HongBar.setContentPosition(this.hongBar1_OnSetY);
+            this.hongBar1.OnSetY += new TorvaniaBar.setContentPosition(this.hongBar1_OnSetY);
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x3cf, 0x29d);

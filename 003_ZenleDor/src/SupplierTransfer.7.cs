@@ -58,7 +58,7 @@ namespace ZenleDor
             DialogResult result = dialogGoods.ShowDialog();
             if (result == DialogResult.OK)
             {
-                string url = "https://files.example/file/upload/imgUpload";
+                string url = HongData.UploadURL;
                 var postResult = "";
                 try
                 {

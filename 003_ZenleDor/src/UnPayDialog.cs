@@ -56,7 +56,7 @@ namespace ZenleDor
 
 		private Panel panel1;
 
-		private HongBar hongBar2;
+		private TorvaniaBar hongBar2;
 
 		private PButton pButton_sale;
 
@@ -515,7 +515,7 @@ namespace ZenleDor
 			this.unpaySheet1 = new ValnoVia.UnpaySheet();
 			this.pButton1 = new ValnoVia.PButton();
 			this.pButton_sale = new ValnoVia.PButton();
-			this.hongBar2 = new ValnoVia.HongBar();
+			this.hongBar2 = new ValnoVia.TorvaniaBar();
 			this.unPayHead1 = new ValnoVia.UnPayHead();
 			this.panel_top.SuspendLayout();
 			this.panel1.SuspendLayout();
@@ -612,7 +612,7 @@ namespace ZenleDor
 			this.hongBar2.Size = new System.Drawing.Size(10, 507);
 			this.hongBar2.TabIndex = 47;
 			this.hongBar2.Visible = false;
-			this.hongBar2.OnSetY += new ValnoVia.HongBar.setContentPosition(this.hongBar2_OnSetY);
+			this.hongBar2.OnSetY += new ValnoVia.TorvaniaBar.setContentPosition(this.hongBar2_OnSetY);
 			this.unPayHead1.Location = new System.Drawing.Point(37, 145);
 			this.unPayHead1.Name = "unPayHead1";
 			this.unPayHead1.Size = new System.Drawing.Size(901, 35);

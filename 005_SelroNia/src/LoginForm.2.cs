@@ -11,8 +11,6 @@ using Newtonsoft.Json.Linq;
 using BasicForm;
 
 
-using SelroNia.Common;
-using SelroNia.PA_UI;
 using AlvaTia;
 using ZenleDor;
 using SelbeBex;
@@ -20,10 +18,8 @@ using MileDor;
 
 using System.Data.Odbc;
 using System.Data.OleDb;
-using HSFrame;
 using System.Net.Sockets;
 using TorvaniaDB;
-using TorvaniaDB.HSModel;
 
 namespace SelroNia
 {

@@ -1,19 +1,11 @@
 using System;
 using System.Windows.Forms;
-using HongUI;
-using HSHelper;
 using HongDB;
-using HongEventArgs;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using SelriLio;
-using SelriLio.HSPrintEntity;
-using RawPrint;
 using System.Drawing.Imaging;
-using HSForm;
-using HongUtil;
 using Newtonsoft.Json.Linq;
-using AutoUpdatorHelper;
 
 namespace SelroNia
 {

@@ -1,6 +1,3 @@
-using Drawing;
-using HSBasicForm;
-using HSBasicForm.Auxi;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;

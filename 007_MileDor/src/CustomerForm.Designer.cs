@@ -30,7 +30,7 @@ namespace MileDor
             this.pButton2 = new ValnoVia.PButton();
             this.panel1 = new System.Windows.Forms.Panel();
             this.qCustomers1 = new ValnoVia.QCustomers();
-            this.hongBar2 = new ValnoVia.HongBar();
+            this.hongBar2 = new ValnoVia.TorvaniaBar();
             this.pButton3 = new ValnoVia.PButton();
             this.customerTitle1 = new ValnoVia.CustomerTitle();
             this.label14 = new System.Windows.Forms.Label();
@@ -233,7 +233,7 @@ namespace MileDor
             this.hongBar2.Size = new System.Drawing.Size(10, 377);
             this.hongBar2.TabIndex = 26;
             this.hongBar2.Visible = false;
-            this.hongBar2.OnSetY += new ValnoVia.HongBar.setContentPosition(this.hongBar2_OnSetY);
+            this.hongBar2.OnSetY += new ValnoVia.TorvaniaBar.setContentPosition(this.hongBar2_OnSetY);
             // 
             // pButton3
             // 
@@ -354,7 +354,7 @@ namespace MileDor
         private System.Windows.Forms.Label label14;
         private ValnoVia.STextBox sTextBox_keyword;
         private ValnoVia.PButton pButton3;
-        private ValnoVia.HongBar hongBar2;
+        private ValnoVia.TorvaniaBar hongBar2;
         private ValnoVia.QCustomers qCustomers1;
     }
 }

@@ -11,8 +11,6 @@ using System.Drawing.Printing;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Collections;
-using SelriLio.Util;
-using TorvaniaDB.DBAccess;
 
 namespace MileDor
 {

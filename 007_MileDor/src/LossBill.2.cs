@@ -1,6 +1,4 @@
 using HongDB;
-using MileDor.AddInfo;
-using MileDor.Utils;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;

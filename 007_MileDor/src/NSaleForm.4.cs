@@ -1,8 +1,5 @@
 using TorvaniaDB;
-using MileDor.PrintF;
-using MileDor.PrintF.VipPrintF;
 using ValnoVia;
-using ValnoVia.uc;
 using SelriLio;
 using Newtonsoft.Json;
 using System.Collections;

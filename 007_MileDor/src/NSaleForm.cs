@@ -86,12 +86,12 @@ namespace MileDor
         private ValnoVia.QGoodsLog goodsLogTips1;
         private System.Windows.Forms.Panel panel_dist;
         private ValnoVia.DistTips distTips1;
-        private ValnoVia.HongBar hongBar1;
-        private ValnoVia.HongBar hongBar2;
+        private ValnoVia.TorvaniaBar hongBar1;
+        private ValnoVia.TorvaniaBar hongBar2;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Panel panel2;
-        private ValnoVia.HongLine hongLine2;
-        private ValnoVia.HongLine hongLine1;
+        private ValnoVia.TorvaniaLine hongLine2;
+        private ValnoVia.TorvaniaLine hongLine1;
         private ValnoVia.STextBox sTextBox_supplier;
         private ValnoVia.STextBox sTextBox_alipay;
         private ValnoVia.STextBox sTextBox_wxpay;
@@ -148,7 +148,7 @@ namespace MileDor
         private ValnoVia.HLabel hLabel2;
         private ValnoVia.DTextBox dTextBox2;
         private System.Drawing.Printing.PrintDocument print_order;
-        private ValnoVia.HongBar hongBar3;
+        private ValnoVia.TorvaniaBar hongBar3;
         private ValnoVia.QSupplier qSupplier1;
         private ValnoVia.ScoComBox pcoComBox_status;
     }

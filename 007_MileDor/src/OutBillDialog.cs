@@ -28,7 +28,7 @@ namespace MileDor
         private ALabel aLabel1;
         private Label label2;
         private OutBillBox outBillBox1;
-        private HongLine hongLine1;
+        private TorvaniaLine hongLine1;
         private Label label33;
         private Label label30;
         private Label label28;
@@ -427,7 +427,7 @@ namespace MileDor
             this.aLabel1 = new ALabel();
             this.label2 = new Label();
             this.outBillBox1 = new OutBillBox();
-            this.hongLine1 = new HongLine();
+            this.hongLine1 = new TorvaniaLine();
             this.label33 = new Label();
             this.label30 = new Label();
             this.label28 = new Label();

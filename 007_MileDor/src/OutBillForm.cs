@@ -20,7 +20,7 @@ namespace MileDor
 	{
 		private Panel panel_bill;
 
-		private HongLine hongLine1;
+		private TorvaniaLine hongLine1;
 
 		private Label label33;
 
@@ -815,7 +815,7 @@ namespace MileDor
 			aLabel1 = new ALabel();
 			label2 = new Label();
 			outBillBox1 = new OutBillBox();
-			hongLine1 = new HongLine();
+			hongLine1 = new TorvaniaLine();
 			label33 = new Label();
 			label30 = new Label();
 			label28 = new Label();

@@ -41,7 +41,7 @@ namespace MileDor
 		private Label label1;
 		private Panel panel_bill;
 		private ALabel aLabel1;
-		private HongLine hongLine1;
+		private TorvaniaLine hongLine1;
 		private Label label33;
 		private Label label30;
 		private Label label28;
@@ -70,8 +70,8 @@ namespace MileDor
 		private QGoods goodsTips1;
 		private Panel panel_dist;
 		private DistTips distTips1;
-		private HongBar hongBar1;
-		private HongBar hongBar2;
+		private TorvaniaBar hongBar1;
+		private TorvaniaBar hongBar2;
 		private Panel panel3;
 
 		public PanBill()

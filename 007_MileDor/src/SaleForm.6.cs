@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using HongDB;
-using HSExtends;
 using System.Drawing;
 using Newtonsoft.Json.Linq;
 using ValnoVia;

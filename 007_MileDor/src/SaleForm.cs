@@ -24,12 +24,12 @@ namespace MileDor
         private GoodsLogTips goodsLogTips1;
         private Panel panel_dist;
         private DistTips distTips1;
-        private HongBar hongBar1;
-        private HongBar hongBar2;
+        private TorvaniaBar hongBar1;
+        private TorvaniaBar hongBar2;
         private Panel panel3;
         private Panel panel2;
-        private HongLine hongLine2;
-        private HongLine hongLine1;
+        private TorvaniaLine hongLine2;
+        private TorvaniaLine hongLine1;
         private STextBox sTextBox_supplier;
         private STextBox sTextBox_alipay;
         private STextBox sTextBox_wxpay;
@@ -87,7 +87,7 @@ namespace MileDor
         private HLabel hLabel2;
         private DTextBox dTextBox2;
         private PrintDocument print_order;
-        private HongBar hongBar3;
+        private TorvaniaBar hongBar3;
 
         private int checking = 0;
         /// <summary>

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelriLio;
 using TorvaniaDB;
-using TorvaniaDB.Print;
 using System.Drawing.Printing;
-using TorvaniaDB.DB;
 
 namespace MileDor
 {

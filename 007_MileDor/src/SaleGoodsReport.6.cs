@@ -1,6 +1,4 @@
 using TorvaniaDB;
-using MileDor.Report;
-using MileDor.util;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;

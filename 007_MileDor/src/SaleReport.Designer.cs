@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SelriLio;
 using System.Collections;
-using ValnoVia.PComboBox;
 /// <summary>
 /// 查询订单
 /// </summary>

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Newtonsoft.Json;
-using SelriLio;
+using System.Threading;
+using System.Windows.Forms;
+using SelroNia;
+using ValnoVia;
 using TorvaniaDB;
 using Xunit;
 
@@ -27,19 +29,25 @@ namespace ShopClient.Tests
             Login();
         }
 
+        /// <summary>Logs in with the seeded account through LoginForm's own button.</summary>
         public void Login()
         {
-            dynamic reply = JsonConvert.DeserializeObject(QTool.PostForm(TorvaniaData.RootURL + "/api/userAccount/accountLogin", new List<FormItemModel>
+            Assert.Equal("", LoginWith("13800000000", "123456"));
+            Assert.Equal(1, TorvaniaData.isLogin);
+        }
+
+        /// <summary>Fills LoginForm, presses its login button, waits for the login thread; returns the tip it shows.</summary>
+        public static string LoginWith(string account, string password)
+        {
+            using (var form = new LoginForm())
             {
-                new FormItemModel { Key = "userAccount", Value = "13800000000" },
-                new FormItemModel { Key = "password", Value = QTool.GenerateMD5("123456") },
-                new FormItemModel { Key = "loginType", Value = "1" },
-            }));
-            TorvaniaData.LoginID = reply.data.userId.ToString();
-            TorvaniaData.SessionId = reply.data.sessionId;
-            TorvaniaData.ShopId = reply.data.shopList[0].shopId;
-            TorvaniaData.CompanyId = reply.data.shopList[0].coId.ToString();
-            TorvaniaData.LoginMode = 1;
+                Ui.Field<RTextBox>(form, "rTextBox_account").HTxt = account;
+                Ui.Field<RTextBox>(form, "rTextBox_pass").HTxt = password;
+                Ui.Call(form, "pButton_login_Click", form, EventArgs.Empty);
+                for (int i = 0; i < 200 && TorvaniaData.doLogin == 1; i++)
+                    Thread.Sleep(50);
+                return Ui.Field<Label>(form, "label1").Text;
+            }
         }
 
         public void Dispose()

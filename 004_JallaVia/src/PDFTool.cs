@@ -15,6 +15,8 @@ namespace JallaVia
     /// </summary>
     public class PDFTool
     {
+        /// <summary>字体文件（appSetting PdfFont）</summary>
+        public static string PdfFont = System.Configuration.ConfigurationManager.AppSettings["PdfFont"] ?? "/usr/share/fonts/truetype/wqy/wqy-microhei.ttc,0";
         //进货单
         public void printToPDF(string filename, BuyOrderInfo _order, List<BuyOrderItemInfo> _itemlist)
         {
@@ -26,11 +28,11 @@ namespace JallaVia
             int showSum = 12;//每页只输出十二行
             int count = _itemlist.Count;
             // Number of pages = ceil(count / 12). For example, 25 items give 3 pages. An empty
-            // list gives 0 pages, so the page loop body never runs.
-            int pages = (int)Math.Ceiling((float)count / showSum);
+            // list still gets one page: the header and the totals row.
+            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
             int is_showPage = 1;
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
-            BaseFont bf2 = BaseFont.CreateFont(@"c:\windows\fonts\SIMHEI.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
+            BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bf2, 14, iTextSharp.text.Font.NORMAL);
             
             string bsPdfFile = filename;
@@ -54,10 +56,10 @@ namespace JallaVia
                 // local file under webimage in the application folder. With no '/', LastIndexOf
                 // returns -1, so the whole string is used as the file name.
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
-                var path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + tmpfilename;
+                var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
-                photo.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
+                photo?.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontallwd = xw - fontwd;
@@ -67,20 +69,20 @@ namespace JallaVia
                 float startX = (xw - fontwd-45) / 2;
                 // The logo is placed with an absolute bottom-left corner, so the document margins
                 // given to Document do not move it.
-                photo.SetAbsolutePosition(startX, yw - 50);
-                doc.Add(photo);
+                photo?.SetAbsolutePosition(startX, yw - 50);
+                if (photo != null) doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData._SHOPBILL_.coName, startX+45, 20, 16);
                 //二维码
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
-                var qrpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfilename;
-                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
-                qrphoto.ScaleToFit(55, 55);
+                var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
+                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
+                qrphoto?.ScaleToFit(55, 55);
                 // The QR code sits in the bottom-left corner, 13 points from the left edge and 12
                 // up. The caption lines and the address block to its right use top-down y values
                 // near yw, which places them beside it at the page bottom.
-                qrphoto.SetAbsolutePosition(a+5, 12);
-                doc.Add(qrphoto);
+                qrphoto?.SetAbsolutePosition(a+5, 12);
+                if (qrphoto != null) doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 // Addresses longer than 14 characters are split after the 14th character. The rest
@@ -257,7 +259,7 @@ namespace JallaVia
         /// </summary>
         private void writetxt(PdfContentByte cb,string txt,float x,float y,int fontsize)
         {
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
             ColumnText ct = new ColumnText(cb);
             Phrase phrase = new Phrase(0, txt, new iTextSharp.text.Font(bf1, fontsize, iTextSharp.text.Font.BOLD));
             // Converts the top-down y to PDF space: y = 45 becomes 596 - 45 = 551 as the column's
@@ -287,10 +289,10 @@ namespace JallaVia
             // The sale slip shows 10 item rows per page, each iw = 22 points tall.
             int showSum = 10;//每页只输出十行
             int count = _itemlist.Count;
-            int pages = (int)Math.Ceiling((float)count / showSum);
+            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
             int is_showPage = 1;
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
-            BaseFont bf2 = BaseFont.CreateFont(@"c:\windows\fonts\SIMHEI.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
+            BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bf2, 14, iTextSharp.text.Font.NORMAL);
 
             string bsPdfFile = filename;
@@ -313,25 +315,25 @@ namespace JallaVia
                 //把标题换为图片
                 var logostr = TorvaniaDB.TorvaniaData._SHOPBILL_.coLogo;
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
-                var path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + tmpfilename;
+                var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
-                photo.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
+                photo?.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontallwd = xw - fontwd;
                 float startX = (xw - fontwd - 45) / 2;
-                photo.SetAbsolutePosition(startX, yw - 50 - titleSplementHeight);
-                doc.Add(photo);
+                photo?.SetAbsolutePosition(startX, yw - 50 - titleSplementHeight);
+                if (photo != null) doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData._SHOPBILL_.coName, startX + 45, 20 + titleSplementHeight, 16);
                 //二维码
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
-                var qrpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfilename;
-                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
-                qrphoto.ScaleToFit(55, 55);
-                qrphoto.SetAbsolutePosition(a + 5, 12);
-                doc.Add(qrphoto);
+                var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
+                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
+                qrphoto?.ScaleToFit(55, 55);
+                qrphoto?.SetAbsolutePosition(a + 5, 12);
+                if (qrphoto != null) doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 string shopadd11 = "销售地址：" + TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress;
@@ -529,10 +531,10 @@ namespace JallaVia
             int tableupy = 25;//距离起始y位置
             int showSum = 10;//每页只输出十行
             int count = _itemlist.Count;
-            int pages = (int)Math.Ceiling((float)count / showSum);
+            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
             int is_showPage = 1;
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
-            BaseFont bf2 = BaseFont.CreateFont(@"c:\windows\fonts\SIMHEI.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
+            BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bf2, 14, iTextSharp.text.Font.NORMAL);
 
             string bsPdfFile = filename;
@@ -550,16 +552,16 @@ namespace JallaVia
                 //把标题换为图片
                 var logostr = TorvaniaDB.TorvaniaData._SHOPBILL_.coLogo;
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
-                var path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + tmpfilename;
+                var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
-                photo.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
+                photo?.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontallwd = xw - fontwd;
                 float startX = (xw - fontwd - 45) / 2;
-                photo.SetAbsolutePosition(startX, yw - 25 - tableupy);
-                doc.Add(photo);
+                photo?.SetAbsolutePosition(startX, yw - 25 - tableupy);
+                if (photo != null) doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, tableupy, 16);
 
                 //备注
@@ -570,11 +572,11 @@ namespace JallaVia
                 //二维码
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
-                var qrpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfilename;
-                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
-                qrphoto.ScaleToFit(55, 55);
-                qrphoto.SetAbsolutePosition(a + 5, 12);
-                doc.Add(qrphoto);
+                var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
+                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
+                qrphoto?.ScaleToFit(55, 55);
+                qrphoto?.SetAbsolutePosition(a + 5, 12);
+                if (qrphoto != null) doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -726,10 +728,10 @@ namespace JallaVia
             int tableupy = 25;//距离起始y位置
             int showSum = 10;//每页只输出十行
             int count = _itemlist.Count;
-            int pages = (int)Math.Ceiling((float)count / showSum);
+            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
             int is_showPage = 1;
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
-            BaseFont bf2 = BaseFont.CreateFont(@"c:\windows\fonts\SIMHEI.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
+            BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bf2, 14, iTextSharp.text.Font.NORMAL);
 
             string bsPdfFile = filename;
@@ -747,26 +749,26 @@ namespace JallaVia
                 //把标题换为图片
                 var logostr = TorvaniaDB.TorvaniaData._SHOPBILL_.coLogo;
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
-                var path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + tmpfilename;
+                var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
-                photo.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
+                photo?.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontallwd = xw - fontwd;
                 float startX = (xw - fontwd - 45) / 2;
-                photo.SetAbsolutePosition(startX, yw - 25 - tableupy);
-                doc.Add(photo);
+                photo?.SetAbsolutePosition(startX, yw - 25 - tableupy);
+                if (photo != null) doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, tableupy, 16);
 
                 //二维码
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
-                var qrpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfilename;
-                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
-                qrphoto.ScaleToFit(55, 55);
-                qrphoto.SetAbsolutePosition(a + 5, 12);
-                doc.Add(qrphoto);
+                var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
+                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
+                qrphoto?.ScaleToFit(55, 55);
+                qrphoto?.SetAbsolutePosition(a + 5, 12);
+                if (qrphoto != null) doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -898,7 +900,7 @@ namespace JallaVia
         /// </summary>
         private void drawUnderLine(PdfContentByte cb,string _title,string _value,float x,float y,int fontsizetitle,int fontsizevalue){
              writetxt(cb,_title,x,y,fontsizetitle);
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
             int titlewd = (int)bf1.GetWidthPoint(_title, fontsizetitle);
             int valuewd = (int)bf1.GetWidthPoint(_value, fontsizevalue);
             writetxt(cb, _value, x + titlewd + 2, y, fontsizevalue);
@@ -922,8 +924,8 @@ namespace JallaVia
             float xw = 420;
             float yw = 596;
             int a = 8;//起始位置1
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
-            BaseFont bf2 = BaseFont.CreateFont(@"c:\windows\fonts\SIMHEI.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
+            BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bf2, 14, iTextSharp.text.Font.NORMAL);
 
             string bsPdfFile = filename;
@@ -938,16 +940,16 @@ namespace JallaVia
             //把标题换为图片
             var logostr = TorvaniaDB.TorvaniaData._SHOPBILL_.coLogo;
             string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
-            var path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + tmpfilename;
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
             //打印logo
-            iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
-            photo.ScaleToFit(40, 40);
+            iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
+            photo?.ScaleToFit(40, 40);
             float fontwd22 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontwd2 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontallwd = xw - fontwd2;
             float startX = (xw - fontwd2 - 45) / 2;
-            photo.SetAbsolutePosition(startX, yw - 50);
-            doc.Add(photo);
+            photo?.SetAbsolutePosition(startX, yw - 50);
+            if (photo != null) doc.Add(photo);
             writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, 20, 16);
             float fontwd1 = bf1.GetWidthPoint("补打借款单", 12);
             float startX2 = (xw - fontwd1) / 2;
@@ -1068,11 +1070,11 @@ namespace JallaVia
             //打印二维码
             var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
             string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
-            var qrpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfilename;
-            iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
-            qrphoto.ScaleToFit(55, 55);
-            qrphoto.SetAbsolutePosition(a + 5, 12);
-            doc.Add(qrphoto);
+            var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
+            iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
+            qrphoto?.ScaleToFit(55, 55);
+            qrphoto?.SetAbsolutePosition(a + 5, 12);
+            if (qrphoto != null) doc.Add(qrphoto);
             writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
             writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
             if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -1103,8 +1105,8 @@ namespace JallaVia
             float xw = 420;
             float yw = 596;
             int a = 8;//起始位置1
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
-            BaseFont bf2 = BaseFont.CreateFont(@"c:\windows\fonts\SIMHEI.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
+            BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bf2, 14, iTextSharp.text.Font.NORMAL);
 
             string bsPdfFile = filename;
@@ -1119,16 +1121,16 @@ namespace JallaVia
             //把标题换为图片
             var logostr = TorvaniaDB.TorvaniaData._SHOPBILL_.coLogo;
             string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
-            var path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + tmpfilename;
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
             //打印logo
-            iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
-            photo.ScaleToFit(40, 40);
+            iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
+            photo?.ScaleToFit(40, 40);
             float fontwd22 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontwd2 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontallwd = xw - fontwd2;
             float startX = (xw - fontwd2 - 45) / 2;
-            photo.SetAbsolutePosition(startX, yw - 50);
-            doc.Add(photo);
+            photo?.SetAbsolutePosition(startX, yw - 50);
+            if (photo != null) doc.Add(photo);
             writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, 20, 16);
             float fontwd1 = bf1.GetWidthPoint("补打还款单", 12);
             float startX2 = (xw - fontwd1) / 2;
@@ -1222,11 +1224,11 @@ namespace JallaVia
             //打印二维码
             var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
             string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
-            var qrpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfilename;
-            iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
-            qrphoto.ScaleToFit(55, 55);
-            qrphoto.SetAbsolutePosition(a + 5, 12);
-            doc.Add(qrphoto);
+            var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
+            iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
+            qrphoto?.ScaleToFit(55, 55);
+            qrphoto?.SetAbsolutePosition(a + 5, 12);
+            if (qrphoto != null) doc.Add(qrphoto);
             writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
             writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
             if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -1256,8 +1258,8 @@ namespace JallaVia
             float xw = 420;
             float yw = 596;
             int a = 8;//起始位置1
-            BaseFont bf1 = BaseFont.CreateFont("C:\\windows\\fonts\\msyh.ttc,1", BaseFont.IDENTITY_H, true);
-            BaseFont bf2 = BaseFont.CreateFont(@"c:\windows\fonts\SIMHEI.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
+            BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bf2, 14, iTextSharp.text.Font.NORMAL);
 
             string bsPdfFile = filename;
@@ -1272,16 +1274,16 @@ namespace JallaVia
             //把标题换为图片
             var logostr = TorvaniaDB.TorvaniaData._SHOPBILL_.coLogo;
             string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
-            var path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + tmpfilename;
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
             //打印logo
-            iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
-            photo.ScaleToFit(40, 40);
+            iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
+            photo?.ScaleToFit(40, 40);
             float fontwd22 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontwd2 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontallwd = xw - fontwd2;
             float startX = (xw - fontwd2 - 45) / 2;
-            photo.SetAbsolutePosition(startX, yw - 50);
-            doc.Add(photo);
+            photo?.SetAbsolutePosition(startX, yw - 50);
+            if (photo != null) doc.Add(photo);
             writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, 20, 16);
             string titlestr = "补打收入单";
             float fontwd1 = bf1.GetWidthPoint(titlestr, 12);
@@ -1383,11 +1385,11 @@ namespace JallaVia
             //打印二维码
             var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
             string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
-            var qrpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfilename;
-            iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
-            qrphoto.ScaleToFit(55, 55);
-            qrphoto.SetAbsolutePosition(a + 5, 12);
-            doc.Add(qrphoto);
+            var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
+            iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
+            qrphoto?.ScaleToFit(55, 55);
+            qrphoto?.SetAbsolutePosition(a + 5, 12);
+            if (qrphoto != null) doc.Add(qrphoto);
             writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
             writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
             if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)

@@ -71,6 +71,7 @@ namespace SelroNia
                         TorvaniaData.ShopName = J_data.data.shopList[0].shopName;
                         TorvaniaData.CompanyName = J_data.data.shopList[0].coName;
                         TorvaniaData.CompanyId = J_data.data.shopList[0].coId.ToString();
+                        Formmain.loadShopDocs(J_data.data.shopList[0]);
                     }
                     else
                     {

@@ -80,6 +80,7 @@ namespace SelroNia
                         HongData.ShopName = jsonObj.data.shopList[0].shopName;
                         HongData.CompanyName = jsonObj.data.shopList[0].coName;
                         HongData.CompanyId = jsonObj.data.shopList[0].coId;
+                        Formmain.loadShopDocs(jsonObj.data.shopList[0]);
                     }
                 }
                 else

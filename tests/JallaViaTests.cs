@@ -77,15 +77,9 @@ namespace ShopClient.Tests
 
         static string Text(string pdf)
         {
-            var run = new ProcessStartInfo("pdftotext", "-enc UTF-8 \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
-            using (var p = Process.Start(run))
-            {
-                string text = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-                File.Delete(pdf);
-                return text;
-            }
+            string text = Pdf.Text(pdf);
+            File.Delete(pdf);
+            return text;
         }
 
         [Fact]

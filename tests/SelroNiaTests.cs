@@ -45,17 +45,14 @@ namespace ShopClient.Tests
         [Fact]
         public void CommandsOpenTheNamedPage()
         {
-            using (var main = new Formmain())
-            {
-                main.startmainform();
-                TorvaniaData.BDActionCommands.Command(new HongCommand { Code = 201, Msg = "打开", Title = "", Name = "档口资料" });
-                Assert.IsType<Setting>(main.CurrentPage);
+            shop.Main.startmainform();
+            TorvaniaData.BDActionCommands.Command(new HongCommand { Code = 201, Msg = "打开", Title = "", Name = "档口资料" });
+            Assert.IsType<Setting>(shop.Main.CurrentPage);
 
-                ShopFixture.Shown.Clear();
-                TorvaniaData.BDActionCommands.Command(new TorvaniaCommand { Code = (int)CommandOption.open, Name = "单据设置" });
-                Assert.IsType<Setting>(main.CurrentPage);
-                Assert.Contains("单据设置", ShopFixture.Shown.Single());
-            }
+            ShopFixture.Shown.Clear();
+            TorvaniaData.BDActionCommands.Command(new TorvaniaCommand { Code = (int)CommandOption.open, Name = "单据设置" });
+            Assert.IsType<Setting>(shop.Main.CurrentPage);
+            Assert.Contains("单据设置", ShopFixture.Shown.Single());
         }
     }
 }

@@ -18,6 +18,8 @@ namespace ShopClient.Tests
     {
         public readonly ShopServer.Server Server;
         public static readonly List<string> Shown = new List<string>();
+        /// <summary>The main window, not shown: pages open in it as they do from its menu.</summary>
+        public readonly Formmain Main = new Formmain();
 
         public ShopFixture()
         {
@@ -50,8 +52,15 @@ namespace ShopClient.Tests
             }
         }
 
+        /// <summary>Opens the page of that name as the menu does.</summary>
+        public Form Open(string name)
+        {
+            return Main.openPage(name);
+        }
+
         public void Dispose()
         {
+            Main.Dispose();
             Server.Stop();
         }
     }

@@ -108,6 +108,8 @@ namespace ShopServer
             AddAccount();
             AddUpload();
             AddMaster();
+            AddConsign();
+            AddShift();
         }
 
         /// <summary>Registers a handler for an exact path, or for every path below it when the path

@@ -57,10 +57,9 @@ namespace AlvaTia
                 list2.Add(formItemModel3);
                 FormItemModel formItemModel4 = new FormItemModel();
                 formItemModel4.Key = "imgList";
-                formItemModel4.Value = "";
+                formItemModel4.Value = this.imagestr;
                 list2.Add(formItemModel4);
-                // The call waits up to 20000 ms on the UI thread. imgList is sent empty, so photos
-                // collected in imagestr are not part of this request.
+                // The call waits up to 20000 ms on the UI thread.
                 string text = QTool.PostForm(TorvaniaData.RootURL + "/api/shop/saveConsign", list2, hashtable, "POST", null, null, null, 20000);
                 // The reply is read dynamically, so a body without code, data or consignSn throws
                 // here instead of reaching the failure message.
@@ -123,7 +122,7 @@ namespace AlvaTia
             PaperSize result = null;
             Name = Name.ToUpper();
             PrinterSettings printerSettings = new PrinterSettings();
-            PaperSizeCollection paperSizes = printerSettings.PaperSizes;
+            PrinterSettings.PaperSizeCollection paperSizes = printerSettings.PaperSizes;
             foreach (PaperSize paperSize in paperSizes)
             {
                 if (paperSize.Kind.ToString().ToUpper() == Name)
@@ -299,13 +298,13 @@ namespace AlvaTia
             // the list is snapped back to the top so no hidden offset remains.
             if (this.buyBox1.Height > this.panel3.Height)
             {
-                this.torvaniaBar2.setData(this.panel3.Height, this.buyBox1.Height);
-                this.torvaniaBar2.Height = this.panel3.Height;
-                this.torvaniaBar2.Show();
+                this.hongBar2.setData(this.panel3.Height, this.buyBox1.Height);
+                this.hongBar2.Height = this.panel3.Height;
+                this.hongBar2.Show();
                 return;
             }
             this.buyBox1.Location = new Point(0, 0);
-            this.torvaniaBar2.Hide();
+            this.hongBar2.Hide();
         }
 
         private void torvaniaBar2_OnSetY(int y)
@@ -315,7 +314,7 @@ namespace AlvaTia
             // units.
             if (this.buyBox1.Parent.Height - this.buyBox1.Location.Y > this.buyBox1.Height - 50)
             {
-                this.torvaniaBar2.setData(this.panel3.Height, this.buyBox1.Height);
+                this.hongBar2.setData(this.panel3.Height, this.buyBox1.Height);
             }
         }
 

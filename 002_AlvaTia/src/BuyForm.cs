@@ -210,7 +210,7 @@ namespace AlvaTia
             // Keeps only the part after the last '/'. With no '/', LastIndexOf gives -1 and the
             // whole string is used.
             string _logoname = HongData._SHOPBILL_.coLogo.Substring(HongData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-            string _lurl = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + _logoname;
+            string _lurl = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", _logoname);
             if (System.IO.File.Exists(_lurl))
             {
                 pictureBox4.Image = Image.FromFile(_lurl);
@@ -220,7 +220,7 @@ namespace AlvaTia
 
             }
             string _qrname = HongData._SHOPBILL_.qrUrl.Substring(HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-            string _qrurl = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + _qrname;
+            string _qrurl = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", _qrname);
             if (System.IO.File.Exists(_qrurl))
             {
                 pictureBox5.Image = Image.FromFile(_qrurl);
@@ -312,6 +312,7 @@ namespace AlvaTia
         private void GoodsClear()
         {
             list_id = -1;
+            goods_id = 0;
             sTextBox_goodscode.HTxt = "";
             sTextBox_goodsname.HTxt = "";
             sTextBox_money.HTxt = "";
@@ -456,7 +457,7 @@ namespace AlvaTia
            
             showSupplier(list);
             supplierTips1.Show();
-            label_supplier.Text = "txt";
+            label_supplier.Text = txt;
             
         }
 

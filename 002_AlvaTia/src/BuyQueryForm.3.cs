@@ -154,7 +154,7 @@ namespace AlvaTia
         }
         void doMouseWheel_2(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            this.torvaniaBar2.setDelta(e.Delta);
+            this.hongBar2.setDelta(e.Delta);
         }
 
     }

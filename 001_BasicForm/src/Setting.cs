@@ -80,9 +80,8 @@ namespace BasicForm
             shopinfo.Contact=pTextBox_contact.HTxt;
             shopinfo.Address = pTextBox_address.HTxt;
             shopinfo.Tel = pTextBox_tel.HTxt;
-            // Stores the formatted date text, not the seconds value that LoadSetting parses back
-            // with long.Parse.
-            shopinfo.Start_time = pTextBox_start.HTxt;
+            // The box shows the date; the row keeps the seconds that LoadSetting parses back.
+            shopinfo.Start_time = (long.Parse(HongData.GetTimeStamp(DateTime.Parse(pTextBox_start.HTxt))) / 1000).ToString();
             pdb.UpdateData("shop_info", shopinfo);
         }
         private void LoadSetting()

@@ -26,6 +26,7 @@ namespace BasicForm
         private DTextBox dTextBox1;
         private TakeTitle takeTitle1;
         private TakeList takeList1;
+        private Label label15;
         private IContainer components = null;
 
         public TakeQuery()
@@ -113,7 +114,9 @@ namespace BasicForm
                 // The id is a 1-based row number by position in this response, not a server key.
                 model.id = i + 1;
                 model.cash = dc2.data[i].cash;
+                model.saleNumber = dc2.data[i].saleNumber;
                 model.loanNumber = dc2.data[i].loanNumber;
+                model.repayNumber = dc2.data[i].repayNumber;
                 model.nextWorkerName = dc2.data[i].nextWorkerName;
                 model.remark = dc2.data[i].remark;
                 model.workerName = dc2.data[i].workerName;
@@ -277,6 +280,7 @@ namespace BasicForm
             label2 = new Label();
             panel1 = new Panel();
             dTextBox1 = new DTextBox();
+            label15 = new Label();
             panel3.SuspendLayout();
             panel2.SuspendLayout();
             panel1.SuspendLayout();
@@ -394,6 +398,7 @@ namespace BasicForm
             panel1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             panel1.BackColor = Color.White;
             panel1.Controls.Add(dTextBox1);
+            panel1.Controls.Add(label15);
             panel1.Controls.Add(label4);
             panel1.Controls.Add(pButton1);
             panel1.Controls.Add(label3);
@@ -405,6 +410,20 @@ namespace BasicForm
             panel1.Size = new Size(1216, 64);
             panel1.TabIndex = 9;
             panel1.Paint += new PaintEventHandler(panel1_Paint);
+            // 
+            // label15
+            // 
+            label15.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            label15.AutoSize = true;
+            label15.Cursor = Cursors.Hand;
+            label15.Font = new Font("微软雅黑", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
+            label15.ForeColor = Color.FromArgb(24, 144, 255);
+            label15.Location = new Point(1150, 24);
+            label15.Name = "label15";
+            label15.Size = new Size(37, 20);
+            label15.TabIndex = 77;
+            label15.Text = "导出";
+            label15.Click += new EventHandler(label15_Click);
             // 
             // dTextBox1
             // 

@@ -5,16 +5,12 @@ using System.Windows.Forms;
 
 namespace TorvaniaDB
 {
-    /// <summary>
-    /// 看图框：SetImg 给出图片地址（网址或本地文件），逐张显示，“上一张”“下一张”翻看。
-    /// </summary>
+    /// <summary>看图：显示单据的图片（网址或文件），点图片看下一张。</summary>
     public class PicDialog : Form
     {
         private PictureBox pictureBox1;
         private Label label1;
-        private Button button_pre;
-        private Button button_next;
-        private Button button_close;
+        private Button button1;
         private List<string> imglist = new List<string>();
         private int index = 0;
 
@@ -25,7 +21,7 @@ namespace TorvaniaDB
 
         public void SetImg(List<string> _list)
         {
-            imglist = _list ?? new List<string>();
+            imglist = new List<string>(_list);
             index = 0;
             showImg();
         }
@@ -34,81 +30,54 @@ namespace TorvaniaDB
         {
             if (imglist.Count == 0)
             {
-                pictureBox1.ImageLocation = null;
-                label1.Text = "0/0";
+                pictureBox1.Image = null;
+                label1.Text = "没有图片";
                 return;
             }
             pictureBox1.ImageLocation = imglist[index];
             label1.Text = (index + 1) + "/" + imglist.Count;
         }
 
-        private void button_pre_Click(object sender, EventArgs e)
+        private void pictureBox1_Click(object sender, EventArgs e)
         {
-            if (index > 0)
-            {
-                index--;
-                showImg();
-            }
-        }
-
-        private void button_next_Click(object sender, EventArgs e)
-        {
-            if (index < imglist.Count - 1)
-            {
-                index++;
-                showImg();
-            }
-        }
-
-        private void button_close_Click(object sender, EventArgs e)
-        {
-            Close();
+            if (imglist.Count == 0)
+                return;
+            index = (index + 1) % imglist.Count;
+            showImg();
         }
 
         private void InitializeComponent()
         {
-            pictureBox1 = new PictureBox();
-            label1 = new Label();
-            button_pre = new Button();
-            button_next = new Button();
-            button_close = new Button();
-            SuspendLayout();
-            pictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            pictureBox1.BackColor = Color.White;
-            pictureBox1.Location = new Point(12, 12);
-            pictureBox1.Size = new Size(776, 520);
-            pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
-            label1.Anchor = AnchorStyles.Bottom;
-            label1.Location = new Point(350, 548);
-            label1.Size = new Size(100, 23);
-            label1.TextAlign = ContentAlignment.MiddleCenter;
-            button_pre.Anchor = AnchorStyles.Bottom;
-            button_pre.Location = new Point(250, 545);
-            button_pre.Size = new Size(90, 28);
-            button_pre.Text = "上一张";
-            button_pre.Click += new EventHandler(button_pre_Click);
-            button_next.Anchor = AnchorStyles.Bottom;
-            button_next.Location = new Point(460, 545);
-            button_next.Size = new Size(90, 28);
-            button_next.Text = "下一张";
-            button_next.Click += new EventHandler(button_next_Click);
-            button_close.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            button_close.Location = new Point(698, 545);
-            button_close.Size = new Size(90, 28);
-            button_close.Text = "关闭";
-            button_close.Click += new EventHandler(button_close_Click);
-            AutoScaleDimensions = new SizeF(6f, 12f);
-            AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(800, 585);
-            Controls.Add(pictureBox1);
-            Controls.Add(label1);
-            Controls.Add(button_pre);
-            Controls.Add(button_next);
-            Controls.Add(button_close);
-            Name = "PicDialog";
-            StartPosition = FormStartPosition.CenterScreen;
-            Text = "原始单";
-            ResumeLayout(false);
+            this.pictureBox1 = new PictureBox();
+            this.label1 = new Label();
+            this.button1 = new Button();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.SuspendLayout();
+            this.pictureBox1.Dock = DockStyle.Fill;
+            this.pictureBox1.BackColor = Color.White;
+            this.pictureBox1.Cursor = Cursors.Hand;
+            this.pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Click += new EventHandler(this.pictureBox1_Click);
+            this.label1.Dock = DockStyle.Bottom;
+            this.label1.Height = 24;
+            this.label1.TextAlign = ContentAlignment.MiddleCenter;
+            this.label1.Font = new Font("微软雅黑", 9F);
+            this.label1.Name = "label1";
+            this.label1.Controls.Add(this.button1);
+            this.button1.Dock = DockStyle.Right;
+            this.button1.Text = "关闭";
+            this.button1.Name = "button1";
+            this.button1.Click += (s, e) => this.Close();
+            this.CancelButton = this.button1;
+            this.ClientSize = new Size(800, 600);
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.label1);
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Name = "PicDialog";
+            this.Text = "查看图片";
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            this.ResumeLayout(false);
         }
     }
 }

@@ -148,11 +148,6 @@ namespace ShopClient.Tests
         [Fact]
         public void BuyFormSaveAndPrintKeepsThePhotoAndPrintsTheNote()
         {
-            // The logo beside the program (webimage) is drawn on the note.
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage");
-            Directory.CreateDirectory(dir);
-            using (var logo = new Bitmap(16, 16))
-                logo.Save(Path.Combine(dir, "logo.png"), ImageFormat.Png);
             BuyForm form = NewNote("S002");
             AddLine(form, "G002", "4", "36", "2.5");
             AddPhoto(form);

@@ -35,6 +35,8 @@ namespace ShopClient.Tests
                 Assert.Equal("一号档口", Assert.Single(TorvaniaData.Shoplist).Shopname);
                 Assert.Equal(TorvaniaData.ShopName, TorvaniaData._SHOPINFO_.Shop_name);
                 Assert.False(string.IsNullOrEmpty(TorvaniaData._SHOPBILL_.shopAddress));
+                // The bills' logo is fetched beside the program, where the prints look for it.
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "webimage", "logo.png")));
             }
             finally
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BasicForm;
@@ -84,6 +85,14 @@ namespace SelroNia
             TorvaniaData._SHOPBILL_ = shop.ToObject<WebShopBillDoc>();
             TorvaniaData._SALEBILL_ = shop.ToObject<WebShopSaleReportInfo>();
             TorvaniaData._SHOPINFO_ = shop.ToObject<ShopInfo>();
+            // 单据上的 logo 和二维码从程序目录下的 webimage 读取，文件名取地址最后一个 / 之后的部分。
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage");
+            Directory.CreateDirectory(dir);
+            foreach (string url in new[] { TorvaniaData._SHOPBILL_.coLogo, TorvaniaData._SHOPBILL_.qrUrl, TorvaniaData._SALEBILL_.coLogo, TorvaniaData._SALEBILL_.qrUrl })
+            {
+                if (!string.IsNullOrEmpty(url))
+                    TorvaniaData.HttpDownload(url, null, Path.Combine(dir, url.Substring(url.LastIndexOf("/") + 1)), "GET", null);
+            }
         }
 
         /// <summary>显示登录框；登录成功后打开主界面，否则退出。</summary>

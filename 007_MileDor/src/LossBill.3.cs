@@ -84,11 +84,11 @@ namespace MileDor
             panel_dist.Location = new Point(this.Width - panel_dist.Width - panel_dist.Width - 55, 0);
             distTips1.Width = panel_dist.Width;
             panel_dist.Height = this.Height - 5;
-            hongBar1.setData(panel_dist.Height, distTips1.Height);
+            torvaniaBar1.setData(panel_dist.Height, distTips1.Height);
             distTips1.Show();
-            hongBar1.Height = distTips1.Height;
+            torvaniaBar1.Height = distTips1.Height;
             panel_dist.BringToFront();
-            hongBar1.Show();
+            torvaniaBar1.Show();
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace MileDor
             orginid = cityid;
             sTextBox_orgin.HTxt = txt;
             panel_dist.Hide();
-            hongBar1.Hide();
+            torvaniaBar1.Hide();
         }
 
 
@@ -386,14 +386,14 @@ namespace MileDor
             // the list is reset to the top.
             if (this.lossBox1.Height > panel3.Height)
             {
-                this.hongBar2.setData(panel3.Height, lossBox1.Height);
-                this.hongBar2.Height = panel3.Height;
-                this.hongBar2.Show();
+                this.torvaniaBar2.setData(panel3.Height, lossBox1.Height);
+                this.torvaniaBar2.Height = panel3.Height;
+                this.torvaniaBar2.Show();
             }
             else
             {
                 lossBox1.Location = new Point(0, 0);
-                hongBar2.Hide();
+                torvaniaBar2.Hide();
             }
         }
         #endregion
@@ -446,7 +446,7 @@ namespace MileDor
             // height less 50 pixels.
             if (lossBox1.Parent.Height - lossBox1.Location.Y > lossBox1.Height - 50)
             {
-                this.hongBar2.setData(panel3.Height, lossBox1.Height);
+                this.torvaniaBar2.setData(panel3.Height, lossBox1.Height);
             }
         }
 

@@ -14,32 +14,6 @@ namespace MileDor
 {
 	public partial class LossBill : Form
 	{
-		private WebLossOrderInfo orderinfo;
-
-		private Label label_time;
-
-		private PrintDocument print_inbill;
-
-		private QGoodsLog goodsLogTips1;
-
-		private STextBox sTextBox_supplier;
-
-		private QSupplier qSupplier1;
-
-		private int boxchecking;
-
-		private List<WebPanInfo> _losslist;
-
-		private int marginLeft;
-
-		private int pagecount;
-
-		private int pagesize;
-
-		private int pageindex;
-
-		private int goods_count;
-
 		private void A6Bill(PrintPageEventArgs e, WebLossOrderInfo _order, List<WebPanInfo> _itemlist)
 		{
 			if (this.pagecount < this.pageindex)

@@ -50,7 +50,7 @@ namespace MileDor
         private void sTextBox_orgin_OnNext()
         {
             panel_dist.Hide();
-            hongBar1.Hide();
+            torvaniaBar1.Hide();
             SendKeys.Send("{TAB}");
         }
 

@@ -202,7 +202,7 @@ namespace MileDor
 		private void sTextBox_orgin_OnNext()
 		{
 			panel_dist.Hide();
-			torvaniaBar1.Hide();
+			hongBar1.Hide();
 			pButton2.Focus();
 		}
 		protected override void Dispose(bool disposing)

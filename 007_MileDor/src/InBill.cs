@@ -112,7 +112,7 @@ namespace MileDor
             // Only the file name after the last "/" of the logo URL is used; with no "/" the whole
             // value is taken, since LastIndexOf returns -1.
             string fn = TorvaniaData._SHOPBILL_.coLogo.Substring(TorvaniaData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-            string filePath = System.AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + fn;
+            string filePath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "webimage", fn);
             // The logo or QR image is shown only if a local copy exists under webimage; otherwise
             // the picture box keeps its designer image.
             if (File.Exists(filePath))
@@ -120,7 +120,7 @@ namespace MileDor
                 this.pictureBox4.Image = Image.FromFile(filePath);
             }
             string qrfn = TorvaniaData._SHOPBILL_.qrUrl.Substring(TorvaniaData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-            string qrpath = System.AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrfn;
+            string qrpath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfn);
             if (File.Exists(qrpath))
             {
                 this.pictureBox5.Image = Image.FromFile(qrpath);

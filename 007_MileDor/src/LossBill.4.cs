@@ -46,7 +46,7 @@ namespace MileDor
 			// the webimage folder under the program folder; Image.FromFile throws if the file is
 			// not there.
 			string text = TorvaniaData._SALEBILL_.coLogo.Substring(TorvaniaData._SALEBILL_.coLogo.LastIndexOf("/") + 1);
-			string filename = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + text;
+			string filename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", text);
 			e.Graphics.DrawImage(Image.FromFile(filename), new Rectangle((int)num + this.marginLeft, 25, 40, 40));
 			e.Graphics.DrawString(coName, font, black, new PointF(num + (float)this.marginLeft + 50f, 35f), format);
 			int num2 = 95;
@@ -123,7 +123,7 @@ namespace MileDor
 			e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, (int)height - 80), new Point((int)width - 2 + this.marginLeft, (int)height - 80));
 			// The QR image is resolved the same way as the logo.
 			string filename2 = TorvaniaData._SALEBILL_.qrUrl.Substring(TorvaniaData._SALEBILL_.qrUrl.LastIndexOf("/") + 1);
-			string filename3 = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + filename2;
+			string filename3 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", filename2);
 			e.Graphics.DrawImage(Image.FromFile(filename3), new Rectangle(5 + this.marginLeft, (int)height - 67, 55, 55));
 			string s10 = "扫一扫关";
 			e.Graphics.DrawString(s10, font3, black, new PointF((float)(70 + this.marginLeft), (float)((int)height - 56)), format);

@@ -162,13 +162,13 @@ namespace MileDor
             // Only the file name after the last slash is kept. The image is looked up in the local
             // webimage folder, and the logo is skipped when that file is absent.
             string logo_name = TorvaniaData._SHOPBILL_.coLogo.Substring(TorvaniaData._SHOPBILL_.coLogo.LastIndexOf(@"/") + 1);
-            string _file = AppDomain.CurrentDomain.BaseDirectory + @"webimage\" + logo_name;
+            string _file = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", logo_name);
             if (File.Exists(_file))
             {
                 pictureBox4.Image = Image.FromFile(_file);
             }
             string qr_name = TorvaniaData._SHOPBILL_.qrUrl.Substring(TorvaniaData._SHOPBILL_.qrUrl.LastIndexOf(@"/") + 1);
-            string _filePath = AppDomain.CurrentDomain.BaseDirectory + @"webimage\" + qr_name;
+            string _filePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qr_name);
             if (File.Exists(_filePath))
             {
                 pictureBox5.Image = Image.FromFile(_filePath);

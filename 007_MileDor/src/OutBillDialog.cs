@@ -66,7 +66,7 @@ namespace MileDor
             // in the local webimage folder. With no '/', LastIndexOf returns -1 and the whole
             // string is used.
             string strimg = HongData._SHOPBILL_.coLogo.Substring(HongData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-            string imgpath = AppDomain.CurrentDomain.BaseDirectory + @"webimage\" + strimg;
+            string imgpath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", strimg);
             // When the file is absent the picture box keeps whatever image it already had, which
             // for pictureBox4 is none.
             if (System.IO.File.Exists(imgpath))
@@ -78,7 +78,7 @@ namespace MileDor
             }
 
             string qrimg = HongData._SHOPBILL_.qrUrl.Substring(HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-            string qrimgpath = AppDomain.CurrentDomain.BaseDirectory + @"webimage\" + qrimg;
+            string qrimgpath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrimg);
             if (System.IO.File.Exists(qrimgpath))
             {
                 this.pictureBox5.Image = System.Drawing.Image.FromFile(qrimgpath);

@@ -154,7 +154,7 @@ namespace MileDor
 			// Only the part after the last "/" is used. With no "/", LastIndexOf gives -1 and the
 			// whole string is taken as the file name.
 			string fileName = HongData._SHOPBILL_.coLogo.Substring(HongData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-			string path = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + fileName;
+			string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", fileName);
 			// A missing local image leaves the picture box unchanged instead of throwing.
 			bool flag = File.Exists(path);
 			if (flag)
@@ -162,7 +162,7 @@ namespace MileDor
 				pictureBox4.Image = Image.FromFile(path);
 			}
 			string fileName2 = HongData._SHOPBILL_.qrUrl.Substring(HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-			string path2 = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + fileName2;
+			string path2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", fileName2);
 			bool flag2 = File.Exists(path2);
 			if (flag2)
 			{

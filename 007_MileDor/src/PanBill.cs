@@ -132,13 +132,13 @@ namespace MileDor
 			// Only the file name after the last "/" is used, so the logo must already be in the
 			// local webimage folder; if it is missing, the picture is left unchanged.
 			string text = HongDB.HongData._SHOPBILL_.coLogo.Substring(HongDB.HongData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-			string text2 = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + text;
+			string text2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", text);
 			if (File.Exists(text2))
 			{
 				this.pictureBox4.Image = Image.FromFile(text2);
 			}
 			string text3 = HongDB.HongData._SHOPBILL_.qrUrl.Substring(HongDB.HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-			string text4 = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + text3;
+			string text4 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", text3);
 			if (File.Exists(text4))
 			{
 				this.pictureBox5.Image = Image.FromFile(text4);

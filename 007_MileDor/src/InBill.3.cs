@@ -74,6 +74,7 @@ namespace MileDor
             sTextBox_supplier.HTxt = "";
             // Resets the rounding supplier to 0, the same id the lookup gives the "档口" entry.
             suppleirid = 0;
+            customer_id = -1;
             checking = 0;
 
         }

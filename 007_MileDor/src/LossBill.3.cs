@@ -517,8 +517,9 @@ namespace MileDor
 
         private void print_inbill_PrintPage(object sender, PrintPageEventArgs e)
         {
-            // goods_count is only ever added to here, never reset, so every printed page and every
-            // later print adds the whole list's quantities again.
+            // The total is reset and recomputed from the whole list on every page, so the last page
+            // shows the sum of all items.
+            goods_count = 0;
             for(int i=0;i < _losslist.Count ;i++)
             {
                 goods_count += _losslist[i].goodsNumber;

@@ -235,7 +235,7 @@ namespace MileDor
 							WebLoadInfo webLoadInfo = new WebLoadInfo();
 							webLoadInfo.customerId = customer_id;
 							webLoadInfo.shopId = HongData.ShopId;
-							webLoadInfo.borrower = sTextBox_customername.HTxt;
+							webLoadInfo.borrower = sTextBox_contact.HTxt;
 							webLoadInfo.tel = sTextBox_mobile.HTxt;
 							webLoadInfo.identityNumber = sTextBox_cardno.HTxt;
 							webLoadInfo.loanAmount = (float)toInt(sTextBox_money.HTxt);
@@ -307,6 +307,7 @@ namespace MileDor
 			sTextBox_able.HTxt = "";
 			sTextBox_all_owe.HTxt = "";
 			sTextBox_pre_owe.HTxt = "";
+			customer_id = -1;
 			customerTips1.Hide();
 			checking = 0;
 			// Runs after checking is back to 0 so the preview box is rebuilt from the now empty
@@ -598,7 +599,7 @@ namespace MileDor
 				WebLoadInfo webLoadInfo = new WebLoadInfo();
 				webLoadInfo.customerId = customer_id;
 				webLoadInfo.shopId = HongData.ShopId;
-				webLoadInfo.borrower = sTextBox_customername.HTxt;
+				webLoadInfo.borrower = sTextBox_contact.HTxt;
 				webLoadInfo.tel = sTextBox_mobile.HTxt;
 				webLoadInfo.identityNumber = sTextBox_cardno.HTxt;
 				webLoadInfo.loanAmount = (float)toInt(sTextBox_money.HTxt);

@@ -309,6 +309,7 @@ namespace MileDor
             this._panlist.Clear();
             this.sTextBox_suppliercode.HTxt = "";
             this.sTextBox_suppliername.HTxt = "";
+            this.supplier_id = 0;
             this.panBox1.setData((DataTable)null);
             this.checking = 0;
         }

@@ -110,6 +110,7 @@ namespace ShopServer
             AddMaster();
             AddConsign();
             AddShift();
+            AddBills();
         }
 
         /// <summary>Registers a handler for an exact path, or for every path below it when the path

@@ -12,7 +12,7 @@ namespace ValnoVia
     {
         /// <summary>
         /// Whole-unit total of goods, tricycle and exit fees, with the fraction cut off by the int
-        /// cast; do_Paint recomputes it with weishu subtracted.
+        /// cast; weishu is left out (the painted 总金额 subtracts it).
         /// </summary>
         private int totalmoney = 0;
 
@@ -58,9 +58,8 @@ namespace ValnoVia
         {
             sanlun = _value;
 
-            // The sum leaves weishu out, so getTotalMoney can differ from the painted total until
-            // the next paint runs, e.g. 100.5 + 10 + 5 gives 115 here and 112 after a paint with
-            // weishu 3.
+            // The sum leaves weishu out, e.g. 100.5 + 10 + 5 gives 115 here while the painted
+            // total with weishu 3 is 112.50.
             float actotal = goods_money + sanlun + chuchang;
             totalmoney = (int)actotal;
             this.Invalidate();
@@ -95,7 +94,7 @@ namespace ValnoVia
         /// <param name="_value"></param>
         public void setWeishu(float _value)
         {
-            // No totalmoney update here; weishu only enters the total when do_Paint runs.
+            // No totalmoney update here; weishu only enters the painted total.
             weishu = _value;
             this.Invalidate();
         }
@@ -145,8 +144,8 @@ namespace ValnoVia
             return total;
         }
         /// <summary>
-        /// Depends on the last setter or paint; after ClearBox it keeps its old value until the
-        /// next paint or fee setter.
+        /// Depends on the last fee setter; after ClearBox it keeps its old value until the next
+        /// fee setter.
         /// </summary>
         public int getTotalMoney()
         {
@@ -268,10 +267,8 @@ namespace ValnoVia
             // Jumps the total figure to 70% of the width instead of following the label at 0.2.
             x_begin = 0.7f;
 
-            // Amount due is goods + tricycle + exit fee - weishu, e.g. 200 + 10 + 5 - 3 = 212.00;
-            // totalmoney is truncated, so 212.9 becomes 212.
+            // Amount due is goods + tricycle + exit fee - weishu, e.g. 200 + 10 + 5 - 3 = 212.00.
             float ftotal = goods_money + sanlun + chuchang-weishu;
-            totalmoney = (int)ftotal;
             drawRed(e, 0.2f, ftotal.ToString("0.00"), 1);
         }
 

@@ -28,8 +28,8 @@ namespace SelroNia
 
         static readonly List<MenuPage> Pages = new List<MenuPage>
         {
-            new MenuPage { Group = "销售管理", Name = "销售单" },
-            new MenuPage { Group = "销售管理", Name = "预销售单" },
+            new MenuPage { Group = "销售管理", Name = "销售单", Create = () => new MileDor.NSaleForm() },
+            new MenuPage { Group = "销售管理", Name = "预销售单", Create = () => new MileDor.PreSaleQuery() },
             new MenuPage { Group = "销售管理", Name = "单据查询" },
             new MenuPage { Group = "销售管理", Name = "销售商品统计" },
             new MenuPage { Group = "进货管理", Name = "进货单" },
@@ -182,7 +182,9 @@ namespace SelroNia
                 showLogin();
                 return;
             }
-            openPage(command.Name);
+            Form page = openPage(command.Name);
+            if (command.Code == 202 && page is MileDor.NSaleForm sale)
+                sale.PreSale(command.Msg);
         }
 
         protected override void Dispose(bool disposing)

@@ -106,7 +106,7 @@ namespace MileDor
             // Owe_money has not been assigned at this point, so the total owed is the previous
             // debt plus whatever Owe_money already holds.
             orderinfo.All_owe_money = orderinfo.Pre_owe_money + orderinfo.Owe_money;
-            orderinfo.Total_money = saleBar1.getTotal();
+            orderinfo.Total_money = saleBar1.getTotalMoney();
             orderinfo.Wxpay = ToInt(sTextBox_wxpay.HTxt);
             orderinfo.Alipay = ToInt(sTextBox_alipay.HTxt);
             orderinfo.Cash = ToInt(sTextBox_cash.HTxt);

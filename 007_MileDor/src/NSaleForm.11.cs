@@ -48,8 +48,8 @@ namespace MileDor
             _order.Total_money = saleBar1.getTotalMoney();
             _order.Pay_money = TorvaniaData.toInt(sTextBox_money.HTxt);
             _order.Pre_owe_money = TorvaniaData.toInt(sTextBox_pre_qian.HTxt);
-            // Owe_money is never assigned in this method, so All_owe_money here is Pre_owe_money
-            // plus whatever default Owe_money holds.
+            // What this sale leaves owing, as calTotalQian works it out: total − paid − tail.
+            _order.Owe_money = (int)_order.Total_money - _order.Pay_money - _order.Weishu;
             _order.All_owe_money = _order.Pre_owe_money + _order.Owe_money;
             _order.Wxpay = ToInt(sTextBox_wxpay.HTxt);
             _order.Alipay = ToInt(sTextBox_alipay.HTxt);
@@ -441,11 +441,11 @@ namespace MileDor
             // panel. Otherwise the content is moved back to the top.
             if (panel3.Height < panel2.Height)
             {
-                torvaniaBar2.Show();
+                hongBar2.Show();
             }
             else
             {
-                torvaniaBar2.Hide();
+                hongBar2.Hide();
                 panel2.Location = new System.Drawing.Point(0, 0);
             }
         }
@@ -785,7 +785,7 @@ namespace MileDor
             // its height minus 50.
             if (saleBox1.Parent.Height - saleBox1.Location.Y > saleBox1.Height - 50)
             {
-                torvaniaBar3.setData(pPanel1.Height, saleBox1.Height);
+                hongBar3.setData(pPanel1.Height, saleBox1.Height);
             }
         }
 
@@ -795,15 +795,15 @@ namespace MileDor
             // the list is moved back to the top and the bar is hidden.
             if (saleBox1.Height > pPanel1.Height)
             {
-                torvaniaBar3.setData(pPanel1.Height, saleBox1.Height);
-                torvaniaBar3.Height = pPanel1.Height;
-                torvaniaBar3.Show();
+                hongBar3.setData(pPanel1.Height, saleBox1.Height);
+                hongBar3.Height = pPanel1.Height;
+                hongBar3.Show();
             }
             else
             {
                 //位置归0
                 saleBox1.Location = new Point(1, 0);
-                torvaniaBar3.Hide();
+                hongBar3.Hide();
             }
         }
 

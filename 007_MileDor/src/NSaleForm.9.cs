@@ -70,13 +70,13 @@ namespace MileDor
             // visible area.
             if (panel2.Parent.Height - panel2.Location.Y > panel2.Height - 10)
             {
-                torvaniaBar2.setData(panel3.Height, panel2.Height);
+                hongBar2.setData(panel3.Height, panel2.Height);
             }
         }
 
         private void Bar2doMouseWheel(object sender, MouseEventArgs e)
         {
-            torvaniaBar2.setDelta(e.Delta);
+            hongBar2.setDelta(e.Delta);
         }
 
         private void SaleForm_Load(object sender, EventArgs e)
@@ -87,15 +87,15 @@ namespace MileDor
             distTips1.Hide();
             // The bar range must be set before the visibility check so that a shown bar already
             // matches the panel heights.
-            torvaniaBar2.setData(panel3.Height, panel2.Height);
-            torvaniaBar2.Height = panel3.Height;
+            hongBar2.setData(panel3.Height, panel2.Height);
+            hongBar2.Height = panel3.Height;
             if (panel3.Height < panel2.Height)
             {
-                torvaniaBar2.Show();
+                hongBar2.Show();
             }
             else
             {
-                torvaniaBar2.Hide();
+                hongBar2.Hide();
                 panel2.Location = new Point(0, 0);
             }
 

@@ -74,13 +74,13 @@ namespace MileDor
             // bottom edge.
             if (panel2.Parent.Height - panel2.Location.Y > panel2.Height - 10)
             {
-                torvaniaBar2.setData(panel3.Height, panel2.Height);
+                hongBar2.setData(panel3.Height, panel2.Height);
             }
         }
 
         private void Bar2doMouseWheel(object sender, MouseEventArgs e)
         {
-            torvaniaBar2.setDelta(e.Delta);
+            hongBar2.setDelta(e.Delta);
         }
 
         #endregion Bar2
@@ -93,15 +93,15 @@ namespace MileDor
             pPanel1.MouseWheel += new MouseEventHandler(doMouseWheel_3);
             distTips1.Hide();
             // The bar needs the viewport and content heights before it can size itself.
-            torvaniaBar2.setData(panel3.Height, panel2.Height);
-            torvaniaBar2.Height = panel3.Height;
+            hongBar2.setData(panel3.Height, panel2.Height);
+            hongBar2.Height = panel3.Height;
             if (panel3.Height < panel2.Height)
             {
-                torvaniaBar2.Show();
+                hongBar2.Show();
             }
             else
             {
-                torvaniaBar2.Hide();
+                hongBar2.Hide();
                 panel2.Location = new Point(0, 0);
             }
             // Resets the panel to the top whether or not the bar is shown.

@@ -268,6 +268,11 @@ namespace MileDor
 
         private void sTextBox_keyword_doTextChanged(string txt)
         {
+            // A name written back by qCustomers1_OnItemSelect starts no new search.
+            if (checking == 1)
+            {
+                return;
+            }
             // Every text change starts its own thread and its own HTTP search. Nothing cancels or
             // orders them, so results can arrive out of order.
             System.Threading.Thread tst = new Thread(ThreadGetCustomer);//创建线程
@@ -339,8 +344,9 @@ namespace MileDor
         {
             // The customer search finishes on a worker thread. The first call re-posts itself to
             // the form's UI thread with BeginInvoke and returns at once; only the UI-thread pass
-            // builds and shows the table.
-            if (qCustomers1.InvokeRequired)
+            // builds and shows the table. The form is asked, not the hidden popup: under Mono a
+            // control without a window answers false from any thread.
+            if (InvokeRequired)
             {
                 VInvoke vi = new VInvoke(showCustomer);
                 BeginInvoke(vi);

@@ -77,6 +77,12 @@ namespace ShopClient.Tests
             OnDialog<Form>(box => box.DialogResult = result);
         }
 
+        /// <summary>The rows the pre-sale list shows.</summary>
+        static List<DataRow> Rows(Form list)
+        {
+            return Ui.Field<DataTable>(Ui.Field<SalePreList>(list, "salePreList1"), "_datatable").Rows.Cast<DataRow>().ToList();
+        }
+
         static List<OrderItemInfo> Lines(Form page)
         {
             return Ui.Field<List<OrderItemInfo>>(page, "_list");
@@ -125,9 +131,11 @@ namespace ShopClient.Tests
             Assert.Empty(Lines(page));
 
             Form list = Open(shop, "预销售单");
-            DataTable rows = Ui.Field<DataTable>(Ui.Field<SalePreList>(list, "salePreList1"), "_datatable");
-            Assert.Contains(pre.saleSn, rows.Rows.Cast<DataRow>().Select(r => r["order_number"].ToString()));
-            Assert.Equal("潍坊超市", rows.Rows.Cast<DataRow>().First(r => r["order_number"].ToString() == pre.saleSn)["customer_name"]);
+            DataRow row = Rows(list).Single(r => r["order_number"].ToString() == pre.saleSn);
+            Assert.Equal("潍坊超市", row["customer_name"]);
+
+            Ui.Call(list, "qCustomers1_OnItemSelect", "2", "青州饭店");
+            Assert.DoesNotContain(Rows(list), r => r["order_number"].ToString() == pre.saleSn);
 
             Ui.Call(list, "salePreList1_OnCheck", pre.saleSn);
             NSaleForm opened = Assert.IsType<NSaleForm>(shop.Main.CurrentPage);
@@ -143,7 +151,7 @@ namespace ShopClient.Tests
             Ui.Call(list, "salePreList1_OnDelete", pre.saleSn);
             Assert.Contains("删除成功", ShopFixture.Shown);
             Assert.DoesNotContain(shop.Server.Data.sales, s => s.saleSn == pre.saleSn);
-            Assert.Equal(0, Ui.Field<DataTable>(Ui.Field<SalePreList>(list, "salePreList1"), "_datatable").Rows.Cast<DataRow>().Count(r => r["order_number"].ToString() == pre.saleSn));
+            Assert.DoesNotContain(Rows(list), r => r["order_number"].ToString() == pre.saleSn);
         }
 
         [Fact]

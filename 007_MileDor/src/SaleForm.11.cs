@@ -63,7 +63,7 @@ namespace MileDor
                 // local webimage folder. If there is no "/", LastIndexOf gives -1 and the whole
                 // string is used. Image.FromFile throws if the file is not there.
                 string imgName = HongDB.HongData._SALEBILL_.coLogo.Substring(HongDB.HongData._SALEBILL_.coLogo.LastIndexOf("/") + 1);
-                string imgpath = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + imgName;
+                string imgpath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", imgName);
                 e.Graphics.DrawImage(Image.FromFile(imgpath), new Rectangle((int)distance.X + marginLeft, (int)distance.Y, 40, 40));
                 // The name starts 50 px after the logo's left edge, which keeps it to the right of
                 // the 40 px image.
@@ -165,11 +165,11 @@ namespace MileDor
                     int unitPrWidth = (int)e.Graphics.MeasureString(unitPr, drawFontSmall).Width;
                     e.Graphics.DrawString(unitPr, drawFontSmall, drawBrush, new PointF(200 + marginLeft - unitPrWidth, (int)stortpx + (top + rowcount * linepx)), drawFormat);
                     //件率
-                    string packageing = _itemlist[i].Price.ToString();
+                    string packageing = _itemlist[i].Pack_fee.ToString();
                     int packageingWidth = (int)e.Graphics.MeasureString(packageing, drawFontSmall).Width;
                     e.Graphics.DrawString(packageing, drawFontSmall, drawBrush, new PointF(220 + marginLeft + rateWidth - packageingWidth, (int)stortpx + (top + rowcount * linepx)), drawFormat);
                     //磅重
-                    string PoundWWeight = _itemlist[i].Price.ToString();
+                    string PoundWWeight = _itemlist[i].All_weight.ToString();
                     int PoundWeight = (int)e.Graphics.MeasureString(PoundWWeight, drawFontSmall).Width;
                     e.Graphics.DrawString(PoundWWeight, drawFontSmall, drawBrush, new PointF(250 + marginLeft + pzWidth - PoundWeight, (int)stortpx + (top + rowcount * linepx)), drawFormat);
                     //合计
@@ -207,7 +207,7 @@ namespace MileDor
                     //筐数
                     string basketNum = saleBox1.BuyCount.ToString();
                     int basketNumWidth = (int)e.Graphics.MeasureString(basketNum, drawFontSmall).Width;
-                    e.Graphics.DrawString(basketNum, drawFontSmall, drawBrush, new PointF(100 + marginLeft + baskCountWidth - basketNumWidth, (int)stortpx + 47 + (linepx * rowcount)), drawFormat);
+                    e.Graphics.DrawString(basketNum, drawFontSmall, drawBrush, new PointF(70 + marginLeft + baskCountWidth - basketNumWidth, (int)stortpx + 47 + (linepx * rowcount)), drawFormat);
                     //合计
                     string total = saleBox1.TotalMoney.ToString();
                     int totalWidth = (int)e.Graphics.MeasureString(total, drawFontSmall).Width;
@@ -244,7 +244,7 @@ namespace MileDor
                   , new Point((int)width - 2 + marginLeft, (int)height - 80));
                 //二维码		
                 string imgName1 = HongDB.HongData._SALEBILL_.qrUrl.Substring(HongDB.HongData._SALEBILL_.qrUrl.LastIndexOf("/") + 1);
-                string imgpath1 = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + imgName1;
+                string imgpath1 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", imgName1);
                 e.Graphics.DrawImage(Image.FromFile(imgpath1),    // 二维码所在文件夹
                     new Rectangle(5 + marginLeft, (int)height - 67, 55, 55));
                 //扫描二维码

@@ -65,8 +65,9 @@ namespace SelroNia
         {
             Program.mainform = this;
             this.Text = "档口管理";
-            this.Size = new Size(1280, 800);
-            this.StartPosition = FormStartPosition.CenterScreen;
+            // 主窗口占满屏幕：页面按设计尺寸排版，需要这么大。
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.panel_content = new Panel { Dock = DockStyle.Fill, BackColor = Color.FromArgb(240, 242, 245) };
             this.panel_menu = new Panel { Dock = DockStyle.Left, Width = 194, AutoScroll = true, BackColor = Color.White };
             this.label_title = new Label { Dock = DockStyle.Fill, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleLeft, Font = new Font("微软雅黑", 12F) };

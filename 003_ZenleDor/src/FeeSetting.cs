@@ -401,6 +401,7 @@ namespace ZenleDor
 			{
 				this.dTextBox1.HTxt = "使用";
 			}
+			this.dTextBox1.ValueID = status;
 			this.dTextBox1.Enabled = true;
 		}
 

@@ -249,14 +249,14 @@ namespace ZenleDor
             // in the application folder. If there is no such file, the picture box keeps whatever
             // image it already has.
             string imgfilename = TorvaniaData._SHOPBILL_.coLogo.Substring(TorvaniaData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-            string localtimg = System.AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + imgfilename;
+            string localtimg = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "webimage", imgfilename);
             if (File.Exists(localtimg))
             {
                 pictureBox4.Image = Image.FromFile(localtimg);
             }
 
             string qrimgfilename = TorvaniaData._SHOPBILL_.qrUrl.Substring(TorvaniaData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-            string qrlocaltimg = System.AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrimgfilename;
+            string qrlocaltimg = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "webimage", qrimgfilename);
             if (File.Exists(qrlocaltimg))
             {
                 pictureBox5.Image = Image.FromFile(qrlocaltimg);

@@ -202,7 +202,7 @@ namespace ZenleDor
                 e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, 10), new Point(2 + this.marginLeft, (index * 0x22) + 28 + 0x2f));
                 e.Graphics.DrawLine(pen2, new Point(((int)width) - 24 - this.marginLeft, 10), new Point(((int)width) - 24 - this.marginLeft, (index * 0x22) + 28 + 0x2f));
             }
-            e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, ((int)num2) - 0x23), new Point(((int)width) - 24 - this.marginLeft, ((int)num2) - 0x41));
+            e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, ((int)num2) - 0x41), new Point(((int)width) - 24 - this.marginLeft, ((int)num2) - 0x41));
             string shopAddress = HongData._SHOPBILL_.shopAddress;
             e.Graphics.DrawString(shopAddress, font3, black, new PointF((float)(0x23 + this.marginLeft), (float)(((int)num2) - 60)), format);
             string str2 = "服务热线：" + HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;

@@ -90,13 +90,13 @@ namespace ZenleDor
             // Only the part after the last '/' is kept, so "a/b/logo.png" looks for
             // webimage\logo.png; if that file is missing, the designer image stays.
             string imgname = TorvaniaData._SHOPBILL_.coLogo.Substring(TorvaniaData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-            string fullfilename = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + imgname;
+            string fullfilename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", imgname);
             if (System.IO.File.Exists(fullfilename))
             {
                 pictureBox4.Image = System.Drawing.Image.FromFile(fullfilename);
             }
             string qrname = TorvaniaData._SHOPBILL_.qrUrl.Substring(TorvaniaData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-            string fullfilename2 = AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + qrname;
+            string fullfilename2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrname);
             if (System.IO.File.Exists(fullfilename2))
             {
                 pictureBox5.Image = Image.FromFile(fullfilename2);
@@ -579,9 +579,9 @@ namespace ZenleDor
             e.Graphics.DrawString(title2, f10, b, new PointF(paperwidth / 2 - title2_width / 2 + marginLeft, 65), sf);
             //2 表头
             int topline = 90;
-            string txtdate = "日期：";
+            string txtdate = "日期：" + label_time.Text;
             e.Graphics.DrawString(txtdate, f10, b, new PointF(1 + marginLeft, topline + 12), sf);
-            string txtcode = "单号：";
+            string txtcode = "单号：" + orderSn;
             e.Graphics.DrawString(txtcode, f10, b, new PointF(200 + marginLeft, topline + 12), sf);
             //3 内容
             for (int i = 0; i < 5; i++)
@@ -721,7 +721,7 @@ namespace ZenleDor
             int code = jsonObject.code;
             if (code == 10000)
             {
-                // The returned outlaySn is stored, but ClearBox resets it right after.
+                // orderSn is stored before printing because A6Bill prints it as the voucher number.
                 orderSn = jsonObject.data.outlaySn;
                 try
                 {

@@ -75,6 +75,7 @@ namespace ZenleDor
                     // Setting checking to 1 makes the text-changed handlers return early, so
                     // clearing the boxes starts no supplier lookups.
                     checking = 1;
+                    supplier_id = 0;
                     pictureBox1.Image = pictureBox3.Image;
                     tpicurl = "";
                   

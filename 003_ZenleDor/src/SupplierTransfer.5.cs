@@ -62,8 +62,8 @@ namespace ZenleDor
             {
                 return;
             }
-            hongBar1.Location = new Point(panel3.Width - 17, 52);
-            hongBar1.Height = panel2.Height;
+            torvaniaBar1.Location = new Point(panel3.Width - 17, 52);
+            torvaniaBar1.Height = panel2.Height;
             if (supplierTranList1.Height < 2)
             {
                 return;
@@ -72,15 +72,15 @@ namespace ZenleDor
             // panel.
             if (supplierTranList1.Height > panel2.Height)
             {
-                hongBar1.setData(panel2.Height, supplierTranList1.Height);
-                hongBar1.Height = panel2.Height;
-                hongBar1.Show();
+                torvaniaBar1.setData(panel2.Height, supplierTranList1.Height);
+                torvaniaBar1.Height = panel2.Height;
+                torvaniaBar1.Show();
             }
             else
             {
                 // Reset to the top so an earlier scroll offset does not stay once no bar is shown.
                 supplierTranList1.Location = new Point(1, 0);
-                hongBar1.Hide();
+                torvaniaBar1.Hide();
             }
         }
 
@@ -91,7 +91,7 @@ namespace ZenleDor
             // 700 > 550, so the bar data is refreshed near the bottom.
             if ((supplierTranList1.Parent.Height - supplierTranList1.Location.Y) > supplierTranList1.Height - 50)
             {
-                hongBar1.setData(panel2.Height, supplierTranList1.Height);
+                torvaniaBar1.setData(panel2.Height, supplierTranList1.Height);
             }
         }
 

@@ -76,6 +76,7 @@ namespace ZenleDor
 		public void setTime(string begin, string end, string keywords, string _timestr)
 		{
 			timestr=_timestr;
+			label3.Text = timestr;
 			Hashtable hashtable = new Hashtable();
 			hashtable.Add("userId", HongData.LoginID);
 			hashtable.Add("sessionId", HongData.SessionId);

@@ -122,7 +122,7 @@ namespace ShopServer
         public int parentId { get; set; }
     }
 
-    public class Store
+    public partial class Store
     {
         public List<Company> companies = new List<Company>();
         public List<Shop> shops = new List<Shop>();

@@ -261,9 +261,8 @@ namespace ValnoVia
 
                     if (_items.Count > 0) //画文字条目
                     {
-                        // Sets the final height from the item count. For example, 3 items give 92,
-                        // replacing the 123 set by panel1_Click. With no items the height stays at
-                        // 123.
+                        // Sets the height from the item count, as panel1_Click does. For example, 3
+                        // items give 92.
                         this.Height = 23 + 23 * _items.Count;
                         for (int i = 0; i < _items.Count; i++)
                         {
@@ -358,9 +357,9 @@ namespace ValnoVia
         {
             if (exsign == 0)
             {
-                // A provisional open height, which the paint handler replaces with 23 per item
-                // plus 23.
-                this.Height = 23 + 20 * 5;
+                // The open height: 23 per item plus 23, as the paint handler sets it. (Under Mono a
+                // list that the paint handler shrank was not drawn again.)
+                this.Height = 23 + 23 * _items.Count;
                 exsign = 1;
                 this.Invalidate();
             }

@@ -10,6 +10,7 @@ namespace TorvaniaDB
     {
         private PictureBox pictureBox1;
         private Label label1;
+        private Button button1;
         private List<string> imglist = new List<string>();
         private int index = 0;
 
@@ -49,6 +50,7 @@ namespace TorvaniaDB
         {
             this.pictureBox1 = new PictureBox();
             this.label1 = new Label();
+            this.button1 = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             this.pictureBox1.Dock = DockStyle.Fill;
@@ -62,6 +64,12 @@ namespace TorvaniaDB
             this.label1.TextAlign = ContentAlignment.MiddleCenter;
             this.label1.Font = new Font("微软雅黑", 9F);
             this.label1.Name = "label1";
+            this.label1.Controls.Add(this.button1);
+            this.button1.Dock = DockStyle.Right;
+            this.button1.Text = "关闭";
+            this.button1.Name = "button1";
+            this.button1.Click += (s, e) => this.Close();
+            this.CancelButton = this.button1;
             this.ClientSize = new Size(800, 600);
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.label1);

@@ -318,7 +318,7 @@ namespace ShopServer
                 .OrderByDescending(t => t.createTime).ToList();
         }
 
-        /// <summary>One summary row per supplier of the listed applications (or the chosen supplier) and the totals.</summary>
+        /// <summary>One summary row per supplier of the listed applications (or the chosen supplier), and the totals of those not voided.</summary>
         Reply TransferSummation(Request r)
         {
             List<Transfer> rows = Transfers(r);
@@ -342,10 +342,11 @@ namespace ShopServer
                 list.Add(o);
             }
             JObject d = new JObject();
+            List<Transfer> valid = rows.Where(t => t.transferStatus != 0).ToList();
             d["supplierMoney"] = held;
-            d["applyMoney"] = rows.Sum(t => t.applyMoney);
-            d["transferMoney"] = rows.Sum(t => t.transferMoney);
-            d["balanceMoney"] = held - rows.Sum(t => t.transferMoney);
+            d["applyMoney"] = valid.Sum(t => t.applyMoney);
+            d["transferMoney"] = valid.Sum(t => t.transferMoney);
+            d["balanceMoney"] = held - valid.Sum(t => t.transferMoney);
             d["transferList"] = list;
             return Ok(d);
         }

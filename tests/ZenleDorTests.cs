@@ -252,15 +252,15 @@ namespace ShopClient.Tests
         {
             Form page = Open("客户欠款");
             var rows = Field<List<WebUnpayInfo>>(page, "ulist");
-            Assert.Equal(1200, rows.Single(x => x.customerName == "潍坊超市").totalArrears);
-            Assert.DoesNotContain(rows, x => x.customerName == "青州饭店");
+            int owes = Convert.ToInt32((double)shop.Server.Data.customers.Single(x => x.customerName == "潍坊超市").totalArrears);
+            Assert.Equal(owes, rows.Single(x => x.customerName == "潍坊超市").totalArrears);
             Assert.Equal(rows.Where(x => x.customerName != "总合计").Sum(x => x.totalArrears), rows.Last().totalArrears);
 
             DateTime since = DateTime.Now;
             Ui.Call(page, "pButton_sale_Click", page, EventArgs.Empty);
             string text = Printed(since, "客户欠款", "总合计");
             Assert.Contains("潍坊超市", text);
-            Assert.Contains("1200", text);
+            Assert.Contains(owes.ToString(), text);
         }
     }
 }

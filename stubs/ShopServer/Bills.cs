@@ -100,6 +100,8 @@ namespace ShopServer
     {
         void AddBills()
         {
+            ArrearsSources.Add(() => Data.loans.Where(l => l.loanStatus == 1).Select(l => new ArrearsMove { customerId = l.customerId, time = l.createTime, arrears = l.loanAmount }));
+            ArrearsSources.Add(() => Data.repays.Where(p => p.repayStatus == 1).Select(p => new ArrearsMove { customerId = p.customerId, time = p.createTime, receipt = p.receiptMoney, mantissa = p.mantissaMoney }));
             Add("/api/shopFinance/saveLoan", SaveLoan);
             Add("/api/shopFinance/getLoan", GetLoan);
             Add("/api/shopFinance/saveCustomerRepay", SaveRepay);

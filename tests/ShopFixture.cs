@@ -45,9 +45,14 @@ namespace ShopClient.Tests
             {
                 Ui.Field<RTextBox>(form, "rTextBox_account").HTxt = account;
                 Ui.Field<RTextBox>(form, "rTextBox_pass").HTxt = password;
+                // With its handle made, the login thread hands its results to this thread, as it does in the program.
+                IntPtr handle = form.Handle;
                 Ui.Call(form, "pButton_login_Click", form, EventArgs.Empty);
-                for (int i = 0; i < 200 && TorvaniaData.doLogin == 1; i++)
-                    Thread.Sleep(50);
+                for (int i = 0; i < 500 && TorvaniaData.doLogin == 1; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
                 return Ui.Field<Label>(form, "label1").Text;
             }
         }

@@ -45,7 +45,7 @@ namespace SelroNia
             new MenuPage { Group = "财务管理", Name = "费用设置" },
             new MenuPage { Group = "报表管理", Name = "档口报表" },
             new MenuPage { Group = "报表管理", Name = "客户往来" },
-            new MenuPage { Group = "基础资料", Name = "客户资料" },
+            new MenuPage { Group = "基础资料", Name = "客户资料", Create = () => new MileDor.CustomerForm() },
             new MenuPage { Group = "基础资料", Name = "供应商资料" },
             new MenuPage { Group = "基础资料", Name = "档口资料", Create = () => new Setting() },
             new MenuPage { Group = "基础资料", Name = "交班查询", Create = () => new TakeQuery() },

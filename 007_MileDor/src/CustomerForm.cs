@@ -597,7 +597,9 @@ namespace MileDor
 
         private void showCustomer()
         {
-            if (qCustomers1.InvokeRequired)
+            // Asked of the form: the popup is still hidden, has no window yet and so (under Mono)
+            // would not report a call from the search thread.
+            if (this.InvokeRequired)
             {
                 VInvoke vinvo = new VInvoke(showCustomer);
                 this.BeginInvoke(vinvo);

@@ -9,7 +9,7 @@ using JallaVia;
 
 namespace MileDor
 {
-	public class SaleGoodsReport : Form
+	public partial class SaleGoodsReport : Form
 	{
         // 获取在线供应商
         private List<SupplierInfo> getWebSuppliers(string name, string sn)

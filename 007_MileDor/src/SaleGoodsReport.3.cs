@@ -42,6 +42,9 @@ namespace MileDor
 			this.goods_id = int.Parse(_goodsid);
 		}
 
+#if LEFT_OUT // Left out of the build (README): the goods box's search and scale-barcode keys run on another
+		// program's goods store and helpers (MainM.GDB, MainM.IsNumeric/replaceSqlInj, GoodsInfo.ID; QGoods.MoveSelect,
+		// EnterSelect, lastKey; STextBox.getLen), none of which this program has.
 		private void sTextBox_goods_doKeyUp(KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Down && this.goodTips.Visible)
@@ -96,6 +99,7 @@ namespace MileDor
 			}
 			this.goods_id = 0;
 		}
+#endif
 
 		private void showGoods(List<GoodsInfo> _list)
 		{

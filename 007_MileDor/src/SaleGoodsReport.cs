@@ -22,10 +22,10 @@ namespace MileDor
         private Label label2;
         private STextBox sTextBox_keyword;
         private Panel panel3;
-        private TorvaniaBar torvaniaBar2;
+        private TorvaniaBar hongBar2;
         private Panel panel2;
         private Panel panel4;
-        private TorvaniaBar torvaniaBar1;
+        private TorvaniaBar hongBar1;
         private Panel panel5;
         private QSupplier supplierTips1;
         private QGoods goodTips;
@@ -65,6 +65,9 @@ namespace MileDor
             InitializeComponent();
         }
 
+#if LEFT_OUT // Left out of the build (README): the supplier box's search runs on another program's local
+        // store (Login.mydbname/setmap, PosDB.getvSupplier, SupplierInfo.Code/Spell) and keys (QSupplier.getSelectedIndex,
+        // activeNext, insertSelect; STextBox.SelectionStart), none of which this program has.
         void sTextBox_keyword_doKeyUp(KeyEventArgs e)
         {
             // Acts only while checking is 1. Down moves focus into the suggestion list. Any other
@@ -158,6 +161,7 @@ namespace MileDor
             showSupplier(list);
 
         }
+#endif
 
         /// <summary>
         /// Fills the suggestion control from a table built on the SupplierInfo shape. A null list

@@ -162,6 +162,9 @@ namespace MileDor
             printpageindex++;
             if (printpageindex > pagecount)
             {//没有页面提示已经结束
+                // Start from page 1 again, so that printing from the preview window (a second
+                // run of the same document) draws the pages too.
+                printpageindex = 1;
             }
             else
             {

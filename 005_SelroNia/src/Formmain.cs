@@ -31,7 +31,7 @@ namespace SelroNia
         {
             new MenuPage { Group = "销售管理", Name = "销售单" },
             new MenuPage { Group = "销售管理", Name = "预销售单" },
-            new MenuPage { Group = "销售管理", Name = "单据查询" },
+            new MenuPage { Group = "销售管理", Name = "单据查询", Create = () => new MileDor.SaleReport() },
             new MenuPage { Group = "销售管理", Name = "销售商品统计", Create = () => new MileDor.SaleGoodsReport() },
             new MenuPage { Group = "进货管理", Name = "进货单", Create = () => new AlvaTia.BuyForm() },
             new MenuPage { Group = "进货管理", Name = "进货查询", Create = () => new AlvaTia.BuyQueryForm() },

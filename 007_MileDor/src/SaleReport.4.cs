@@ -9,7 +9,6 @@ namespace MileDor
 {
     public partial class SaleReport : Form
     {
-        private List<OrderInfo> _orderlist;
         private void unCheckOrder(string sn, string remark)
         {
             Hashtable requestHeaders = new Hashtable();

@@ -269,7 +269,9 @@ namespace MileDor
 
             if (printpageindex > pagecount)
             {
-
+                // The job is done: start from page 1 again, so that printing from the preview
+                // window (a second run of the same document) draws the pages too.
+                printpageindex = 1;
             }
             else
             {
@@ -420,7 +422,9 @@ namespace MileDor
 
             if (printpageindex > pagecount)
             {
-
+                // The job is done: start from page 1 again, so that printing from the preview
+                // window (a second run of the same document) draws the pages too.
+                printpageindex = 1;
             }
             else
             {

@@ -27,7 +27,7 @@ namespace MileDor
         private Label label5;
         private SaleReportList saleReportList1;
         private STextBox sTextBox_customername;
-        private TorvaniaBar torvaniaBar2;
+        private TorvaniaBar hongBar2;
         private PrintDocument print_rebill;
         private QCustomers qCustomers1;
         private PButton pButton1;

@@ -111,6 +111,7 @@ namespace ShopServer
             AddConsign();
             AddShift();
             AddBills();
+            AddSale();
         }
 
         /// <summary>Registers a handler for an exact path, or for every path below it when the path

@@ -220,11 +220,12 @@ namespace ShopServer
         }
 
         /// <summary>shopId, keywords (customer name or sale number), orderType (-1 all, else extraType):
-        /// the shop's pre-sales, newest first, and the number of its sales.</summary>
+        /// the shop's pre-sales, newest first; and orderNumber, the number of documents 单据查询's journal
+        /// lists for the same timeBegin, timeEnd, customerId, orderStatus and orderType (Reports.cs).</summary>
         Reply PreSaleList(Request r)
         {
             JObject d = new JObject();
-            d["orderNumber"] = Data.sales.Count(x => x.type == 0 && IdOk(r, "shopId", x.shopId));
+            d["orderNumber"] = JournalCount(r);
             d["preSaleOrderList"] = JArray.FromObject(Data.sales.Where(x => x.type == 1 && IdOk(r, "shopId", x.shopId)
                 && (Like(x.customerName, r.Str("keywords")) || Like(x.saleSn, r.Str("keywords")))
                 && (r.Int("orderType", -1) < 0 || x.extraType == r.Int("orderType")))

@@ -112,6 +112,7 @@ namespace ShopServer
             AddShift();
             AddBills();
             AddSale();
+            AddReports();
         }
 
         /// <summary>Registers a handler for an exact path, or for every path below it when the path

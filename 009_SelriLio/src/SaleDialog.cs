@@ -386,9 +386,9 @@ namespace SelriLio
             this.panel_bill.Name = "panel_bill";
             this.panel_bill.Size = new Size(680, 608);
             // pictureBox4
-            this.pictureBox4.Location = new Point(180, 12);
+            this.pictureBox4.Location = new Point(170, 8);
             this.pictureBox4.Name = "pictureBox4";
-            this.pictureBox4.Size = new Size(40, 40);
+            this.pictureBox4.Size = new Size(51, 50);
             this.pictureBox4.SizeMode = PictureBoxSizeMode.Zoom;
             // label18
             this.label18.AutoSize = true;

@@ -35,6 +35,11 @@ namespace ShopClient.Tests
                 {
                     foreach (string file in Directory.GetFiles(PrintDir, "*.pdf").Where(f => File.GetLastWriteTimeUtc(f) >= since.ToUniversalTime().AddSeconds(-1)))
                     {
+                        // cups-pdf may still be writing it.
+                        long size = new FileInfo(file).Length;
+                        Thread.Sleep(300);
+                        if (new FileInfo(file).Length != size)
+                            continue;
                         string text;
                         try { text = Text(file); } catch (Exception) { continue; }
                         if (text.Contains(expect))

@@ -39,13 +39,14 @@ namespace SelroNia
             new MenuPage { Group = "进货管理", Name = "盘点单", Create = () => new MileDor.PanBill() },
             new MenuPage { Group = "财务管理", Name = "借款单", Create = () => new MileDor.OutBillForm() },
             new MenuPage { Group = "财务管理", Name = "还款单", Create = () => new MileDor.InBill() },
-            new MenuPage { Group = "财务管理", Name = "收入单" },
-            new MenuPage { Group = "财务管理", Name = "供应商费用" },
-            new MenuPage { Group = "财务管理", Name = "收支管理" },
-            new MenuPage { Group = "财务管理", Name = "供应商转账" },
-            new MenuPage { Group = "财务管理", Name = "费用设置" },
+            new MenuPage { Group = "财务管理", Name = "收入单", Create = () => new ZenleDor.InComeBill() },
+            new MenuPage { Group = "财务管理", Name = "供应商费用", Create = () => new ZenleDor.SupplierFeeForm() },
+            new MenuPage { Group = "财务管理", Name = "收支管理", Create = () => new ZenleDor.InComeForm() },
+            new MenuPage { Group = "财务管理", Name = "供应商转账", Create = () => new ZenleDor.SupplierTransfer() },
+            new MenuPage { Group = "财务管理", Name = "费用设置", Create = () => new ZenleDor.FeeSetting() },
             new MenuPage { Group = "报表管理", Name = "档口报表" },
             new MenuPage { Group = "报表管理", Name = "客户往来" },
+            new MenuPage { Group = "报表管理", Name = "客户欠款", Create = () => { ZenleDor.UnPayDialog d = new ZenleDor.UnPayDialog(); d.setTime(DateTime.Today.ToString("yyyyMMdd"), DateTime.Today.ToString("yyyyMMdd"), "", DateTime.Today.ToString("yyyy-MM-dd") + " 至 " + DateTime.Today.ToString("yyyy-MM-dd")); return d; } },
             new MenuPage { Group = "基础资料", Name = "客户资料", Create = () => new MileDor.CustomerForm() },
             new MenuPage { Group = "基础资料", Name = "供应商资料", Create = () => new AlvaTia.SupplierForm() },
             new MenuPage { Group = "基础资料", Name = "档口资料", Create = () => new Setting() },
@@ -65,8 +66,9 @@ namespace SelroNia
         {
             Program.mainform = this;
             this.Text = "档口管理";
-            this.Size = new Size(1280, 800);
-            this.StartPosition = FormStartPosition.CenterScreen;
+            // 主窗口占满屏幕：页面按设计尺寸排版，需要这么大。
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.panel_content = new Panel { Dock = DockStyle.Fill, BackColor = Color.FromArgb(240, 242, 245) };
             this.panel_menu = new Panel { Dock = DockStyle.Left, Width = 194, AutoScroll = true, BackColor = Color.White };
             this.label_title = new Label { Dock = DockStyle.Fill, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleLeft, Font = new Font("微软雅黑", 12F) };

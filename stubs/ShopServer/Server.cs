@@ -113,6 +113,7 @@ namespace ShopServer
             AddBills();
             AddSale();
             AddReports();
+            AddFinance();
         }
 
         /// <summary>Registers a handler for an exact path, or for every path below it when the path

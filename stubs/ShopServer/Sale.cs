@@ -82,8 +82,8 @@ namespace ShopServer
     {
         void AddSale()
         {
-            ArrearsSources.Add(() => Data.sales.Where(x => x.type == 0).Select(x => new ArrearsMove { customerId = x.customerId, time = x.createTime, arrears = x.totalAmount + x.mantissaMoney, receipt = x.cash + x.wx + x.zfb, mantissa = x.mantissaMoney }));
-            SupplierIncomeSources.Add(id => Data.sales.Where(x => x.type == 0).SelectMany(x => x.goodsList).Where(g => g.supplierId == id).Sum(g => g.totalAmount));
+            ArrearsSources.Add(() => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).Select(x => new ArrearsMove { customerId = x.customerId, time = x.createTime, arrears = x.totalAmount + x.mantissaMoney, receipt = x.cash + x.wx + x.zfb, mantissa = x.mantissaMoney }));
+            SupplierIncomeSources.Add(id => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).SelectMany(x => x.goodsList).Where(g => g.supplierId == id).Sum(g => g.totalAmount));
             Add("/api/shop/saveSale", SaveSale);
             Add("/api/shop/getPreSale", r => SaleReply(r, 1));
             Add("/api/shop/getSale", r => SaleReply(r, 0));

@@ -82,8 +82,8 @@ namespace ShopServer
     {
         void AddSale()
         {
-            ArrearsSources.Add(() => Data.sales.Where(x => x.type == 0).Select(x => new ArrearsMove { customerId = x.customerId, time = x.createTime, arrears = x.totalAmount + x.mantissaMoney, receipt = x.cash + x.wx + x.zfb, mantissa = x.mantissaMoney }));
-            SupplierIncomeSources.Add(id => Data.sales.Where(x => x.type == 0).SelectMany(x => x.goodsList).Where(g => g.supplierId == id).Sum(g => g.totalAmount));
+            ArrearsSources.Add(() => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).Select(x => new ArrearsMove { customerId = x.customerId, time = x.createTime, arrears = x.totalAmount + x.mantissaMoney, receipt = x.cash + x.wx + x.zfb, mantissa = x.mantissaMoney }));
+            SupplierIncomeSources.Add(id => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).SelectMany(x => x.goodsList).Where(g => g.supplierId == id).Sum(g => g.totalAmount));
             Add("/api/shop/saveSale", SaveSale);
             Add("/api/shop/getPreSale", r => SaleReply(r, 1));
             Add("/api/shop/getSale", r => SaleReply(r, 0));
@@ -222,11 +222,12 @@ namespace ShopServer
         }
 
         /// <summary>shopId, keywords (customer name or sale number), orderType (-1 all, else extraType):
-        /// the shop's pre-sales, newest first, and the number of its sales.</summary>
+        /// the shop's pre-sales, newest first; and orderNumber, the number of documents 单据查询's journal
+        /// lists for the same timeBegin, timeEnd, customerId, orderStatus and orderType (Reports.cs).</summary>
         Reply PreSaleList(Request r)
         {
             JObject d = new JObject();
-            d["orderNumber"] = Data.sales.Count(x => x.type == 0 && IdOk(r, "shopId", x.shopId));
+            d["orderNumber"] = JournalCount(r);
             d["preSaleOrderList"] = JArray.FromObject(Data.sales.Where(x => x.type == 1 && IdOk(r, "shopId", x.shopId)
                 && (Like(x.customerName, r.Str("keywords")) || Like(x.saleSn, r.Str("keywords")))
                 && (r.Int("orderType", -1) < 0 || x.extraType == r.Int("orderType")))

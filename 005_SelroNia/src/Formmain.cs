@@ -43,7 +43,7 @@ namespace SelroNia
             new MenuPage { Group = "财务管理", Name = "收支管理" },
             new MenuPage { Group = "财务管理", Name = "供应商转账" },
             new MenuPage { Group = "财务管理", Name = "费用设置" },
-            new MenuPage { Group = "报表管理", Name = "档口报表" },
+            new MenuPage { Group = "报表管理", Name = "档口报表", Create = () => new SelbeBex.DailyReport() },
             new MenuPage { Group = "报表管理", Name = "客户往来" },
             new MenuPage { Group = "基础资料", Name = "客户资料" },
             new MenuPage { Group = "基础资料", Name = "供应商资料" },

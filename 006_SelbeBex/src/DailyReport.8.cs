@@ -20,26 +20,26 @@ namespace SelbeBex
         private void baseList1_Resize(object sender, EventArgs e)
         {
             if (baseList1.Height > pPanel2.Height) {
-                hongBar2.setData(pPanel2.Height, baseList1.Height);
-                hongBar2.Height = pPanel2.Height;
-                hongBar2.Show();
+                torvaniaBar2.setData(pPanel2.Height, baseList1.Height);
+                torvaniaBar2.Height = pPanel2.Height;
+                torvaniaBar2.Show();
             }
             else {
                 // When the list fits inside its frame, it is moved back to the top so that an
                 // earlier scroll offset does not leave it shifted with the bar hidden.
                 baseList1.Location = new System.Drawing.Point(1, 0);
-                hongBar2.Hide();
+                torvaniaBar2.Hide();
            }
         }
 
-        private void hongBar2_OnSetY(int y)
+        private void torvaniaBar2_OnSetY(int y)
         {
             baseList1.Location = new Point(1, y);
             // The bar data is refreshed once the space below the list's top exceeds the list
             // height minus 50.
             if (baseList1.Parent.Height - baseList1.Location.Y > baseList1.Height-50)
             {
-                hongBar2.setData(pPanel2.Height, baseList1.Height);
+                torvaniaBar2.setData(pPanel2.Height, baseList1.Height);
             }
         }
 

@@ -265,7 +265,7 @@ namespace SelbeBex
 				drawTxt(e, num7, 0.13f, _itemlist[i].zfb, 0, 1);
 				drawTxt(e, num7, 0.13f, _itemlist[i].wx.ToString(), 0, 1);
 				drawTxt(e, num7, 0.13f, _itemlist[i].receiptMoney.ToString(), 0, 1);
-				drawTxt(e, num7, 0.16f, _itemlist[i].cTimedate, 1, 0);
+				drawTxt(e, num7, 0.16f, _itemlist[i].createTimestr, 1, 0);
 				num7++;
 			}
 			if (pagecount == pageindex)

@@ -92,6 +92,7 @@ namespace SelbeBex
                 supplierMoney += _mlist[i].supplierMoney;
 
             }
+            avgMoney = _info.averageMoney;
             duiFormBar1.setNumber(saleNumber.ToString(),saleMoney.ToString(),outlayMoney.ToString(),commission.ToString(),supplierMoney.ToString(),_info.averageMoney.ToString());
             // The payment totals stay "0" because their local counters are never added to.
             totalMoney = mtotalMoney.ToString();
@@ -390,8 +391,6 @@ namespace SelbeBex
                     drawTxt(e, i + 1, 0.12f, outlayMoney.ToString(), 0, 0);
                     drawTxt(e, i + 1, 0.12f, commission.ToString(), 0, 0);
                     drawTxt(e, i + 1, 0.11f, supplierMoney.ToString(), 0, 0);
-                    // avgMoney is never assigned in this class, so this total cell prints 0 no
-                    // matter what the rows hold.
                     drawTxt(e, i + 1, 0.11f, avgMoney.ToString(), 2, 0);
                 }
                 else

@@ -108,6 +108,7 @@ namespace ShopServer
             AddAccount();
             AddUpload();
             AddMaster();
+            AddStallReports();
         }
 
         /// <summary>Registers a handler for an exact path, or for every path below it when the path

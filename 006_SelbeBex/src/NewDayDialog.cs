@@ -1151,15 +1151,14 @@ namespace SelbeBex
         {
             this.doTurnList();
             int listCount = this.getListCount(this._day_list);
-            // The PDF export counts 14 rows for the first page and 18 for each page after it. With
-            // 40 rows this gives ceil((40-14)/18)+1 = 3 pages.
-            if (listCount < 15)
+            // The same pages as the print: A4Bill draws 18 rows on every page.
+            if (listCount <= 18)
             {
                 this.pagecount = 1;
             }
             else
             {
-                this.pagecount = (int)Math.Ceiling((float)(listCount - 14) / (float)this.pagesize) + 1;
+                this.pagecount = (int)Math.Ceiling((float)listCount / (float)this.pagesize);
             }
             this.pageindex = 1;
             PrinterSettings.StringCollection installedPrinters = PrinterSettings.InstalledPrinters;

@@ -127,6 +127,7 @@ namespace ShopClient.Tests
         [Fact]
         public void LastOriginIsRememberedPerKind()
         {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dist.xml"));
             TorvaniaData.WriteDist("buy", "寿光", 12);
             TorvaniaData.WriteDist("pan", "山东", 3);
             Assert.Equal("12", TorvaniaData.ReadDist("buy", 0));

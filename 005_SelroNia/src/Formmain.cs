@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BasicForm;
@@ -28,16 +29,16 @@ namespace SelroNia
 
         static readonly List<MenuPage> Pages = new List<MenuPage>
         {
-            new MenuPage { Group = "销售管理", Name = "销售单" },
-            new MenuPage { Group = "销售管理", Name = "预销售单" },
+            new MenuPage { Group = "销售管理", Name = "销售单", Create = () => new MileDor.NSaleForm() },
+            new MenuPage { Group = "销售管理", Name = "预销售单", Create = () => new MileDor.PreSaleQuery() },
             new MenuPage { Group = "销售管理", Name = "单据查询" },
             new MenuPage { Group = "销售管理", Name = "销售商品统计" },
-            new MenuPage { Group = "进货管理", Name = "进货单" },
-            new MenuPage { Group = "进货管理", Name = "进货查询" },
-            new MenuPage { Group = "进货管理", Name = "报损单" },
-            new MenuPage { Group = "进货管理", Name = "盘点单" },
-            new MenuPage { Group = "财务管理", Name = "借款单" },
-            new MenuPage { Group = "财务管理", Name = "还款单" },
+            new MenuPage { Group = "进货管理", Name = "进货单", Create = () => new AlvaTia.BuyForm() },
+            new MenuPage { Group = "进货管理", Name = "进货查询", Create = () => new AlvaTia.BuyQueryForm() },
+            new MenuPage { Group = "进货管理", Name = "报损单", Create = () => new MileDor.LossBill() },
+            new MenuPage { Group = "进货管理", Name = "盘点单", Create = () => new MileDor.PanBill() },
+            new MenuPage { Group = "财务管理", Name = "借款单", Create = () => new MileDor.OutBillForm() },
+            new MenuPage { Group = "财务管理", Name = "还款单", Create = () => new MileDor.InBill() },
             new MenuPage { Group = "财务管理", Name = "收入单" },
             new MenuPage { Group = "财务管理", Name = "供应商费用" },
             new MenuPage { Group = "财务管理", Name = "收支管理" },
@@ -46,7 +47,7 @@ namespace SelroNia
             new MenuPage { Group = "报表管理", Name = "档口报表", Create = () => new SelbeBex.DailyReport() },
             new MenuPage { Group = "报表管理", Name = "客户往来" },
             new MenuPage { Group = "基础资料", Name = "客户资料" },
-            new MenuPage { Group = "基础资料", Name = "供应商资料" },
+            new MenuPage { Group = "基础资料", Name = "供应商资料", Create = () => new AlvaTia.SupplierForm() },
             new MenuPage { Group = "基础资料", Name = "档口资料", Create = () => new Setting() },
             new MenuPage { Group = "基础资料", Name = "交班查询", Create = () => new TakeQuery() },
         };
@@ -64,8 +65,9 @@ namespace SelroNia
         {
             Program.mainform = this;
             this.Text = "档口管理";
-            this.Size = new Size(1280, 800);
-            this.StartPosition = FormStartPosition.CenterScreen;
+            // 主窗口占满屏幕：页面按设计尺寸排版，需要这么大。
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.panel_content = new Panel { Dock = DockStyle.Fill, BackColor = Color.FromArgb(240, 242, 245) };
             this.panel_menu = new Panel { Dock = DockStyle.Left, Width = 194, AutoScroll = true, BackColor = Color.White };
             this.label_title = new Label { Dock = DockStyle.Fill, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleLeft, Font = new Font("微软雅黑", 12F) };
@@ -84,6 +86,14 @@ namespace SelroNia
             TorvaniaData._SHOPBILL_ = shop.ToObject<WebShopBillDoc>();
             TorvaniaData._SALEBILL_ = shop.ToObject<WebShopSaleReportInfo>();
             TorvaniaData._SHOPINFO_ = shop.ToObject<ShopInfo>();
+            // 单据上的 logo 和二维码从程序目录下的 webimage 读取，文件名取地址最后一个 / 之后的部分。
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage");
+            Directory.CreateDirectory(dir);
+            foreach (string url in new[] { TorvaniaData._SHOPBILL_.coLogo, TorvaniaData._SHOPBILL_.qrUrl, TorvaniaData._SALEBILL_.coLogo, TorvaniaData._SALEBILL_.qrUrl })
+            {
+                if (!string.IsNullOrEmpty(url))
+                    TorvaniaData.HttpDownload(url, null, Path.Combine(dir, url.Substring(url.LastIndexOf("/") + 1)), "GET", null);
+            }
         }
 
         /// <summary>显示登录框；登录成功后打开主界面，否则退出。</summary>
@@ -182,7 +192,9 @@ namespace SelroNia
                 showLogin();
                 return;
             }
-            openPage(command.Name);
+            Form page = openPage(command.Name);
+            if (command.Code == 202 && page is MileDor.NSaleForm sale)
+                sale.PreSale(command.Msg);
         }
 
         protected override void Dispose(bool disposing)

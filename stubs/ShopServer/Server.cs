@@ -108,6 +108,10 @@ namespace ShopServer
             AddAccount();
             AddUpload();
             AddMaster();
+            AddConsign();
+            AddShift();
+            AddBills();
+            AddSale();
             AddStallReports();
         }
 

@@ -285,7 +285,9 @@ namespace ShopServer
             shopInfo["fareMoney"] = Money(cash.Sum(c => c.fareMoney));
             shopInfo["admissionFee"] = Money(cash.Sum(c => c.admissionFee));
 
-            float pre = Money(orders.Where(o => o.time < p.From).Sum(o => o.change));
+            // What the customers owed at the period's start: what they owe now less what documents since added.
+            float pre = Money(Data.customers.Where(c => c.shopId == p.Shop.shopId)
+                .Sum(c => c.totalArrears - orders.Where(o => o.customerId == c.customerId && o.time >= p.From).Sum(o => o.change)));
             float current = Money(orders.Where(o => p.In(o.time)).Sum(o => o.change));
             JObject shopStatistics = new JObject();
             shopStatistics["investMoney"] = Money(goods.Sum(g => g.consignMoney));

@@ -112,6 +112,7 @@ namespace ShopServer
             AddShift();
             AddBills();
             AddSale();
+            AddFinance();
             AddStallReports();
         }
 

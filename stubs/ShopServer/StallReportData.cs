@@ -9,7 +9,7 @@ namespace ShopServer
     public partial class Server
     {
         /// <summary>A goods line of a sale.</summary>
-        class SoldLine
+        class StallSold
         {
             public long time;
             public int customerId;
@@ -24,7 +24,7 @@ namespace ShopServer
         }
 
         /// <summary>Goods in (consigned) or out (lost), or a stock-take count.</summary>
-        class StockMove
+        class StallStock
         {
             public long time;
             public int supplierId;
@@ -38,7 +38,7 @@ namespace ShopServer
         }
 
         /// <summary>An income (type 0), a stall fee (1) or a fee charged to a supplier (2).</summary>
-        class FeeEntry
+        class StallFee
         {
             public long time;
             public int type;
@@ -48,7 +48,7 @@ namespace ShopServer
         }
 
         /// <summary>A 尾数 written off a customer's bill, borne by a supplier (or the stall, 0).</summary>
-        class MantissaEntry
+        class StallMantissa
         {
             public long time;
             public int supplierId;
@@ -57,7 +57,7 @@ namespace ShopServer
         }
 
         /// <summary>Money taken in (receipts) or lent out, and the sale's fare and admission fees.</summary>
-        class CashEntry
+        class StallCash
         {
             public long time;
             public float receiptMoney;
@@ -68,7 +68,7 @@ namespace ShopServer
 
         /// <summary>A sale (0), loan (1) or repayment (2) as the customer's account sees it: change is
         /// what it adds to the arrears, preArrears what the customer owed before it.</summary>
-        class CustomerOrder
+        class StallOrder
         {
             public string orderSn;
             public int orderType;
@@ -81,7 +81,7 @@ namespace ShopServer
             public string operatorName;
         }
 
-        class TransferEntry
+        class StallTransfer
         {
             public long time;
             public int supplierId;
@@ -89,9 +89,9 @@ namespace ShopServer
         }
 
         /// <summary>The sales' goods lines; a line's goods money is its amount less its pack and weigh fees.</summary>
-        IEnumerable<SoldLine> SoldLines(Shop shop)
+        IEnumerable<StallSold> SoldLines(Shop shop)
         {
-            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId).SelectMany(s => s.goodsList.Select(g => new SoldLine
+            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId).SelectMany(s => s.goodsList.Select(g => new StallSold
             {
                 time = s.createTime,
                 customerId = s.customerId,
@@ -108,22 +108,22 @@ namespace ShopServer
 
         /// <summary>Valid consignment notes bring goods in; losses take them out; stock-takes count them.
         /// A loss line without a supplier is the goods' own supplier's.</summary>
-        IEnumerable<StockMove> StockMoves(Shop shop)
+        IEnumerable<StallStock> StockMoves(Shop shop)
         {
-            IEnumerable<StockMove> consigned = Data.consigns.Where(c => c.consignStatus == 1 && c.shopId == shop.shopId)
-                .SelectMany(c => c.goodsList.Select(g => new StockMove
+            IEnumerable<StallStock> consigned = Data.consigns.Where(c => c.consignStatus == 1 && c.shopId == shop.shopId)
+                .SelectMany(c => c.goodsList.Select(g => new StallStock
                 {
                     time = c.createTime, supplierId = c.supplierId, goodsId = g.goodsId, goodsName = g.goodsName,
                     consignNumber = g.goodsNumber, consignMoney = g.goodsMoney
                 }));
-            IEnumerable<StockMove> lost = Data.losses.Where(l => l.shopId == shop.shopId)
-                .SelectMany(l => l.goodsList.Select(g => new StockMove
+            IEnumerable<StallStock> lost = Data.losses.Where(l => l.shopId == shop.shopId)
+                .SelectMany(l => l.goodsList.Select(g => new StallStock
                 {
                     time = l.createTime, supplierId = g.supplierId != 0 ? g.supplierId : GoodsSupplier(g.goodsId),
                     goodsId = g.goodsId, goodsName = g.goodsName, lossNumber = g.goodsNumber
                 }));
-            IEnumerable<StockMove> counted = Data.inventories.Where(v => v.shopId == shop.shopId)
-                .SelectMany(v => v.goodsList.Select(g => new StockMove
+            IEnumerable<StallStock> counted = Data.inventories.Where(v => v.shopId == shop.shopId)
+                .SelectMany(v => v.goodsList.Select(g => new StallStock
                 {
                     time = v.createTime, supplierId = v.supplierId, goodsId = g.goodsId, goodsName = g.goodsName,
                     counted = true, countNumber = g.goodsNumber
@@ -137,53 +137,59 @@ namespace ShopServer
             return g == null ? 0 : g.supplierId;
         }
 
-        IEnumerable<FeeEntry> Fees(Shop shop)
+        /// <summary>The valid income and fee entries.</summary>
+        IEnumerable<StallFee> Fees(Shop shop)
         {
-            return Enumerable.Empty<FeeEntry>();
+            return Data.outlays.Where(o => o.outlayStatus == 1 && o.shopId == shop.shopId).Select(o => new StallFee
+            {
+                time = o.createTime, type = o.expenseType, supplierId = o.supplierId, name = o.expenseName, money = o.outlayMoney
+            });
         }
 
         /// <summary>The 尾数 of sales and of valid repayments.</summary>
-        IEnumerable<MantissaEntry> Mantissas(Shop shop)
+        IEnumerable<StallMantissa> Mantissas(Shop shop)
         {
             return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId && s.mantissaMoney != 0)
-                .Select(s => new MantissaEntry { time = s.createTime, supplierId = s.mantissaSupplierId, customerId = s.customerId, money = s.mantissaMoney })
+                .Select(s => new StallMantissa { time = s.createTime, supplierId = s.mantissaSupplierId, customerId = s.customerId, money = s.mantissaMoney })
                 .Concat(Data.repays.Where(p => p.repayStatus == 1 && p.shopId == shop.shopId && p.mantissaMoney != 0)
-                .Select(p => new MantissaEntry { time = p.createTime, supplierId = int.Parse(p.mantissaSupplierId), customerId = p.customerId, money = p.mantissaMoney }));
+                .Select(p => new StallMantissa { time = p.createTime, supplierId = int.Parse(p.mantissaSupplierId), customerId = p.customerId, money = p.mantissaMoney }));
         }
 
         /// <summary>What sales and valid repayments took in, valid loans paid out.</summary>
-        IEnumerable<CashEntry> Cash(Shop shop)
+        IEnumerable<StallCash> Cash(Shop shop)
         {
             return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId)
-                .Select(s => new CashEntry { time = s.createTime, receiptMoney = s.cash + s.wx + s.zfb, fareMoney = s.fareFee, admissionFee = s.admissionFee })
+                .Select(s => new StallCash { time = s.createTime, receiptMoney = s.cash + s.wx + s.zfb, fareMoney = s.fareFee, admissionFee = s.admissionFee })
                 .Concat(Data.repays.Where(p => p.repayStatus == 1 && p.shopId == shop.shopId)
-                .Select(p => new CashEntry { time = p.createTime, receiptMoney = p.receiptMoney }))
+                .Select(p => new StallCash { time = p.createTime, receiptMoney = p.receiptMoney }))
                 .Concat(Data.loans.Where(l => l.loanStatus == 1 && l.shopId == shop.shopId)
-                .Select(l => new CashEntry { time = l.createTime, loanMoney = l.loanAmount }));
+                .Select(l => new StallCash { time = l.createTime, loanMoney = l.loanAmount }));
         }
 
         /// <summary>The shop's valid sales, loans and repayments, each with the arrears the customer had
         /// before it (as the document recorded it) and what it added.</summary>
-        List<CustomerOrder> CustomerOrdersOf(Shop shop)
+        List<StallOrder> CustomerOrdersOf(Shop shop)
         {
-            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId).Select(s => new CustomerOrder
+            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId).Select(s => new StallOrder
             {
                 orderSn = s.saleSn, orderType = 0, time = s.createTime, customerId = s.customerId, customerName = s.customerName,
                 preArrears = s.preArrears, change = s.totalArrears - s.preArrears, receiptMoney = s.cash + s.wx + s.zfb, operatorName = s.operatorName
-            }).Concat(Data.loans.Where(l => l.loanStatus == 1 && l.shopId == shop.shopId).Select(l => new CustomerOrder
+            }).Concat(Data.loans.Where(l => l.loanStatus == 1 && l.shopId == shop.shopId).Select(l => new StallOrder
             {
                 orderSn = l.loanSn, orderType = 1, time = l.createTime, customerId = l.customerId, customerName = l.customerName,
                 preArrears = l.shopPreArrears, change = l.shopTotalArrears - l.shopPreArrears, operatorName = l.operatorName
-            })).Concat(Data.repays.Where(p => p.repayStatus == 1 && p.shopId == shop.shopId).Select(p => new CustomerOrder
+            })).Concat(Data.repays.Where(p => p.repayStatus == 1 && p.shopId == shop.shopId).Select(p => new StallOrder
             {
                 orderSn = p.repaySn, orderType = 2, time = p.createTime, customerId = p.customerId, customerName = p.customerName,
                 preArrears = p.shopPreArrears, change = p.shopArrears - p.shopPreArrears, receiptMoney = p.receiptMoney, operatorName = p.operatorName
             })).OrderBy(o => o.time).ToList();
         }
 
-        IEnumerable<TransferEntry> SupplierTransfers(Shop shop)
+        /// <summary>The transfers paid out (approved applications).</summary>
+        IEnumerable<StallTransfer> SupplierTransfers(Shop shop)
         {
-            return Enumerable.Empty<TransferEntry>();
+            return Data.transfers.Where(t => t.transferStatus == 1 && t.shopId == shop.shopId)
+                .Select(t => new StallTransfer { time = t.createTime, supplierId = t.supplierId, money = t.transferMoney });
         }
     }
 }

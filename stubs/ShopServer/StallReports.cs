@@ -41,7 +41,7 @@ namespace ShopServer
 
         /// <summary>What a report is asked for: the shop, the period in seconds [From, To), and the
         /// supplier when the report is one supplier's.</summary>
-        class Period
+        class StallPeriod
         {
             public Shop Shop;
             public long From;
@@ -57,9 +57,9 @@ namespace ShopServer
         }
 
         /// <summary>Checks shopId, timeBegin, timeEnd (and supplierId) and runs the report.</summary>
-        Reply Report(Request r, bool needSupplier, Func<Period, Reply> report)
+        Reply Report(Request r, bool needSupplier, Func<StallPeriod, Reply> report)
         {
-            Period p = new Period();
+            StallPeriod p = new StallPeriod();
             p.Shop = Data.Shop(r.Int("shopId"));
             DateTime? b = r.Day("timeBegin");
             DateTime? e = r.Day("timeEnd");
@@ -93,7 +93,7 @@ namespace ShopServer
         // ---- goods rows ----
 
         /// <summary>One goods of one supplier over a period, with the names the client reads.</summary>
-        class ReportGoods
+        class StallGoods
         {
             public int supplierId;
             public string supplierName;
@@ -117,19 +117,19 @@ namespace ShopServer
 
         /// <summary>The goods rows of a period (one supplier's, or all when supplierId is 0): every
         /// goods sold, consigned or lost in the period or still in stock at its start.</summary>
-        List<ReportGoods> GoodsRows(Period p, int supplierId)
+        List<StallGoods> GoodsRows(StallPeriod p, int supplierId)
         {
-            List<SoldLine> sold = SoldLines(p.Shop).Where(x => supplierId == 0 || x.supplierId == supplierId).ToList();
-            List<StockMove> moves = StockMoves(p.Shop).Where(x => supplierId == 0 || x.supplierId == supplierId).ToList();
+            List<StallSold> sold = SoldLines(p.Shop).Where(x => supplierId == 0 || x.supplierId == supplierId).ToList();
+            List<StallStock> moves = StockMoves(p.Shop).Where(x => supplierId == 0 || x.supplierId == supplierId).ToList();
             var keys = sold.Select(x => new { x.supplierId, x.goodsId }).Concat(moves.Select(x => new { x.supplierId, x.goodsId })).Distinct();
-            List<ReportGoods> rows = new List<ReportGoods>();
+            List<StallGoods> rows = new List<StallGoods>();
             foreach (var k in keys.OrderBy(k => k.supplierId).ThenBy(k => k.goodsId))
             {
-                List<SoldLine> s = sold.Where(x => x.supplierId == k.supplierId && x.goodsId == k.goodsId).ToList();
-                List<StockMove> m = moves.Where(x => x.supplierId == k.supplierId && x.goodsId == k.goodsId).ToList();
-                List<SoldLine> sIn = s.Where(x => p.In(x.time)).ToList();
-                List<StockMove> mIn = m.Where(x => p.In(x.time)).ToList();
-                ReportGoods g = new ReportGoods();
+                List<StallSold> s = sold.Where(x => x.supplierId == k.supplierId && x.goodsId == k.goodsId).ToList();
+                List<StallStock> m = moves.Where(x => x.supplierId == k.supplierId && x.goodsId == k.goodsId).ToList();
+                List<StallSold> sIn = s.Where(x => p.In(x.time)).ToList();
+                List<StallStock> mIn = m.Where(x => p.In(x.time)).ToList();
+                StallGoods g = new StallGoods();
                 g.supplierId = k.supplierId;
                 g.goodsId = k.goodsId;
                 g.preStockNumber = Stock(s, m, p.From);
@@ -140,7 +140,7 @@ namespace ShopServer
                 Supplier sup = Data.Supplier(k.supplierId);
                 Goods goods = Data.goods.FirstOrDefault(x => x.goodsId == k.goodsId);
                 g.supplierName = sup == null ? "" : sup.supplierName;
-                g.goodsName = goods != null ? goods.goodsName : s.Concat<object>(m).Select(x => x is SoldLine ? ((SoldLine)x).goodsName : ((StockMove)x).goodsName).FirstOrDefault();
+                g.goodsName = goods != null ? goods.goodsName : s.Concat<object>(m).Select(x => x is StallSold ? ((StallSold)x).goodsName : ((StallStock)x).goodsName).FirstOrDefault();
                 g.saleNumber = Money(sIn.Sum(x => x.number));
                 g.saleWeight = Money(sIn.Sum(x => x.weight));
                 g.totalMoney = Money(sIn.Sum(x => x.money));
@@ -153,7 +153,7 @@ namespace ShopServer
                 g.consignMoney = Money(mIn.Sum(x => x.consignMoney));
                 g.lossNumber = Money(mIn.Sum(x => x.lossNumber));
                 g.stockNumber = Stock(s, m, p.To);
-                StockMove count = mIn.Where(x => x.counted).OrderBy(x => x.time).LastOrDefault();
+                StallStock count = mIn.Where(x => x.counted).OrderBy(x => x.time).LastOrDefault();
                 g.numberDiff = count == null ? 0 : Money(count.countNumber - Stock(s, m, count.time));
                 g.commission = Money(g.totalMoney * CommissionRate);
                 g.supplierMoney = Money(g.totalMoney - g.commission);
@@ -163,7 +163,7 @@ namespace ShopServer
         }
 
         /// <summary>Book stock before time t: consigned less sold less lost.</summary>
-        static float Stock(List<SoldLine> sold, List<StockMove> moves, long t)
+        static float Stock(List<StallSold> sold, List<StallStock> moves, long t)
         {
             return Money(moves.Where(x => x.time < t).Sum(x => x.consignNumber - x.lossNumber) - sold.Where(x => x.time < t).Sum(x => x.number));
         }
@@ -176,12 +176,12 @@ namespace ShopServer
         // ---- suppliers ----
 
         /// <summary>A supplier's figures over a period.</summary>
-        class SupplierSum
+        class StallSupplier
         {
             public Supplier Supplier;
-            public List<ReportGoods> Rows;
-            public List<FeeEntry> Fees;
-            public List<MantissaEntry> Mantissas;
+            public List<StallGoods> Rows;
+            public List<StallFee> Fees;
+            public List<StallMantissa> Mantissas;
             public float totalNumber;
             public float totalMoney;
             public float outlayMoney;
@@ -190,9 +190,9 @@ namespace ShopServer
             public float supplierMoney;
         }
 
-        SupplierSum SupplierFigures(Period p, Supplier s)
+        StallSupplier SupplierFigures(StallPeriod p, Supplier s)
         {
-            SupplierSum x = new SupplierSum();
+            StallSupplier x = new StallSupplier();
             x.Supplier = s;
             x.Rows = GoodsRows(p, s.supplierId);
             x.Fees = Fees(p.Shop).Where(f => f.type == 2 && f.supplierId == s.supplierId && p.In(f.time)).ToList();
@@ -207,9 +207,9 @@ namespace ShopServer
         }
 
         /// <summary>The same figures from the first record up to the period's end.</summary>
-        Period UpToEnd(Period p)
+        StallPeriod UpToEnd(StallPeriod p)
         {
-            Period all = new Period();
+            StallPeriod all = new StallPeriod();
             all.Shop = p.Shop;
             all.Supplier = p.Supplier;
             all.From = long.MinValue;
@@ -220,24 +220,24 @@ namespace ShopServer
         }
 
         /// <summary>Suppliers of the shop's company with anything in the period.</summary>
-        List<SupplierSum> ActiveSuppliers(Period p)
+        List<StallSupplier> ActiveSuppliers(StallPeriod p)
         {
             return Data.suppliers.Where(s => s.coId == p.Shop.coId).OrderBy(s => s.supplierId)
                 .Select(s => SupplierFigures(p, s))
                 .Where(x => x.Rows.Count > 0 || x.Fees.Count > 0 || x.Mantissas.Count > 0).ToList();
         }
 
-        float Transfers(Period p, int supplierId)
+        float PaidTransfers(StallPeriod p, int supplierId)
         {
             return Money(SupplierTransfers(p.Shop).Where(t => (supplierId == 0 || t.supplierId == supplierId) && p.In(t.time)).Sum(t => t.money));
         }
 
-        static JArray FeeList(IEnumerable<FeeEntry> fees)
+        static JArray FeeList(IEnumerable<StallFee> fees)
         {
             return new JArray(fees.GroupBy(f => f.name).Select(g => new JObject { { "expenseName", g.Key }, { "outlayMoney", Money(g.Sum(f => f.money)) } }));
         }
 
-        static JObject SupplierEntry(SupplierSum x)
+        static JObject SupplierEntry(StallSupplier x)
         {
             JObject o = new JObject();
             o["supplierId"] = x.Supplier.supplierId;
@@ -254,19 +254,19 @@ namespace ShopServer
         // ---- the reports ----
 
         /// <summary>档口报表: suppliers, goods, fee lists and the five statistics boxes.</summary>
-        Reply DayReport(Period p)
+        Reply DayReport(StallPeriod p)
         {
             return Ok(DayReportData(p));
         }
 
-        JObject DayReportData(Period p)
+        JObject DayReportData(StallPeriod p)
         {
-            List<SupplierSum> sums = ActiveSuppliers(p);
-            List<ReportGoods> goods = GoodsRows(p, 0);
-            List<FeeEntry> fees = Fees(p.Shop).Where(f => p.In(f.time)).ToList();
-            List<MantissaEntry> stallMantissa = Mantissas(p.Shop).Where(m => m.supplierId == 0 && p.In(m.time)).ToList();
-            List<CashEntry> cash = Cash(p.Shop).Where(c => p.In(c.time)).ToList();
-            List<CustomerOrder> orders = CustomerOrdersOf(p.Shop);
+            List<StallSupplier> sums = ActiveSuppliers(p);
+            List<StallGoods> goods = GoodsRows(p, 0);
+            List<StallFee> fees = Fees(p.Shop).Where(f => p.In(f.time)).ToList();
+            List<StallMantissa> stallMantissa = Mantissas(p.Shop).Where(m => m.supplierId == 0 && p.In(m.time)).ToList();
+            List<StallCash> cash = Cash(p.Shop).Where(c => p.In(c.time)).ToList();
+            List<StallOrder> orders = CustomerOrdersOf(p.Shop);
 
             JObject summation = new JObject();
             summation["supplierList"] = new JArray(sums.Select(SupplierEntry));
@@ -318,15 +318,15 @@ namespace ShopServer
             incomeAndExpenses["balanceMoney"] = Balance(p);
             incomeAndExpenses["totalBalanceMoney"] = Balance(UpToEnd(p));
 
-            Period before = UpToEnd(p);
+            StallPeriod before = UpToEnd(p);
             before.To = p.From;
-            float preSupplier = Money(SupplierMoney(before) - Transfers(before, 0));
-            float transfers = Transfers(p, 0);
+            float preSupplier = Money(SuppliersEarned(before) - PaidTransfers(before, 0));
+            float transfers = PaidTransfers(p, 0);
             JObject shopManage = new JObject();
             shopManage["preSupplierMoney"] = preSupplier;
             shopManage["dayTransferMoney"] = transfers;
             shopManage["currentSupplierMoney"] = Money(preSupplier + sums.Sum(x => x.supplierMoney) - transfers);
-            shopManage["currentShopMoney"] = Money(DayMoney(UpToEnd(p)) - Transfers(UpToEnd(p), 0));
+            shopManage["currentShopMoney"] = Money(DayMoney(UpToEnd(p)) - PaidTransfers(UpToEnd(p), 0));
 
             JObject d = new JObject();
             d["supplierListSummation"] = summation;
@@ -340,35 +340,35 @@ namespace ShopServer
         }
 
         /// <summary>What all suppliers earned in a period.</summary>
-        float SupplierMoney(Period p)
+        float SuppliersEarned(StallPeriod p)
         {
             return Money(Data.suppliers.Where(s => s.coId == p.Shop.coId).Sum(s => SupplierFigures(p, s).supplierMoney));
         }
 
         /// <summary>当日金额: receipts and other income less loans and fees paid.</summary>
-        float DayMoney(Period p)
+        float DayMoney(StallPeriod p)
         {
-            List<CashEntry> cash = Cash(p.Shop).Where(c => p.In(c.time)).ToList();
-            List<FeeEntry> fees = Fees(p.Shop).Where(f => p.In(f.time)).ToList();
+            List<StallCash> cash = Cash(p.Shop).Where(c => p.In(c.time)).ToList();
+            List<StallFee> fees = Fees(p.Shop).Where(f => p.In(f.time)).ToList();
             return Money(cash.Sum(c => c.receiptMoney - c.loanMoney) + fees.Sum(f => f.type == 0 ? f.money : -f.money));
         }
 
         /// <summary>结余: commission, pack and weighing money and other income, less the stall's own
         /// fees and the 尾数 it bears.</summary>
-        float Balance(Period p)
+        float Balance(StallPeriod p)
         {
-            List<ReportGoods> goods = GoodsRows(p, 0);
-            List<FeeEntry> fees = Fees(p.Shop).Where(f => p.In(f.time)).ToList();
+            List<StallGoods> goods = GoodsRows(p, 0);
+            List<StallFee> fees = Fees(p.Shop).Where(f => p.In(f.time)).ToList();
             float mantissa = Mantissas(p.Shop).Where(m => m.supplierId == 0 && p.In(m.time)).Sum(m => m.money);
             return Money(goods.Sum(g => g.commission + g.packMoney + g.weightMoney)
                 + fees.Where(f => f.type == 0).Sum(f => f.money) - fees.Where(f => f.type == 1).Sum(f => f.money) - mantissa);
         }
 
         /// <summary>One supplier's report: goods, 尾数 per customer, fees and the four balances.</summary>
-        Reply SupplierReport(Period p)
+        Reply SupplierReport(StallPeriod p)
         {
-            SupplierSum x = SupplierFigures(p, p.Supplier);
-            SupplierSum all = SupplierFigures(UpToEnd(p), p.Supplier);
+            StallSupplier x = SupplierFigures(p, p.Supplier);
+            StallSupplier all = SupplierFigures(UpToEnd(p), p.Supplier);
             JObject d = new JObject();
             d["saleGoodsList"] = JArray.FromObject(x.Rows);
             d["mantissaMoneyList"] = new JArray(x.Mantissas.GroupBy(m => m.customerId).Select(g => new JObject
@@ -379,8 +379,8 @@ namespace ShopServer
             d["expenseList"] = FeeList(x.Fees);
             d["currentSupplierMoney"] = x.supplierMoney;
             d["totalSupplierMoney"] = all.supplierMoney;
-            d["transferMoney"] = Transfers(p, p.Supplier.supplierId);
-            d["supplierMoney"] = Money(all.supplierMoney - Transfers(UpToEnd(p), p.Supplier.supplierId));
+            d["transferMoney"] = PaidTransfers(p, p.Supplier.supplierId);
+            d["supplierMoney"] = Money(all.supplierMoney - PaidTransfers(UpToEnd(p), p.Supplier.supplierId));
             return Ok(d);
         }
 
@@ -392,14 +392,14 @@ namespace ShopServer
 
         /// <summary>对账单: one line per day with sales or fees; 均价 is shown when the supplier sold
         /// a single goods, the only case where an average price means something.</summary>
-        Reply SupplierStatement(Period p)
+        Reply SupplierStatement(StallPeriod p)
         {
-            SupplierSum x = SupplierFigures(p, p.Supplier);
+            StallSupplier x = SupplierFigures(p, p.Supplier);
             JArray list = new JArray();
             for (DateTime day = p.Begin; day <= p.End; day = day.AddDays(1))
             {
-                Period one = new Period { Shop = p.Shop, Supplier = p.Supplier, Begin = day, End = day, From = ToUnix(day), To = ToUnix(day.AddDays(1)) };
-                SupplierSum y = SupplierFigures(one, p.Supplier);
+                StallPeriod one = new StallPeriod { Shop = p.Shop, Supplier = p.Supplier, Begin = day, End = day, From = ToUnix(day), To = ToUnix(day.AddDays(1)) };
+                StallSupplier y = SupplierFigures(one, p.Supplier);
                 if (y.totalNumber == 0 && y.outlayMoney == 0 && y.mantissaMoney == 0)
                 {
                     continue;
@@ -428,12 +428,12 @@ namespace ShopServer
         }
 
         /// <summary>结账单: the supplier's goods with their totals and the fees charged to them.</summary>
-        Reply SupplierBill(Period p)
+        Reply SupplierBill(StallPeriod p)
         {
             return Ok(SupplierBillData(SupplierFigures(p, p.Supplier)));
         }
 
-        static JObject SupplierBillData(SupplierSum x)
+        static JObject SupplierBillData(StallSupplier x)
         {
             JObject sale = new JObject();
             sale["consignMoney"] = Money(x.Rows.Sum(g => g.consignMoney));
@@ -467,7 +467,7 @@ namespace ShopServer
 
         /// <summary>The shop's sales, loans and repayments of the period, newest first, by orderType
         /// (-1 or absent: all) and keywords (customer name or document number).</summary>
-        List<JObject> CustomerOrders(Period p, Request r)
+        List<JObject> CustomerOrders(StallPeriod p, Request r)
         {
             int type = r.Int("orderType", -1);
             string key = r.Str("keywords");
@@ -487,16 +487,16 @@ namespace ShopServer
 
         static readonly string[] GoodsHeads = { "供应商", "商品名称", "件数", "重量", "均价", "包装", "过磅", "合计", "服务费", "实存", "前存", "进货", "销售", "报损", "库存", "货差" };
 
-        static IEnumerable<object> GoodsCells(ReportGoods g)
+        static IEnumerable<object> GoodsCells(StallGoods g)
         {
             return new object[] { g.supplierName, g.goodsName, g.saleNumber, g.saleWeight, g.goodsPrice, g.packMoney, g.weightMoney, g.totalMoney,
                 g.commission, g.supplierMoney, g.preStockNumber, g.consignNumber, g.saleNumber, g.lossNumber, g.stockNumber, g.numberDiff };
         }
 
-        Reply DayReportExcel(Period p)
+        Reply DayReportExcel(StallPeriod p)
         {
             JObject d = DayReportData(p);
-            Csv csv = new Csv();
+            CsvFile csv = new CsvFile();
             csv.Line(p.Shop.shopName + "日报表", p.Begin.ToString("yyyy-MM-dd") + " 至 " + p.End.ToString("yyyy-MM-dd"));
             csv.Line("供应商", "件数", "销售金额", "费用", "尾数", "服务费", "实存");
             foreach (JObject s in d["supplierListSummation"]["supplierList"])
@@ -505,7 +505,7 @@ namespace ShopServer
             }
             csv.Line();
             csv.Line(GoodsHeads);
-            foreach (ReportGoods g in GoodsRows(p, 0))
+            foreach (StallGoods g in GoodsRows(p, 0))
             {
                 csv.Line(GoodsCells(g).ToArray());
             }
@@ -529,13 +529,13 @@ namespace ShopServer
             return csv.File(p.Begin.ToString("yyyyMMdd") + "-" + p.End.ToString("yyyyMMdd") + "日报表.xls");
         }
 
-        Reply SupplierBillExcel(Period p)
+        Reply SupplierBillExcel(StallPeriod p)
         {
-            SupplierSum x = SupplierFigures(p, p.Supplier);
-            Csv csv = new Csv();
+            StallSupplier x = SupplierFigures(p, p.Supplier);
+            CsvFile csv = new CsvFile();
             csv.Line(x.Supplier.supplierName + "结账单", p.Begin.ToString("yyyy-MM-dd") + " 至 " + p.End.ToString("yyyy-MM-dd"));
             csv.Line(GoodsHeads);
-            foreach (ReportGoods g in x.Rows)
+            foreach (StallGoods g in x.Rows)
             {
                 csv.Line(GoodsCells(g).ToArray());
             }
@@ -554,13 +554,13 @@ namespace ShopServer
             return csv.File(p.Begin.ToString("yyyyMMdd") + "-" + p.End.ToString("yyyyMMdd") + "结账单.xls");
         }
 
-        Reply SupplierReportExcel(Period p)
+        Reply SupplierReportExcel(StallPeriod p)
         {
             JObject d = (JObject)SupplierReport(p).Data;
-            Csv csv = new Csv();
+            CsvFile csv = new CsvFile();
             csv.Line(p.Supplier.supplierName + "财务", p.Begin.ToString("yyyy-MM-dd") + " 至 " + p.End.ToString("yyyy-MM-dd"));
             csv.Line(GoodsHeads);
-            foreach (ReportGoods g in SupplierFigures(p, p.Supplier).Rows)
+            foreach (StallGoods g in SupplierFigures(p, p.Supplier).Rows)
             {
                 csv.Line(GoodsCells(g).ToArray());
             }
@@ -584,22 +584,22 @@ namespace ShopServer
             return csv.File(p.Begin.ToString("yyyyMMdd") + "-" + p.End.ToString("yyyyMMdd") + "财务.xls");
         }
 
-        Reply CustomerOrdersExcel(Period p, Request r)
+        Reply CustomerOrdersExcel(StallPeriod p, Request r)
         {
             string[] types = { "销售单", "借款单", "还款单" };
-            Csv csv = new Csv();
+            CsvFile csv = new CsvFile();
             csv.Line("单号", "客户名称", "单据类别", "前欠金额", "本欠金额", "实收金额", "总欠金额", "开单人", "时间");
             foreach (JObject o in CustomerOrders(p, r))
             {
                 csv.Line(o["orderSn"], o["customerName"], types[(int)o["orderType"]], o["shopPreArrears"], o["shopCurrentArrears"],
                     o["receiptMoney"], o["shopTotalArrears"], o["operatorName"],
-                    new DateTime(1970, 1, 1, 8, 0, 0).AddSeconds((long)o["createTime"]).ToString("yyyy-MM-dd HH:mm:ss"));
+                    Day((long)o["createTime"]).ToString("yyyy-MM-dd HH:mm:ss"));
             }
             return csv.File("客户单.xls");
         }
 
         /// <summary>CSV text standing in for an Excel file (UTF-8 with a byte order mark).</summary>
-        class Csv
+        class CsvFile
         {
             readonly StringBuilder text = new StringBuilder();
 

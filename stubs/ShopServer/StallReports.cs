@@ -438,7 +438,10 @@ namespace ShopServer
             JObject sale = new JObject();
             sale["consignMoney"] = Money(x.Rows.Sum(g => g.consignMoney));
             sale["consignNumber"] = Money(x.Rows.Sum(g => g.consignNumber));
-            sale["goodsPrice"] = x.totalNumber > 0 ? Money(x.totalMoney / x.totalNumber) : 0;
+            // Per weight when every goods sold went by weight (as each row's price is), else per piece.
+            float weight = x.Rows.Sum(g => g.saleWeight);
+            float qty = weight > 0 && x.Rows.All(g => g.saleNumber == 0 || g.saleWeight > 0) ? weight : x.totalNumber;
+            sale["goodsPrice"] = qty > 0 ? Money(x.totalMoney / qty) : 0;
             sale["numberDiff"] = Money(x.Rows.Sum(g => g.numberDiff));
             sale["packMoney"] = Money(x.Rows.Sum(g => g.packMoney));
             sale["lossNumber"] = Money(x.Rows.Sum(g => g.lossNumber));

@@ -88,10 +88,10 @@ namespace ShopServer
             public float money;
         }
 
-        /// <summary>The sales' goods lines; a line's goods money is its amount less its pack and weigh fees.</summary>
+        /// <summary>The valid sales' goods lines; a line's goods money is its amount less its pack and weigh fees.</summary>
         IEnumerable<StallSold> SoldLines(Shop shop)
         {
-            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId).SelectMany(s => s.goodsList.Select(g => new StallSold
+            return Data.sales.Where(s => s.type == 0 && !SaleVoided(s) && s.shopId == shop.shopId).SelectMany(s => s.goodsList.Select(g => new StallSold
             {
                 time = s.createTime,
                 customerId = s.customerId,
@@ -146,19 +146,19 @@ namespace ShopServer
             });
         }
 
-        /// <summary>The 尾数 of sales and of valid repayments.</summary>
+        /// <summary>The 尾数 of valid sales and repayments.</summary>
         IEnumerable<StallMantissa> Mantissas(Shop shop)
         {
-            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId && s.mantissaMoney != 0)
+            return Data.sales.Where(s => s.type == 0 && !SaleVoided(s) && s.shopId == shop.shopId && s.mantissaMoney != 0)
                 .Select(s => new StallMantissa { time = s.createTime, supplierId = s.mantissaSupplierId, customerId = s.customerId, money = s.mantissaMoney })
                 .Concat(Data.repays.Where(p => p.repayStatus == 1 && p.shopId == shop.shopId && p.mantissaMoney != 0)
                 .Select(p => new StallMantissa { time = p.createTime, supplierId = int.Parse(p.mantissaSupplierId), customerId = p.customerId, money = p.mantissaMoney }));
         }
 
-        /// <summary>What sales and valid repayments took in, valid loans paid out.</summary>
+        /// <summary>What valid sales and repayments took in, valid loans paid out.</summary>
         IEnumerable<StallCash> Cash(Shop shop)
         {
-            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId)
+            return Data.sales.Where(s => s.type == 0 && !SaleVoided(s) && s.shopId == shop.shopId)
                 .Select(s => new StallCash { time = s.createTime, receiptMoney = s.cash + s.wx + s.zfb, fareMoney = s.fareFee, admissionFee = s.admissionFee })
                 .Concat(Data.repays.Where(p => p.repayStatus == 1 && p.shopId == shop.shopId)
                 .Select(p => new StallCash { time = p.createTime, receiptMoney = p.receiptMoney }))
@@ -170,7 +170,7 @@ namespace ShopServer
         /// before it (as the document recorded it) and what it added.</summary>
         List<StallOrder> CustomerOrdersOf(Shop shop)
         {
-            return Data.sales.Where(s => s.type == 0 && s.shopId == shop.shopId).Select(s => new StallOrder
+            return Data.sales.Where(s => s.type == 0 && !SaleVoided(s) && s.shopId == shop.shopId).Select(s => new StallOrder
             {
                 orderSn = s.saleSn, orderType = 0, time = s.createTime, customerId = s.customerId, customerName = s.customerName,
                 preArrears = s.preArrears, change = s.totalArrears - s.preArrears, receiptMoney = s.cash + s.wx + s.zfb, operatorName = s.operatorName

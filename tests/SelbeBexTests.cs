@@ -21,6 +21,8 @@ namespace ShopClient.Tests
         /// <summary>The day the seeded documents are dated: no other test stores anything on it.</summary>
         static readonly DateTime Day = new DateTime(2021, 3, 15);
         static string customer;
+        /// <summary>The seeded sale, loan and repayment.</summary>
+        static string saleSn, loanSn, repaySn;
 
         public SelbeBexTests(ShopFixture shop)
         {
@@ -47,6 +49,7 @@ namespace ShopClient.Tests
                 "mantissaMoney", "3", "mantissaSupplierId", "1", "extraType", "0", "cash", "100", "wx", "50", "zfb", "20",
                 "goodsList", "[{\"shopId\":1,\"supplierId\":1,\"goodsId\":4,\"goodsName\":\"土豆\",\"cityId\":3701,\"unit\":3,\"packRate\":1,\"weightRate\":0,\"goodsNumber\":10,\"goodsPrice\":30}]").saleSn;
             data.sales.Single(x => x.saleSn == sn).createTime = At(hour++);
+            saleSn = sn;
             sn = Post("/api/shop/saveLoss", "shopId", "1", "remark", "烂",
                 "goodsList", "[{\"goodsId\":4,\"goodsName\":\"土豆\",\"goodsNumber\":2,\"supplierId\":1,\"unit\":3}]").lossSn;
             data.losses.Single(x => x.lossSn == sn).createTime = At(hour++);
@@ -54,12 +57,20 @@ namespace ShopClient.Tests
             data.inventories.Single(x => x.inventorySn == sn).createTime = At(hour++);
             sn = Post("/api/shopFinance/saveLoan", "shopId", "1", "customerId", cid, "borrower", customer, "loanAmount", "300").loanSn;
             data.loans.Single(x => x.loanSn == sn).createTime = At(hour++);
+            loanSn = sn;
             sn = Post("/api/shopFinance/saveCustomerRepay", "shopId", "1", "customerId", cid, "cash", "200", "mantissaMoney", "2", "mantissaSupplierId", "0").repaySn;
             data.repays.Single(x => x.repaySn == sn).createTime = At(hour++);
+            repaySn = sn;
             foreach (string[] fee in new[] { new[] { "4", "20" }, new[] { "1", "50" }, new[] { "2", "30" } })
             {
                 sn = Post("/app/shopFinance/saveShopOutlay", "shopId", "1", "expenseId", fee[0], "supplierId", "1", "operator", "王建国", "outlayMoney", fee[1]).outlaySn;
                 data.outlays.Single(x => x.outlaySn == sn).createTime = At(hour++);
+            }
+            // The next day: 41 small loans, one more than the history's first two batches of 20.
+            for (int i = 0; i < 41; i++)
+            {
+                sn = Post("/api/shopFinance/saveLoan", "shopId", "1", "customerId", cid, "borrower", customer, "loanAmount", "1").loanSn;
+                data.loans.Single(x => x.loanSn == sn).createTime = ShopServer.Server.ToUnix(Day.AddDays(1).AddMinutes(i));
             }
         }
 
@@ -85,6 +96,18 @@ namespace ShopClient.Tests
             var page = (DailyReport)shop.Open("档口报表");
             Ui.Field<DateTimePicker>(page, "dateTimePickerenddate").Value = to;
             Ui.Field<DateTimePicker>(page, "dateTimePickerbegindate").Value = from;
+            return page;
+        }
+
+        /// <summary>客户往来 opened from the menu, queried for the period and the seeded customer.</summary>
+        CustomerDetail History(DateTime from, DateTime to, int type = -1)
+        {
+            var page = (CustomerDetail)shop.Open("客户往来");
+            Ui.Field<DateTimePicker>(page, "dateTimePickerenddate").Value = to;
+            Ui.Field<DateTimePicker>(page, "dateTimePickerbegindate").Value = from;
+            Ui.Field<ValnoVia.STextBox>(page, "sTextBox_keyword").HTxt = customer;
+            Ui.Field<ValnoVia.DTextBox>(page, "dTextBox1").ValueID = type;
+            Ui.Call(page, "pButton1_Click", page, EventArgs.Empty);
             return page;
         }
 
@@ -298,6 +321,53 @@ namespace ShopClient.Tests
             string csv = File.ReadAllText(file);
             Assert.Contains("寿光蔬菜基地,10,300,20,3,15,262", csv);
             Assert.Contains("其他收入,50", csv);
+        }
+    
+        [Fact]
+        public void HistoryListsTheCustomersDocumentsWithTheirArrears()
+        {
+            var rows = Rows(History(Day, Day), "custDetailList1");
+            Assert.Equal(new[] { repaySn, loanSn, saleSn }, rows.Select(r => r["order_number"]));
+            Assert.Equal(new[] { "2|452|-202|200|250", "1|152|300|0|452", "0|0|152|170|152" },
+                rows.Select(r => string.Join("|", r["bill_type"], r["pre_owe_money"], r["owe_money"], r["pay_money"], r["all_owe_money"])));
+            Assert.Equal(new[] { loanSn }, Rows(History(Day, Day, 1), "custDetailList1").Select(r => r["order_number"]));
+        }
+
+        [Fact]
+        public void HistoryLoadsMoreOnScroll()
+        {
+            var page = History(Day.AddDays(1), Day.AddDays(1));
+            var list = Ui.Field<Control>(page, "custDetailList1");
+            int shown = Rows(page, "custDetailList1").Count;
+            Assert.True(shown < 41 && shown % 20 == 0, shown + " rows at first");
+            list.Location = new System.Drawing.Point(0, list.Parent.Height - list.Height);
+            Assert.Equal(41, Rows(page, "custDetailList1").Count);
+        }
+
+        [Fact]
+        public void HistoryOpensEachDocument()
+        {
+            var page = History(Day, Day);
+            var sale = Modal<SaleDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", saleSn, 0), d => { });
+            Assert.Equal(saleSn, Ui.Field<DetailOrderInfo>(sale, "orderinfo").saleSn);
+            var loan = Modal<MileDor.OutBillDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", loanSn, 1), d => { });
+            Assert.Equal(loanSn, Ui.Field<string>(loan, "billsn"));
+            var repay = Modal<InBillDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", repaySn, 2), d => { });
+            Assert.Equal(repaySn, Ui.Field<string>(repay, "billsn"));
+        }
+
+        [Fact]
+        public void HistoryExportsAndPrints()
+        {
+            var page = History(Day, Day);
+            string file = TempFile("history");
+            SaveAs(file, () => Ui.Call(page, "label15_Click", page, EventArgs.Empty));
+            Assert.Contains(repaySn + "," + customer + ",还款单,452,-202,200,250", File.ReadAllText(file));
+            DateTime since = DateTime.Now;
+            Ui.Call(page, "label17_Click", page, EventArgs.Empty);
+            string text = Pdf.Printed(since, "客户欠款单");
+            Assert.Contains(customer, text);
+            Assert.Contains("总合计", text);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace SelroNia
             new MenuPage { Group = "财务管理", Name = "供应商转账", Create = () => new ZenleDor.SupplierTransfer() },
             new MenuPage { Group = "财务管理", Name = "费用设置", Create = () => new ZenleDor.FeeSetting() },
             new MenuPage { Group = "报表管理", Name = "档口报表", Create = () => new SelbeBex.DailyReport() },
-            new MenuPage { Group = "报表管理", Name = "客户往来" },
+            new MenuPage { Group = "报表管理", Name = "客户往来", Create = () => new SelbeBex.CustomerDetail() },
             new MenuPage { Group = "报表管理", Name = "客户欠款", Create = () => { ZenleDor.UnPayDialog d = new ZenleDor.UnPayDialog(); d.setTime(DateTime.Today.ToString("yyyyMMdd"), DateTime.Today.ToString("yyyyMMdd"), "", DateTime.Today.ToString("yyyy-MM-dd") + " 至 " + DateTime.Today.ToString("yyyy-MM-dd")); return d; } },
             new MenuPage { Group = "基础资料", Name = "客户资料", Create = () => new MileDor.CustomerForm() },
             new MenuPage { Group = "基础资料", Name = "供应商资料", Create = () => new AlvaTia.SupplierForm() },

@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using SelriLio;
 using JallaVia;
 using SelbeBex;
+using MileDor;
 
 namespace SelbeBex
 {

@@ -9,6 +9,7 @@
 //    supplier's fees and the 尾数 (write-offs) booked to the supplier.
 //  - Stock of a goods: consigned less sold less lost. 前存 is the stock at the period's start, 库存
 //    at its end; 货差 is the period's last stock-take count less the book stock at that count.
+//  - 投入资金 is the value of the goods consigned in the period.
 //  - A customer's arrears move with each sale (what was not paid), loan (+) and repayment (−).
 //  - The stall's cash of a period (当日金额): receipts and other income less loans and fees paid.
 //    Its balance (结余): commission, pack and weighing money and other income less its own fees and
@@ -140,14 +141,14 @@ namespace ShopServer
                 Supplier sup = Data.Supplier(k.supplierId);
                 Goods goods = Data.goods.FirstOrDefault(x => x.goodsId == k.goodsId);
                 g.supplierName = sup == null ? "" : sup.supplierName;
-                g.goodsName = goods != null ? goods.goodsName : s.Concat<object>(m).Select(x => x is StallSold ? ((StallSold)x).goodsName : ((StallStock)x).goodsName).FirstOrDefault();
+                g.goodsName = goods != null ? goods.goodsName : s.Select(x => x.goodsName).Concat(m.Select(x => x.goodsName)).FirstOrDefault();
                 g.saleNumber = Money(sIn.Sum(x => x.number));
                 g.saleWeight = Money(sIn.Sum(x => x.weight));
                 g.totalMoney = Money(sIn.Sum(x => x.money));
                 g.packMoney = Money(sIn.Sum(x => x.packMoney));
                 g.weightMoney = Money(sIn.Sum(x => x.weightMoney));
-                bool byWeight = goods != null && goods.unit <= 1 && g.saleWeight > 0;
-                float qty = byWeight ? g.saleWeight : g.saleNumber;
+                // Goods sold by weight are priced per weight, the others per piece (they carry no weight).
+                float qty = g.saleWeight > 0 ? g.saleWeight : g.saleNumber;
                 g.goodsPrice = qty > 0 ? Money(g.totalMoney / qty) : 0;
                 g.consignNumber = Money(mIn.Sum(x => x.consignNumber));
                 g.consignMoney = Money(mIn.Sum(x => x.consignMoney));

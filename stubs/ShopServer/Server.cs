@@ -114,6 +114,7 @@ namespace ShopServer
             AddSale();
             AddReports();
             AddFinance();
+            AddStallReports();
         }
 
         /// <summary>Registers a handler for an exact path, or for every path below it when the path

@@ -83,7 +83,11 @@ namespace ShopServer
         void AddSale()
         {
             ArrearsSources.Add(() => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).Select(x => new ArrearsMove { customerId = x.customerId, time = x.createTime, arrears = x.totalAmount + x.mantissaMoney, receipt = x.cash + x.wx + x.zfb, mantissa = x.mantissaMoney }));
-            SupplierIncomeSources.Add(id => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).SelectMany(x => x.goodsList).Where(g => g.supplierId == id).Sum(g => g.totalAmount));
+            // What the supplier's goods brought in, as the stall reports count it (StallReports.cs): the
+            // goods money less the commission, less the 尾数 booked to the supplier.
+            SupplierIncomeSources.Add(id => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).SelectMany(x => x.goodsList).Where(g => g.supplierId == id).Sum(g => (g.totalAmount - g.packRate - g.weightRate) * (1 - CommissionRate))
+                - Data.sales.Where(x => x.type == 0 && !SaleVoided(x) && x.mantissaSupplierId == id).Sum(x => x.mantissaMoney)
+                - Data.repays.Where(p => p.repayStatus == 1 && p.mantissaSupplierId == id.ToString()).Sum(p => p.mantissaMoney));
             Add("/api/shop/saveSale", SaveSale);
             Add("/api/shop/getPreSale", r => SaleReply(r, 1));
             Add("/api/shop/getSale", r => SaleReply(r, 0));

@@ -25,47 +25,6 @@ namespace ShopClient.Tests
             ShopFixture.Shown.Clear();
         }
 
-        /// <summary>Answers the dialogs a page opens with ShowDialog: a timer ticks inside the dialog's own loop.</summary>
-        internal static class Dialogs
-        {
-            /// <summary>Runs act on the first open form that matches, once it shows; act must close it.</summary>
-            public static IDisposable When(Func<Form, bool> match, Action<Form> act)
-            {
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(match);
-                    if (form != null)
-                    {
-                        timer.Stop();
-                        act(form);
-                    }
-                };
-                timer.Start();
-                return timer;
-            }
-
-            public static IDisposable When<T>(Action<T> act) where T : Form
-            {
-                return When(f => f is T, f => act((T)f));
-            }
-
-            /// <summary>Types path into the next open/save file dialog and presses its open/save button.</summary>
-            public static IDisposable File(string path)
-            {
-                return When(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f =>
-                {
-                    All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                    ((Button)f.AcceptButton).PerformClick();
-                });
-            }
-
-            static IEnumerable<Control> All(Control c)
-            {
-                return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-            }
-        }
-
         static string TempFile(string ext)
         {
             return Path.Combine(Path.GetTempPath(), "alvatia-" + Guid.NewGuid().ToString("N") + ext);

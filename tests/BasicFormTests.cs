@@ -120,7 +120,7 @@ namespace ShopClient.Tests
             TakeQuery page = OpenTakeQuery();
             Ui.Field<DTextBox>(page, "dTextBox1").HTxt = "张敏";
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
-            using (AlvaTiaTests.Dialogs.File(file))
+            using (Dialogs.File(file))
                 Ui.Call(page, "label15_Click", page, EventArgs.Empty);
 
             Assert.Equal("完成", ShopFixture.Shown.Single());

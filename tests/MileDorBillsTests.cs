@@ -189,23 +189,8 @@ namespace ShopClient.Tests
         static string SaveAs(Form dialog, string handler)
         {
             string file = Path.Combine(Path.GetTempPath(), "miledor-" + Guid.NewGuid().ToString("N") + ".pdf");
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    FieldInfo owner = open.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (owner == null || !(owner.GetValue(open) is FileDialog))
-                        continue;
-                    timer.Stop();
-                    FileDialog save = (FileDialog)owner.GetValue(open);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save)).Text = file;
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(save, new object[] { save, EventArgs.Empty });
-                }
-            };
-            timer.Start();
-            Ui.Call(dialog, handler, dialog, EventArgs.Empty);
-            timer.Dispose();
+            using (Dialogs.File(file))
+                Ui.Call(dialog, handler, dialog, EventArgs.Empty);
             return file;
         }
 

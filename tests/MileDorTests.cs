@@ -81,36 +81,6 @@ namespace ShopClient.Tests
                 "admissionFee", "5", "fareFee", "10", "mantissaMoney", "0", "mantissaSupplierId", "0", "extraType", "0", "cash", "200", "wx", "0", "zfb", "0", "goodsList", goods).saleSn;
         }
 
-        /// <summary>Runs open, which shows a modal window of type T; inspect gets the window once it is up, then it is closed unless inspect answered it.</summary>
-        static void WithDialog<T>(Action open, Action<T> inspect) where T : Form
-        {
-            Exception error = null;
-            bool seen = false;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                seen = true;
-                try { inspect(dialog); }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    if (dialog.Visible && dialog.DialogResult == DialogResult.None)
-                        dialog.Close();
-                }
-            };
-            timer.Start();
-            open();
-            timer.Stop();
-            timer.Dispose();
-            Assert.True(seen, typeof(T).Name + " was not shown");
-            if (error != null)
-                throw error;
-        }
-
         /// <summary>A loan of 500 and a repayment of 100 by WeChat and 50 in cash, as the loan and repayment pages save them.</summary>
         static string[] SaveLoanAndRepay(int customerId)
         {
@@ -203,7 +173,7 @@ namespace ShopClient.Tests
             DataTable orders = Rows(Ui.Field<SaleOrderList>(page, "saleOrderList1"));
             Assert.Equal(stored.Count, orders.Rows.Count);
             Assert.Contains(orders.Rows.Cast<DataRow>(), r => (string)r["saleSn"] == sn && (string)r["goodsWeight"] == "60");
-            WithDialog<SaleDialog>(() => Ui.Call(page, "saleOrderList1_OnItemSelect", sn, 0, 0), dialog =>
+            Dialogs.Modal<SaleDialog>(() => Ui.Call(page, "saleOrderList1_OnItemSelect", sn, 0, 0), dialog =>
             {
                 Assert.Contains(sn, Ui.Field<Label>(dialog, "label_sn").Text);
                 DataTable lines = Rows(Ui.Field<SaleShowBox>(dialog, "saleShowBox1"));
@@ -259,7 +229,7 @@ namespace ShopClient.Tests
             string loan = SaveLoanAndRepay(customer)[0];
             Form page = OpenJournalOf(customer);
 
-            WithDialog<TipsTxtBox>(() => Ui.Call(page, "saleReportList1_OnItemSelect", sale, 1, 0), box =>
+            Dialogs.Modal<TipsTxtBox>(() => Ui.Call(page, "saleReportList1_OnItemSelect", sale, 1, 0), box =>
             {
                 Ui.Call(box, "button_ok_Click", box, EventArgs.Empty);
                 Assert.Equal("请输入作废原因", ShopFixture.Shown.Last());
@@ -273,7 +243,7 @@ namespace ShopClient.Tests
             // The sale's debt is gone again: what is left is the loan of 500 less the repayment of 150.
             Assert.Equal(before + 350, shop.Server.Data.Customer(customer).totalArrears, 2);
 
-            WithDialog<Form>(() => Ui.Call(page, "saleReportList1_OnItemSelect", loan, 1, 1), box => box.DialogResult = DialogResult.Yes);
+            Dialogs.Modal<Form>(() => Ui.Call(page, "saleReportList1_OnItemSelect", loan, 1, 1), box => box.DialogResult = DialogResult.Yes);
             Assert.Equal("操作成功", ShopFixture.Shown.Last());
             Assert.Equal(0, shop.Server.Data.loans.Single(x => x.loanSn == loan).loanStatus);
             Assert.Equal(before - 150, shop.Server.Data.Customer(customer).totalArrears, 2);
@@ -291,11 +261,11 @@ namespace ShopClient.Tests
             string[] bills = SaveLoanAndRepay(customer);
             Form page = OpenJournalOf(customer);
 
-            WithDialog<SaleDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", sale, 0, 0),
+            Dialogs.Modal<SaleDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", sale, 0, 0),
                 d => Assert.Equal(2, Rows(Ui.Field<SaleShowBox>(d, "saleShowBox1")).Rows.Count));
-            WithDialog<OutBillDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", bills[0], 0, 1),
+            Dialogs.Modal<OutBillDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", bills[0], 0, 1),
                 d => Assert.Equal("500", Ui.Field<OutBillBox>(d, "outBillBox1").Money));
-            WithDialog<InBillDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", bills[1], 0, 2),
+            Dialogs.Modal<InBillDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", bills[1], 0, 2),
                 d => Assert.Equal(bills[1], Ui.Field<Label>(d, "label_sn").Text));
         }
 
@@ -307,7 +277,7 @@ namespace ShopClient.Tests
             Form page = OpenJournalOf(customer);
             DateTime since = DateTime.Now;
             // The preview's print button prints its document (Mono's preview window only logs "do print here").
-            WithDialog<PrintPreviewDialog>(() => Ui.Call(page, "label15_Click", page, EventArgs.Empty), preview => preview.Document.Print());
+            Dialogs.Modal<PrintPreviewDialog>(() => Ui.Call(page, "label15_Click", page, EventArgs.Empty), preview => preview.Document.Print());
             string text = Pdf.Printed(since, shop.Server.Data.Customer(customer).customerName);
             Assert.Contains("西瓜", text);
             Assert.Contains("红富士苹果", text);

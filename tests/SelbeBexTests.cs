@@ -132,45 +132,11 @@ namespace ShopClient.Tests
             return Rows(owner, control).ToDictionary(r => r["name"], r => r["money"]);
         }
 
-        /// <summary>Raises a handler that shows a modal window of type T; acts on the window inside
-        /// its message loop, then closes it. Returns the window (null when none was shown).</summary>
-        static T Modal<T>(Action open, Action<T> act) where T : Form
-        {
-            T found = null;
-            Exception failed = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                found = Application.OpenForms.OfType<T>().LastOrDefault();
-                if (found == null)
-                    return;
-                timer.Stop();
-                try { act(found); }
-                catch (Exception ex) { failed = ex; }
-                found.Close();
-            };
-            timer.Start();
-            try { open(); }
-            finally { timer.Dispose(); }
-            if (failed != null)
-                throw new Exception("in " + typeof(T).Name, failed);
-            Assert.True(found != null, "no " + typeof(T).Name + " was shown");
-            return found;
-        }
-
         /// <summary>Answers the save-file dialog that <paramref name="open"/> shows with <paramref name="file"/>.</summary>
         static void SaveAs(string file, Action open)
         {
-            Modal<Form>(open, dialog =>
-            {
-                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
-                All(dialog).OfType<Button>().First(b => b.Text == "Save" || b.Text == "保存").PerformClick();
-            });
-        }
-
-        static IEnumerable<Control> All(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+            using (Dialogs.File(file))
+                open();
         }
 
         static string TempFile(string name)
@@ -265,7 +231,7 @@ namespace ShopClient.Tests
             var page = Report(Day, Day);
             Choose(page, "寿光蔬菜基地");
             DateTime since = DateTime.Now;
-            Modal<NewJieDialog>(() => Ui.Call(page, "pButton_jie_Click", page, EventArgs.Empty), jie =>
+            Dialogs.Modal<NewJieDialog>(() => Ui.Call(page, "pButton_jie_Click", page, EventArgs.Empty), jie =>
             {
                 var box = Assert.Single(Ui.Field<List<JieDialogBigBox>>(jie, "boxlist"));
                 Assert.Equal(new[] { "土豆", "合计" }, Rows(box, "jieSheet1").Select(r => r["goodsname"]));
@@ -285,7 +251,7 @@ namespace ShopClient.Tests
             var page = Report(Day, Day);
             Choose(page, "寿光蔬菜基地");
             string bill = TempFile("bill"), money = TempFile("money");
-            Modal<NewJieDialog>(() => Ui.Call(page, "pButton_jie_Click", page, EventArgs.Empty), jie =>
+            Dialogs.Modal<NewJieDialog>(() => Ui.Call(page, "pButton_jie_Click", page, EventArgs.Empty), jie =>
             {
                 SaveAs(bill, () => Ui.Call(jie, "pButton2_Click_1", jie, EventArgs.Empty));
                 SaveAs(money, () => Ui.Call(jie, "pButton3_Click", jie, EventArgs.Empty));
@@ -302,7 +268,7 @@ namespace ShopClient.Tests
             var page = Report(Day, Day);
             string file = TempFile("day");
             DateTime since = DateTime.Now;
-            Modal<NewDayDialog>(() => Ui.Call(page, "pButton_daily_Click", page, EventArgs.Empty), day =>
+            Dialogs.Modal<NewDayDialog>(() => Ui.Call(page, "pButton_daily_Click", page, EventArgs.Empty), day =>
             {
                 var box = Assert.Single(Ui.Field<List<DayBigBox>>(day, "boxlist"));
                 var goods = Ui.Field<List<WebJieGoodsInfo>>(box, "_mlist");
@@ -348,11 +314,11 @@ namespace ShopClient.Tests
         public void HistoryOpensEachDocument()
         {
             var page = History(Day, Day);
-            var sale = Modal<SaleDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", saleSn, 0), d => { });
+            var sale = Dialogs.Modal<SaleDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", saleSn, 0), d => { });
             Assert.Equal(saleSn, Ui.Field<DetailOrderInfo>(sale, "orderinfo").saleSn);
-            var loan = Modal<MileDor.OutBillDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", loanSn, 1), d => { });
+            var loan = Dialogs.Modal<MileDor.OutBillDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", loanSn, 1), d => { });
             Assert.Equal(loanSn, Ui.Field<string>(loan, "billsn"));
-            var repay = Modal<InBillDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", repaySn, 2), d => { });
+            var repay = Dialogs.Modal<InBillDialog>(() => Ui.Call(page, "custDetailList1_OnItemSelect", repaySn, 2), d => { });
             Assert.Equal(repaySn, Ui.Field<string>(repay, "billsn"));
         }
 

@@ -78,8 +78,11 @@ namespace ShopClient.Tests
         {
             BuyForm form = NewNote("S001");
             Ui.Call(form, "sTextBox_from_Enter", form, EventArgs.Empty);
-            Ui.Call(form, "distTips1_OnItemSelect", "37", 0);
-            Ui.Call(form, "distTips1_OnCitySelect", "烟台市", 3706);
+            // In the origin picker: 山东省, then its third city.
+            DistTips dist = Ui.Field<DistTips>(form, "distTips1");
+            Ui.Call(dist, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 74 + 12, 0));
+            Assert.True(dist.Height > 74 + 2 * 24, "the third city is drawn");
+            Ui.Call(dist, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, dist.Width - 10, 74 + 2 * 24 + 12, 0));
             AddLine(form, "G001", "2", "50", "1.5");
             AddLine(form, "G003", "3", "0", "40");
             AddPhoto(form);
@@ -99,7 +102,7 @@ namespace ShopClient.Tests
             Assert.Equal(new[] { "大白菜", "红富士苹果" }, note.goodsList.Select(g => g.goodsName));
             // 斤 goes by weight (50 × 1.5), 件 by pieces (3 × 40); the origin picked stays for the next line.
             Assert.Equal(new[] { 75f, 120f }, note.goodsList.Select(g => g.goodsMoney));
-            Assert.Equal(new[] { "烟台市", "烟台市" }, note.goodsList.Select(g => g.cityName));
+            Assert.Equal(new[] { "潍坊市", "潍坊市" }, note.goodsList.Select(g => g.cityName));
             string photo = Assert.Single(note.imgList);
             Assert.StartsWith(shop.Server.BaseUrl + "/file/img/", photo);
         }

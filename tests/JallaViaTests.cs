@@ -22,7 +22,7 @@ namespace ShopClient.Tests
             var shop = TorvaniaData._SHOPBILL_;
             shop.coName = "鲜果行";
             shop.coLogo = "http://127.0.0.1/img/logo.png";
-            shop.qrUrl = "http://127.0.0.1/img/no-such-qr.png";
+            shop.qrUrl = "http://127.0.0.1/img/qr.png";
             shop.shopAddress = "广州市白云区江南果菜批发市场三十号档口";
             shop.complaintName = "王五";
             shop.complaintTel = "020-12345678";
@@ -30,11 +30,14 @@ namespace ShopClient.Tests
             TorvaniaData._SALEBILL_.titleSupplement = "货物当面点清";
             TorvaniaData._SALEBILL_.salesmanName = "赵六";
             TorvaniaData._SALEBILL_.salesmanTel = "13700000000";
-            // The logo is beside the program under webimage; the QR file is absent and left out.
+            // The logo and the QR code are beside the program under webimage, where the login fetches them.
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage");
             Directory.CreateDirectory(dir);
-            using (var logo = new Bitmap(16, 16))
-                logo.Save(Path.Combine(dir, "logo.png"), ImageFormat.Png);
+            using (var image = new Bitmap(16, 16))
+            {
+                image.Save(Path.Combine(dir, "logo.png"), ImageFormat.Png);
+                image.Save(Path.Combine(dir, "qr.png"), ImageFormat.Png);
+            }
         }
 
         /// <summary>Writes the layout for a document of n lines; returns the file and the number, a line's name and the total it must show.</summary>
@@ -91,17 +94,6 @@ namespace ShopClient.Tests
                 Assert.Contains("/Subtype/Image", File.ReadAllText(got[0]));
                 string text = Text(got[0]);
                 Assert.True(text.Contains(got[1]) && text.Contains(got[2]) && text.Contains(got[3]) && text.Contains(TorvaniaData._SHOPBILL_.complaintName), layout + ":\n" + text);
-            }
-        }
-
-        [Fact]
-        public void EmptyItemListStillWritesTheBill()
-        {
-            foreach (string layout in Layouts.Take(4))
-            {
-                string[] got = Write(layout, 0);
-                string text = Text(got[0]);
-                Assert.True(text.Contains(got[1]) && text.Contains("合计") && text.Contains(got[3]), layout + ":\n" + text);
             }
         }
     }

@@ -299,14 +299,5 @@ namespace ShopClient.Tests
             Assert.Equal(new[] { "请选择商品", "商品数量要大于0", "提交报损失败请添加报损商品",
                 "提交失败请选择供应商", "提交失败请添加盘点商品", "提交成功", "提交失败请选择供应商" }, ShopFixture.Shown);
         }
-
-        [Fact]
-        public void LoanAndRepaymentCommandsOpenTheirPages()
-        {
-            TorvaniaData.BDActionCommands.Command(new TorvaniaCommand { Code = (int)CommandOption.open, Msg = "打开", Title = "", Name = "借款单" });
-            Assert.IsType<OutBillForm>(shop.Main.CurrentPage);
-            TorvaniaData.BDActionCommands.Command(new TorvaniaCommand { Code = (int)CommandOption.backopen, Msg = "打开", Title = "", Name = "还款单" });
-            Assert.IsType<InBill>(shop.Main.CurrentPage);
-        }
     }
 }

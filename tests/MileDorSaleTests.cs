@@ -91,31 +91,46 @@ namespace ShopClient.Tests
         [Fact]
         public void CheckoutSavesTheSaleRaisesTheArrearsAndPrintsTheSlip()
         {
-            var customer = shop.Server.Data.Customer(2);
+            var customer = shop.Server.Data.Customer(1);
             float before = customer.totalArrears;
-            NSaleForm page = Fill(shop, "C002",
+            // 大白菜 keeps its own weigh fee, 1 per 100 of the 200 net.
+            NSaleForm page = Fill(shop, "C001",
                 new[] { "G003", "10", "50" },
-                new[] { "G001", "4", "1.5", "sTextBox_bangzhong", "230", "sTextBox_che", "30", "sTextBox_bang", "2" });
-            Assert.Equal(new[] { 530f, 304f }, Lines(page).Select(l => l.Sub_total));
+                new[] { "G001", "4", "1.5", "sTextBox_bangzhong", "230", "sTextBox_che", "30" });
+            float[] lines = Lines(page).Select(l => l.Sub_total).ToArray();
+            Assert.Equal(new[] { 530f, 302f }, lines);
             Type(page, "sTextBox_shanlun", "20");
             Type(page, "sTextBox_cash", "500");
+            Type(page, "sTextBox_wxpay", "100");
+            Type(page, "sTextBox_wei", "4");
             DateTime since = DateTime.Now;
             OnDialog<BoxSaleDialog>(d => Ui.Call(d, "pButton_ok_Click", d, EventArgs.Empty));
             Ui.Call(page, "pButton_sale_Click", page, EventArgs.Empty);
 
             var sale = shop.Server.Data.sales.Last();
             Assert.Equal(0, sale.type);
-            Assert.Equal(2, sale.customerId);
+            Assert.Equal(1, sale.customerId);
             Assert.Equal(new[] { "红富士苹果", "大白菜" }, sale.goodsList.Select(g => g.goodsName));
-            Assert.Equal(834f, sale.totalMoney);
-            Assert.Equal(854f, sale.totalAmount);
-            Assert.Equal(before + 354, customer.totalArrears);
+            Assert.Equal(lines, sale.goodsList.Select(g => g.totalAmount));
+            Assert.Equal(852f, sale.totalAmount);
+            Assert.Equal(848f, sale.totalMoney);
+            Assert.Equal(before + 248, customer.totalArrears);
             Assert.Contains("记账成功，点击确定继续", ShopFixture.Shown);
             Assert.Empty(Lines(page));
             string slip = Pdf.Printed(since, sale.saleSn);
             Assert.Contains("红富士苹果", slip);
             Assert.Contains("大白菜", slip);
-            Assert.Contains("本欠金额：354", slip);
+            Assert.Contains("本欠金额：248", slip);
+
+            // The next sale starts from nothing: no customer, payment or debt is left over.
+            Assert.All(new[] { "sTextBox_cash", "sTextBox_wxpay", "sTextBox_wei", "sTextBox_money", "sTextBox_all_qian", "sTextBox_able" },
+                box => Assert.Equal("", Ui.Field<STextBox>(page, box).HTxt));
+            Type(page, "sTextBox_goodscode", "G003");
+            Ui.Call(page, "codeDoNext");
+            Type(page, "sTextBox_buycount", "1");
+            Type(page, "sTextBox_price", "50");
+            Ui.Call(page, "pButton2_Click", page, EventArgs.Empty);
+            Assert.Equal("53", Ui.Field<STextBox>(page, "sTextBox_all_qian").HTxt);
         }
 
         [Fact]
@@ -130,6 +145,7 @@ namespace ShopClient.Tests
             Assert.Contains("预开单成功", ShopFixture.Shown);
             Assert.Empty(Lines(page));
 
+            int owes = (int)shop.Server.Data.Customer(1).totalArrears;
             Form list = Open(shop, "预销售单");
             DataRow row = Rows(list).Single(r => r["order_number"].ToString() == pre.saleSn);
             Assert.Equal("潍坊超市", row["customer_name"]);
@@ -145,6 +161,9 @@ namespace ShopClient.Tests
             Assert.Equal("土豆", line.Goods_name);
             Assert.Equal(6f, line.Jian_count);
             Assert.Equal(246f, line.Sub_total);
+            // 总欠 and 可用 with the lines in: the arrears, less the 100 paid, plus the 246; the credit limit is 5000.
+            Assert.Equal((owes + 146).ToString(), Ui.Field<STextBox>(opened, "sTextBox_all_qian").HTxt);
+            Assert.Equal((5000 - owes - 146).ToString(), Ui.Field<STextBox>(opened, "sTextBox_able").HTxt);
 
             list = Open(shop, "预销售单");
             Answer(DialogResult.Yes);

@@ -75,7 +75,7 @@ namespace ShopClient.Tests
         /// <summary>Saves a sale as the sale page does: 3 watermelons of 60 公斤 net at 2.5, and 4 boxes of apples at 80; 200 paid in cash.</summary>
         static string SaveSale(int customerId)
         {
-            string goods = "[{\"goodsId\":2,\"goodsName\":\"西瓜\",\"supplierId\":2,\"cityId\":4602,\"unit\":1,\"goodsNumber\":3,\"weightReduce\":1,\"weight\":63,\"goodsPrice\":2.5,\"packRate\":2,\"weightRate\":0.1},"
+            string goods = "[{\"goodsId\":2,\"goodsName\":\"西瓜\",\"supplierId\":2,\"cityId\":4602,\"unit\":1,\"goodsNumber\":3,\"weightReduce\":1,\"weight\":63,\"goodsPrice\":2.5,\"packRate\":2,\"weightRate\":2},"
                 + "{\"goodsId\":3,\"goodsName\":\"红富士苹果\",\"supplierId\":3,\"cityId\":3706,\"unit\":2,\"goodsNumber\":4,\"goodsPrice\":80,\"packRate\":3,\"weightRate\":0}]";
             return (string)Post("/api/shop/saveSale", "type", "0", "shopId", TorvaniaData.ShopId.ToString(), "customerId", customerId.ToString(), "salesmanId", "2",
                 "admissionFee", "5", "fareFee", "10", "mantissaMoney", "0", "mantissaSupplierId", "0", "extraType", "0", "cash", "200", "wx", "0", "zfb", "0", "goodsList", goods).saleSn;
@@ -261,10 +261,19 @@ namespace ShopClient.Tests
             string[] bills = SaveLoanAndRepay(customer);
             Form page = OpenJournalOf(customer);
 
-            Dialogs.Modal<SaleDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", sale, 0, 0),
-                d => Assert.Equal(2, Rows(Ui.Field<SaleShowBox>(d, "saleShowBox1")).Rows.Count));
-            Dialogs.Modal<OutBillDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", bills[0], 0, 1),
-                d => Assert.Equal("500", Ui.Field<OutBillBox>(d, "outBillBox1").Money));
+            // 本欠 is what the sale added to the customer's arrears (fare and admission fees in).
+            var saved = shop.Server.Data.sales.Single(s => s.saleSn == sale);
+            Dialogs.Modal<SaleDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", sale, 0, 0), d =>
+            {
+                Assert.Equal(2, Rows(Ui.Field<SaleShowBox>(d, "saleShowBox1")).Rows.Count);
+                Assert.Contains("本欠金额：" + (saved.totalArrears - saved.preArrears) + " ", Ui.Field<Label>(d, "label_owe").Text);
+            });
+            var loan = shop.Server.Data.loans.Single(l => l.loanSn == bills[0]);
+            Dialogs.Modal<OutBillDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", bills[0], 0, 1), d =>
+            {
+                Assert.Equal("500", Ui.Field<OutBillBox>(d, "outBillBox1").Money);
+                Assert.Equal(new DateTime(1970, 1, 1, 8, 0, 0).AddSeconds(loan.createTime).ToString("yyyy-MM-dd HH:mm"), Ui.Field<Label>(d, "label_time").Text);
+            });
             Dialogs.Modal<InBillDialog>(() => Ui.Call(page, "saleReportList1_OnItemSelect", bills[1], 0, 2),
                 d => Assert.Equal(bills[1], Ui.Field<Label>(d, "label_sn").Text));
         }

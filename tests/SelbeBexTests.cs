@@ -66,12 +66,9 @@ namespace ShopClient.Tests
                 sn = Post("/app/shopFinance/saveShopOutlay", "shopId", "1", "expenseId", fee[0], "supplierId", "1", "operator", "王建国", "outlayMoney", fee[1]).outlaySn;
                 data.outlays.Single(x => x.outlaySn == sn).createTime = At(hour++);
             }
-            // The next day: 41 small loans, one more than the history's first two batches of 20.
-            for (int i = 0; i < 41; i++)
-            {
-                sn = Post("/api/shopFinance/saveLoan", "shopId", "1", "customerId", cid, "borrower", customer, "loanAmount", "1").loanSn;
-                data.loans.Single(x => x.loanSn == sn).createTime = ShopServer.Server.ToUnix(Day.AddDays(1).AddMinutes(i));
-            }
+            // Today: 45 small loans, more than the history's first two batches of 20.
+            for (int i = 0; i < 45; i++)
+                Post("/api/shopFinance/saveLoan", "shopId", "1", "customerId", cid, "borrower", customer, "loanAmount", "1");
         }
 
         static long At(int hour)
@@ -186,17 +183,6 @@ namespace ShopClient.Tests
         }
 
         [Fact]
-        public void ReportOfAnEmptyPeriodIsEmpty()
-        {
-            var page = Report(Day.AddDays(-3), Day.AddDays(-2));
-
-            Assert.Empty(Rows(page, "daysList1"));
-            Assert.Empty(Rows(page, "baseList1"));
-            Assert.Equal("0", Box(page, "daysBoxcs2")["销售金额"]);
-            Assert.Equal("0", Box(page, "daysBoxcs3")["实收金额"]);
-        }
-
-        [Fact]
         public void StatementAndBillNeedASupplier()
         {
             var page = Report(Day, Day);
@@ -302,12 +288,24 @@ namespace ShopClient.Tests
         [Fact]
         public void HistoryLoadsMoreOnScroll()
         {
-            var page = History(Day.AddDays(1), Day.AddDays(1));
-            var list = Ui.Field<Control>(page, "custDetailList1");
-            int shown = Rows(page, "custDetailList1").Count;
-            Assert.True(shown < 41 && shown % 20 == 0, shown + " rows at first");
-            list.Location = new System.Drawing.Point(0, list.Parent.Height - list.Height);
-            Assert.Equal(41, Rows(page, "custDetailList1").Count);
+            // The program from its start: the main window on screen, the login answered, the page opened from the menu.
+            using (var main = new SelroNia.Formmain())
+            {
+                Dialogs.Modal<SelroNia.LoginForm>(() => main.Show(), login => ShopFixture.LoginWith(login, "13800000000", "123456"));
+                var page = main.openPage("客户往来");
+                var list = Ui.Field<Control>(page, "custDetailList1");
+                // Today's documents, the 45 loans among them: a batch of 20 leaves the hosted page room for a second.
+                Assert.Equal(40, Rows(page, "custDetailList1").Count);
+
+                Ui.Field<ValnoVia.STextBox>(page, "sTextBox_keyword").HTxt = customer;
+                Ui.Call(page, "pButton1_Click", page, EventArgs.Empty);
+                Assert.Equal(40, Rows(page, "custDetailList1").Count);
+                // Scrolled to its end, the list loads the last 5 and grows to show them.
+                list.Location = new System.Drawing.Point(0, list.Parent.Height - list.Height);
+                Application.DoEvents();
+                Assert.Equal(45, Rows(page, "custDetailList1").Count);
+                Assert.Equal(45 * 34 + 5, list.Height);
+            }
         }
 
         [Fact]

@@ -1,9 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BasicForm;
 using SelriLio;
 using SelroNia;
 using TorvaniaDB;
+using ValnoVia;
 using Xunit;
 
 namespace ShopClient.Tests
@@ -42,6 +45,22 @@ namespace ShopClient.Tests
             {
                 shop.Login();
             }
+        }
+
+        [Fact]
+        public void TheMenuHighlightsOnlyTheOpenPage()
+        {
+            shop.Main.startmainform();
+            var groups = Ui.Field<List<MeauBox>>(shop.Main, "menus");
+            Func<int[]> drawn = () => groups.Select(g => Ui.Field<int>(g, "_index")).ToArray();
+            Assert.All(drawn(), i => Assert.Equal(-1, i));
+            // Rows are 40 px high below the 55 px header: y = 100 is the second row, y = 140 the third.
+            Ui.Call(groups[1], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 20, 100, 0));
+            Assert.IsType<AlvaTia.BuyQueryForm>(shop.Main.CurrentPage);
+            Assert.Equal(new[] { -1, 1, -1, -1, -1 }, drawn());
+            Ui.Call(groups[0], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 20, 140, 0));
+            Assert.IsType<MileDor.SaleReport>(shop.Main.CurrentPage);
+            Assert.Equal(new[] { 2, -1, -1, -1, -1 }, drawn());
         }
 
         [Fact]

@@ -42,19 +42,23 @@ namespace ShopClient.Tests
         public static string LoginWith(string account, string password)
         {
             using (var form = new LoginForm())
+                return LoginWith(form, account, password);
+        }
+
+        /// <summary>Fills the login form, presses its login button and waits for the login thread; returns the tip it shows.</summary>
+        public static string LoginWith(LoginForm form, string account, string password)
+        {
+            Ui.Field<RTextBox>(form, "rTextBox_account").HTxt = account;
+            Ui.Field<RTextBox>(form, "rTextBox_pass").HTxt = password;
+            // With its handle made, the login thread hands its results to this thread, as it does in the program.
+            IntPtr handle = form.Handle;
+            Ui.Call(form, "pButton_login_Click", form, EventArgs.Empty);
+            for (int i = 0; i < 500 && TorvaniaData.doLogin == 1; i++)
             {
-                Ui.Field<RTextBox>(form, "rTextBox_account").HTxt = account;
-                Ui.Field<RTextBox>(form, "rTextBox_pass").HTxt = password;
-                // With its handle made, the login thread hands its results to this thread, as it does in the program.
-                IntPtr handle = form.Handle;
-                Ui.Call(form, "pButton_login_Click", form, EventArgs.Empty);
-                for (int i = 0; i < 500 && TorvaniaData.doLogin == 1; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                return Ui.Field<Label>(form, "label1").Text;
+                Application.DoEvents();
+                Thread.Sleep(20);
             }
+            return Ui.Field<Label>(form, "label1").Text;
         }
 
         /// <summary>Opens the page of that name as the menu does.</summary>

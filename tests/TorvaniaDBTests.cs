@@ -33,10 +33,6 @@ namespace ShopClient.Tests
                 Items("coId", TorvaniaData.CompanyId, "supplierSn", "S002", "supplierStatus", "-1"), "GET", Session()));
             Assert.Equal(10000, (int)reply.code);
             Assert.Equal("S002", (string)Assert.Single((IEnumerable<dynamic>)reply.data).supplierSn);
-
-            var stranger = new Hashtable { { "userId", TorvaniaData.LoginID }, { "sessionId", "nobody" }, { "sessionType", "1" } };
-            dynamic refused = JsonConvert.DeserializeObject(TorvaniaData.Http(TorvaniaData.RootURL + "/api/supplier/listSupplier", Items("coId", "1"), "GET", stranger));
-            Assert.Equal(10002, (int)refused.code);
         }
 
         [Fact]

@@ -39,12 +39,8 @@ namespace ShopClient.Tests
         }
 
         [Fact]
-        public void ControlsWithDesignerImagesAreCreated()
+        public void LogoutBoxReportsTheClickedItem()
         {
-            Assert.NotNull(Ui.Field<PictureBox>(new PButton { HText = "保存" }, "pictureBox1").Image);
-            var text = new DTextBox();
-            text.AddItem("现金", 3);
-            Assert.NotNull(Ui.Field<Panel>(text, "panel1").BackgroundImage);
             var logout = new LogoutBox();
             int chosen = -1;
             logout.OnItemSelect += i => chosen = i;

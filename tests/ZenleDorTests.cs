@@ -168,6 +168,7 @@ namespace ShopClient.Tests
             Assert.Equal("运费", saved.expenseName);
             string text = Printed(since, "单号：" + saved.outlaySn, "服务热线");
             Assert.Contains("海南瓜果合作社", text);
+            Assert.Contains("支出金额", text);
         }
 
         [Fact]
@@ -251,6 +252,10 @@ namespace ShopClient.Tests
         public void ArrearsPrintListsTheCustomersWhoOwe()
         {
             Form page = Open("客户欠款");
+            // The headings stretch with the rows the page lays out across its width.
+            Control head = Field<Control>(page, "unPayHead1"), sheet = Field<Control>(page, "unpaySheet1");
+            Assert.NotEqual(975, page.Width);
+            Assert.InRange(sheet.Parent.Left + sheet.Right - head.Right, -3, 3);
             var rows = Field<List<WebUnpayInfo>>(page, "ulist");
             int owes = Convert.ToInt32((double)shop.Server.Data.customers.Single(x => x.customerName == "潍坊超市").totalArrears);
             Assert.Equal(owes, rows.Single(x => x.customerName == "潍坊超市").totalArrears);

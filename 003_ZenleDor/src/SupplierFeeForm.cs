@@ -598,7 +598,7 @@ namespace ZenleDor
 
             writeTxt(e, "供应商", 2, 1, (int)(paperwidth * 0.2));
             writeTxt(e, "费用类别", 2, 2, (int)(paperwidth * 0.2));
-            writeTxt(e, "收入金额", 2, 3, (int)(paperwidth * 0.2));
+            writeTxt(e, "支出金额", 2, 3, (int)(paperwidth * 0.2));
             writeTxt(e, "备注", 2, 4, (int)(paperwidth * 0.2));
 
             // Row 6 lands at y = 311, below the table's last line at 271, so the signature lines

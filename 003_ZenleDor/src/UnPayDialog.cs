@@ -614,6 +614,7 @@ namespace ZenleDor
 			this.hongBar2.TabIndex = 47;
 			this.hongBar2.Visible = false;
 			this.hongBar2.OnSetY += new ValnoVia.TorvaniaBar.setContentPosition(this.hongBar2_OnSetY);
+			this.unPayHead1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.unPayHead1.Location = new System.Drawing.Point(37, 145);
 			this.unPayHead1.Name = "unPayHead1";
 			this.unPayHead1.Size = new System.Drawing.Size(901, 35);

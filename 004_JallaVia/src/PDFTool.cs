@@ -28,8 +28,8 @@ namespace JallaVia
             int showSum = 12;//每页只输出十二行
             int count = _itemlist.Count;
             // Number of pages = ceil(count / 12). For example, 25 items give 3 pages. An empty
-            // list still gets one page: the header and the totals row.
-            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
+            // list gives 0 pages, so the page loop body never runs.
+            int pages = (int)Math.Ceiling((float)count / showSum);
             int is_showPage = 1;
             BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
             BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
@@ -58,8 +58,8 @@ namespace JallaVia
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
                 var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
-                photo?.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
+                photo.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontallwd = xw - fontwd;
@@ -69,20 +69,20 @@ namespace JallaVia
                 float startX = (xw - fontwd-45) / 2;
                 // The logo is placed with an absolute bottom-left corner, so the document margins
                 // given to Document do not move it.
-                photo?.SetAbsolutePosition(startX, yw - 50);
-                if (photo != null) doc.Add(photo);
+                photo.SetAbsolutePosition(startX, yw - 50);
+                doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData._SHOPBILL_.coName, startX+45, 20, 16);
                 //二维码
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
                 var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
-                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
-                qrphoto?.ScaleToFit(55, 55);
+                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
+                qrphoto.ScaleToFit(55, 55);
                 // The QR code sits in the bottom-left corner, 13 points from the left edge and 12
                 // up. The caption lines and the address block to its right use top-down y values
                 // near yw, which places them beside it at the page bottom.
-                qrphoto?.SetAbsolutePosition(a+5, 12);
-                if (qrphoto != null) doc.Add(qrphoto);
+                qrphoto.SetAbsolutePosition(a+5, 12);
+                doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 // Addresses longer than 14 characters are split after the 14th character. The rest
@@ -289,7 +289,7 @@ namespace JallaVia
             // The sale slip shows 10 item rows per page, each iw = 22 points tall.
             int showSum = 10;//每页只输出十行
             int count = _itemlist.Count;
-            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
+            int pages = (int)Math.Ceiling((float)count / showSum);
             int is_showPage = 1;
             BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
             BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
@@ -317,23 +317,23 @@ namespace JallaVia
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
                 var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
-                photo?.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
+                photo.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData._SHOPBILL_.coName, 16);
                 float fontallwd = xw - fontwd;
                 float startX = (xw - fontwd - 45) / 2;
-                photo?.SetAbsolutePosition(startX, yw - 50 - titleSplementHeight);
-                if (photo != null) doc.Add(photo);
+                photo.SetAbsolutePosition(startX, yw - 50 - titleSplementHeight);
+                doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData._SHOPBILL_.coName, startX + 45, 20 + titleSplementHeight, 16);
                 //二维码
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
                 var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
-                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
-                qrphoto?.ScaleToFit(55, 55);
-                qrphoto?.SetAbsolutePosition(a + 5, 12);
-                if (qrphoto != null) doc.Add(qrphoto);
+                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
+                qrphoto.ScaleToFit(55, 55);
+                qrphoto.SetAbsolutePosition(a + 5, 12);
+                doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 string shopadd11 = "销售地址：" + TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress;
@@ -531,7 +531,7 @@ namespace JallaVia
             int tableupy = 25;//距离起始y位置
             int showSum = 10;//每页只输出十行
             int count = _itemlist.Count;
-            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
+            int pages = (int)Math.Ceiling((float)count / showSum);
             int is_showPage = 1;
             BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
             BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
@@ -554,14 +554,14 @@ namespace JallaVia
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
                 var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
-                photo?.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
+                photo.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontallwd = xw - fontwd;
                 float startX = (xw - fontwd - 45) / 2;
-                photo?.SetAbsolutePosition(startX, yw - 25 - tableupy);
-                if (photo != null) doc.Add(photo);
+                photo.SetAbsolutePosition(startX, yw - 25 - tableupy);
+                doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, tableupy, 16);
 
                 //备注
@@ -573,10 +573,10 @@ namespace JallaVia
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
                 var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
-                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
-                qrphoto?.ScaleToFit(55, 55);
-                qrphoto?.SetAbsolutePosition(a + 5, 12);
-                if (qrphoto != null) doc.Add(qrphoto);
+                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
+                qrphoto.ScaleToFit(55, 55);
+                qrphoto.SetAbsolutePosition(a + 5, 12);
+                doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -728,7 +728,7 @@ namespace JallaVia
             int tableupy = 25;//距离起始y位置
             int showSum = 10;//每页只输出十行
             int count = _itemlist.Count;
-            int pages = Math.Max(1, (int)Math.Ceiling((float)count / showSum));
+            int pages = (int)Math.Ceiling((float)count / showSum);
             int is_showPage = 1;
             BaseFont bf1 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, true);
             BaseFont bf2 = BaseFont.CreateFont(PdfFont, BaseFont.IDENTITY_H, false);
@@ -751,24 +751,24 @@ namespace JallaVia
                 string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
                 var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
                 //打印logo
-                iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
-                photo?.ScaleToFit(40, 40);
+                iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
+                photo.ScaleToFit(40, 40);
                 float fontwd1 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontwd = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
                 float fontallwd = xw - fontwd;
                 float startX = (xw - fontwd - 45) / 2;
-                photo?.SetAbsolutePosition(startX, yw - 25 - tableupy);
-                if (photo != null) doc.Add(photo);
+                photo.SetAbsolutePosition(startX, yw - 25 - tableupy);
+                doc.Add(photo);
                 writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, tableupy, 16);
 
                 //二维码
                 var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
                 string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
                 var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
-                iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
-                qrphoto?.ScaleToFit(55, 55);
-                qrphoto?.SetAbsolutePosition(a + 5, 12);
-                if (qrphoto != null) doc.Add(qrphoto);
+                iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
+                qrphoto.ScaleToFit(55, 55);
+                qrphoto.SetAbsolutePosition(a + 5, 12);
+                doc.Add(qrphoto);
                 writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
                 writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
                 if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -942,14 +942,14 @@ namespace JallaVia
             string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
             //打印logo
-            iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
-            photo?.ScaleToFit(40, 40);
+            iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
+            photo.ScaleToFit(40, 40);
             float fontwd22 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontwd2 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontallwd = xw - fontwd2;
             float startX = (xw - fontwd2 - 45) / 2;
-            photo?.SetAbsolutePosition(startX, yw - 50);
-            if (photo != null) doc.Add(photo);
+            photo.SetAbsolutePosition(startX, yw - 50);
+            doc.Add(photo);
             writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, 20, 16);
             float fontwd1 = bf1.GetWidthPoint("补打借款单", 12);
             float startX2 = (xw - fontwd1) / 2;
@@ -1071,10 +1071,10 @@ namespace JallaVia
             var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
             string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
             var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
-            iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
-            qrphoto?.ScaleToFit(55, 55);
-            qrphoto?.SetAbsolutePosition(a + 5, 12);
-            if (qrphoto != null) doc.Add(qrphoto);
+            iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
+            qrphoto.ScaleToFit(55, 55);
+            qrphoto.SetAbsolutePosition(a + 5, 12);
+            doc.Add(qrphoto);
             writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
             writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
             if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -1123,14 +1123,14 @@ namespace JallaVia
             string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
             //打印logo
-            iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
-            photo?.ScaleToFit(40, 40);
+            iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
+            photo.ScaleToFit(40, 40);
             float fontwd22 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontwd2 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontallwd = xw - fontwd2;
             float startX = (xw - fontwd2 - 45) / 2;
-            photo?.SetAbsolutePosition(startX, yw - 50);
-            if (photo != null) doc.Add(photo);
+            photo.SetAbsolutePosition(startX, yw - 50);
+            doc.Add(photo);
             writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, 20, 16);
             float fontwd1 = bf1.GetWidthPoint("补打还款单", 12);
             float startX2 = (xw - fontwd1) / 2;
@@ -1225,10 +1225,10 @@ namespace JallaVia
             var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
             string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
             var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
-            iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
-            qrphoto?.ScaleToFit(55, 55);
-            qrphoto?.SetAbsolutePosition(a + 5, 12);
-            if (qrphoto != null) doc.Add(qrphoto);
+            iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
+            qrphoto.ScaleToFit(55, 55);
+            qrphoto.SetAbsolutePosition(a + 5, 12);
+            doc.Add(qrphoto);
             writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
             writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
             if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
@@ -1276,14 +1276,14 @@ namespace JallaVia
             string tmpfilename = logostr.Substring(logostr.LastIndexOf('/') + 1);
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", tmpfilename);
             //打印logo
-            iTextSharp.text.Image photo = File.Exists(path) ? iTextSharp.text.Image.GetInstance(path) : null;
-            photo?.ScaleToFit(40, 40);
+            iTextSharp.text.Image photo = iTextSharp.text.Image.GetInstance(path);
+            photo.ScaleToFit(40, 40);
             float fontwd22 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontwd2 = bf1.GetWidthPoint(TorvaniaDB.TorvaniaData.CompanyName, 16);
             float fontallwd = xw - fontwd2;
             float startX = (xw - fontwd2 - 45) / 2;
-            photo?.SetAbsolutePosition(startX, yw - 50);
-            if (photo != null) doc.Add(photo);
+            photo.SetAbsolutePosition(startX, yw - 50);
+            doc.Add(photo);
             writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, 20, 16);
             string titlestr = "补打收入单";
             float fontwd1 = bf1.GetWidthPoint(titlestr, 12);
@@ -1386,10 +1386,10 @@ namespace JallaVia
             var qrstr = TorvaniaDB.TorvaniaData._SHOPBILL_.qrUrl;
             string qrfilename = qrstr.Substring(qrstr.LastIndexOf('/') + 1);
             var qrpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrfilename);
-            iTextSharp.text.Image qrphoto = File.Exists(qrpath) ? iTextSharp.text.Image.GetInstance(qrpath) : null;
-            qrphoto?.ScaleToFit(55, 55);
-            qrphoto?.SetAbsolutePosition(a + 5, 12);
-            if (qrphoto != null) doc.Add(qrphoto);
+            iTextSharp.text.Image qrphoto = iTextSharp.text.Image.GetInstance(qrpath);
+            qrphoto.ScaleToFit(55, 55);
+            qrphoto.SetAbsolutePosition(a + 5, 12);
+            doc.Add(qrphoto);
             writetxt(cb, "扫一扫关", 70 + a, yw - 56, cur_y);
             writetxt(cb, "注公众号", 70 + a, yw - 41, cur_y);
             if (TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress.Length > 14)

@@ -19,7 +19,7 @@ namespace SelroNia
     /// </summary>
     public class Formmain : Form, IgetActoionCommand
     {
-        /// <summary>菜单项：分组、页面名称、创建页面（null 为尚未开放的页面）</summary>
+        /// <summary>菜单项：分组、页面名称、创建页面</summary>
         class MenuPage
         {
             public string Group;
@@ -141,11 +141,6 @@ namespace SelroNia
 
         private void menu_OnItemSelect(string title, string itemnumber, int menuindex, string msg)
         {
-            foreach (MeauBox box in menus)
-            {
-                box.setSelectIndex(menuindex);
-                box.Invalidate();
-            }
             openPage(itemnumber);
         }
 
@@ -153,7 +148,7 @@ namespace SelroNia
         public Form openPage(string name)
         {
             MenuPage page = Pages.FirstOrDefault(p => p.Name == name);
-            if (page == null || page.Create == null)
+            if (page == null)
             {
                 TorvaniaData.ShowBox("“" + name + "”暂未开放");
                 return null;
@@ -164,8 +159,16 @@ namespace SelroNia
             form.FormBorderStyle = FormBorderStyle.None;
             form.Dock = DockStyle.Fill;
             this.panel_content.Controls.Add(form);
+            // 先按内容区排好大小再显示：页面在 Load 里按自己的大小取数据（Mono 在 Load 之后才停靠）。
+            form.Size = this.panel_content.ClientSize;
             form.Show();
             CurrentPage = form;
+            // 菜单只高亮当前页面（菜单项的 menuindex 即它在 Pages 中的位置）。
+            foreach (MeauBox box in menus)
+            {
+                box.setSelectIndex(Pages.IndexOf(page));
+                box.Invalidate();
+            }
             return form;
         }
 

@@ -364,10 +364,11 @@ namespace SelbeBex
                 return;
             }
             // When the list's bottom edge comes within 20 of the parent's bottom edge, the next
-            // batch of data is loaded.
+            // batch of data is loaded once the move is done (a height set while the list is being
+            // moved is put back when the move ends).
             if ((custDetailList1.Height + custDetailList1.Location.Y - custDetailList1.Parent.Height) < 20)
             {
-                loadWebData();
+                BeginInvoke(new Action(loadWebData));
             }
         }
     }

@@ -166,13 +166,16 @@ namespace MileDor
             // handler skips its lookup and does not open the tips list.
             boxchecking = 1;
             customer_id = -1;
+            preQain = 0;
+            creditLimit = 0;
             sTextBox_number.HTxt = "";
             sTextBox_name.HTxt = "";
             sTextBox_pre_qian.HTxt = "";
-            sTextBox_all_qian.HTxt = "";
-            sTextBox_able.HTxt = "";
             sTextBox_alipay.HTxt = "";
             sTextBox_cash.HTxt = "";
+            sTextBox_wxpay.HTxt = "";
+            sTextBox_wei.HTxt = "";
+            sTextBox_money.HTxt = "";
             sTextBox_che.HTxt = "";
             sTextBox_chu.HTxt = "";
             sTextBox_shanlun.HTxt = "";
@@ -181,6 +184,9 @@ namespace MileDor
             _list.Clear();
             saleBox1.setData(null);
             saleBar1.ClearBox();
+            // The debt boxes are cleared after the boxes whose changes work them out again.
+            sTextBox_all_qian.HTxt = "";
+            sTextBox_able.HTxt = "";
             sTextBox_supplier.HTxt = "";
             supplierid = -1;
             // The salesman resets to the default from the sales-slip settings, not to blank.

@@ -107,8 +107,10 @@ namespace MileDor
                 // come after them.
                 _list.Add(od);
             }
-            // The list is shown once, after every line has been added.
+            // The list is shown once, after every line has been added; the customer's figures are
+            // worked out again with the lines in.
             showList(_list);
+            calTotalQian();
         }
 
     }

@@ -159,6 +159,7 @@ namespace MileDor
             // date part is kept.
             long outorder = _info.createTime * 1000;
             this.outBillBox1.OutTime = HongData.TimeStampToDateTime(outorder).ToString("yyyy-MM-dd");
+            this.label_time.Text = HongData.TimeStampToDateTime(outorder).ToString("yyyy-MM-dd HH:mm");
 
             // The repayment time gets the same seconds-to-milliseconds scaling as the loan time,
             // so both dates come out in the same unit.

@@ -199,9 +199,8 @@ namespace ValnoVia
                 {
                     this._city_index = -1;
                 }
-                // This compares against the province row count, not the city row count. The city
-                // count is checked separately below.
-                if (this._city_index < this._datatable.Rows.Count)
+                // A click below the last city row selects nothing.
+                if ((this._c_datatable != null) && (this._city_index < this._c_datatable.Rows.Count))
                 {
                     if (this.OnCitySelect != null)
                     {
@@ -401,6 +400,8 @@ namespace ValnoVia
             if (_data != null)
             {
                 this._city_index = 0;
+                // The list grows to the longer of the two columns, as setPrivinceData sizes it for the provinces.
+                this.Height = (Math.Max((this._datatable == null) ? 0 : this._datatable.Rows.Count, _data.Rows.Count) * 0x18) + 70;
             }
             this.Invalidate();
         }

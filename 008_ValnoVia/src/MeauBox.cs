@@ -76,6 +76,15 @@ namespace ValnoVia
         public void setSelectIndex(int _index) {
 
             _selectindex = _index;
+            // The clicked-row highlight follows the selection: it is cleared where another group's item was picked.
+            this._index = -1;
+            for (int i = 0; _datatable != null && i < _datatable.Rows.Count; i++)
+            {
+                if (int.Parse(_datatable.Rows[i]["menuindex"].ToString()) == _index)
+                {
+                    this._index = i;
+                }
+            }
         }
 
         public void setTitle(string txt,int _type)

@@ -61,9 +61,10 @@ namespace ShopServer
         public int zfb { get; set; }
         public float totalNumber { get; set; }
         public float totalWeight { get; set; }
-        /// <summary>The goods lines together.</summary>
+        /// <summary>What the sale leaves to pay: totalAmount less the mantissa (the client's 本欠 is this less
+        /// what was paid, as the checkout works it out).</summary>
         public float totalMoney { get; set; }
-        /// <summary>What the customer is charged: goods, fare and admission fees, less the mantissa.</summary>
+        /// <summary>The sale's amount (金额): the goods lines, fare and admission fees.</summary>
         public float totalAmount { get; set; }
         /// <summary>The customer's arrears before and after this sale.</summary>
         public float preArrears { get; set; }
@@ -82,7 +83,7 @@ namespace ShopServer
     {
         void AddSale()
         {
-            ArrearsSources.Add(() => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).Select(x => new ArrearsMove { customerId = x.customerId, time = x.createTime, arrears = x.totalAmount + x.mantissaMoney, receipt = x.cash + x.wx + x.zfb, mantissa = x.mantissaMoney }));
+            ArrearsSources.Add(() => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).Select(x => new ArrearsMove { customerId = x.customerId, time = x.createTime, arrears = x.totalAmount, receipt = x.cash + x.wx + x.zfb, mantissa = x.mantissaMoney }));
             // What the supplier's goods brought in, as the stall reports count it (StallReports.cs): the
             // goods money less the commission, less the 尾数 booked to the supplier.
             SupplierIncomeSources.Add(id => Data.sales.Where(x => x.type == 0 && !SaleVoided(x)).SelectMany(x => x.goodsList).Where(g => g.supplierId == id).Sum(g => (g.totalAmount - g.packRate - g.weightRate) * (1 - CommissionRate))
@@ -151,10 +152,10 @@ namespace ShopServer
             s.goodsList = lines;
             s.totalNumber = lines.Sum(g => g.goodsNumber);
             s.totalWeight = lines.Sum(g => g.goodsWeight);
-            s.totalMoney = lines.Sum(g => g.totalAmount);
-            s.totalAmount = s.totalMoney + s.fareFee + s.admissionFee - s.mantissaMoney;
+            s.totalAmount = lines.Sum(g => g.totalAmount) + s.fareFee + s.admissionFee;
+            s.totalMoney = s.totalAmount - s.mantissaMoney;
             s.preArrears = c.totalArrears;
-            s.totalArrears = c.totalArrears + s.totalAmount - (s.cash + s.wx + s.zfb);
+            s.totalArrears = c.totalArrears + s.totalMoney - (s.cash + s.wx + s.zfb);
             s.remark = r.Str("remark");
             s.createTime = Now();
             if (s.type == 0)

@@ -93,12 +93,12 @@ namespace ShopClient.Tests
         {
             var customer = shop.Server.Data.Customer(1);
             float before = customer.totalArrears;
-            // 大白菜 keeps its own weigh fee, 1 per 100 of the 200 net.
+            // 大白菜 keeps its own weigh fee, 1 per 100 of the 230 net, rounded up.
             NSaleForm page = Fill(shop, "C001",
                 new[] { "G003", "10", "50" },
-                new[] { "G001", "4", "1.5", "sTextBox_bangzhong", "230", "sTextBox_che", "30" });
+                new[] { "G001", "4", "1.5", "sTextBox_bangzhong", "260", "sTextBox_che", "30" });
             float[] lines = Lines(page).Select(l => l.Sub_total).ToArray();
-            Assert.Equal(new[] { 530f, 302f }, lines);
+            Assert.Equal(new[] { 530f, 348f }, lines);
             Type(page, "sTextBox_shanlun", "20");
             Type(page, "sTextBox_cash", "500");
             Type(page, "sTextBox_wxpay", "100");
@@ -112,25 +112,26 @@ namespace ShopClient.Tests
             Assert.Equal(1, sale.customerId);
             Assert.Equal(new[] { "红富士苹果", "大白菜" }, sale.goodsList.Select(g => g.goodsName));
             Assert.Equal(lines, sale.goodsList.Select(g => g.totalAmount));
-            Assert.Equal(852f, sale.totalAmount);
-            Assert.Equal(848f, sale.totalMoney);
-            Assert.Equal(before + 248, customer.totalArrears);
+            Assert.Equal(898f, sale.totalAmount);
+            Assert.Equal(894f, sale.totalMoney);
+            Assert.Equal(before + 294, customer.totalArrears);
             Assert.Contains("记账成功，点击确定继续", ShopFixture.Shown);
             Assert.Empty(Lines(page));
             string slip = Pdf.Printed(since, sale.saleSn);
             Assert.Contains("红富士苹果", slip);
             Assert.Contains("大白菜", slip);
-            Assert.Contains("本欠金额：248", slip);
+            Assert.Contains("本欠金额：294", slip);
+            // 包装 and 过磅 are the line's money: 3 × 10 pieces, and 3 for the 230 net.
+            Assert.Contains("50元/件 30 0 530", slip);
+            Assert.Contains("1.5元/斤 0 3 348", slip);
 
             // The next sale starts from nothing: no customer, payment or debt is left over.
             Assert.All(new[] { "sTextBox_cash", "sTextBox_wxpay", "sTextBox_wei", "sTextBox_money", "sTextBox_all_qian", "sTextBox_able" },
                 box => Assert.Equal("", Ui.Field<STextBox>(page, box).HTxt));
-            Type(page, "sTextBox_goodscode", "G003");
-            Ui.Call(page, "codeDoNext");
-            Type(page, "sTextBox_buycount", "1");
-            Type(page, "sTextBox_price", "50");
-            Ui.Call(page, "pButton2_Click", page, EventArgs.Empty);
-            Assert.Equal("53", Ui.Field<STextBox>(page, "sTextBox_all_qian").HTxt);
+            Type(page, "sTextBox_number", "C001");
+            Ui.Call(page, "doCustomerNext");
+            Assert.Equal(customer.totalArrears.ToString(), Ui.Field<STextBox>(page, "sTextBox_all_qian").HTxt);
+            Assert.Equal((5000 - customer.totalArrears).ToString(), Ui.Field<STextBox>(page, "sTextBox_able").HTxt);
         }
 
         [Fact]
@@ -144,6 +145,13 @@ namespace ShopClient.Tests
             Assert.Equal(1, pre.type);
             Assert.Contains("预开单成功", ShopFixture.Shown);
             Assert.Empty(Lines(page));
+            // No customer is left picked: the next line's 总欠 is that line alone.
+            Type(page, "sTextBox_goodscode", "G003");
+            Ui.Call(page, "codeDoNext");
+            Type(page, "sTextBox_buycount", "1");
+            Type(page, "sTextBox_price", "50");
+            Ui.Call(page, "pButton2_Click", page, EventArgs.Empty);
+            Assert.Equal("53", Ui.Field<STextBox>(page, "sTextBox_all_qian").HTxt);
 
             int owes = (int)shop.Server.Data.Customer(1).totalArrears;
             Form list = Open(shop, "预销售单");

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -13,16 +14,16 @@ namespace ShopClient.Tests
     {
         public static readonly string PrintDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
 
-        /// <summary>The text of a PDF (pdftotext).</summary>
+        /// <summary>The text of a PDF (pdftotext -layout), each run of spaces made one, so a table row reads as its cells.</summary>
         public static string Text(string pdf)
         {
-            var run = new ProcessStartInfo("pdftotext", "-enc UTF-8 \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            var run = new ProcessStartInfo("pdftotext", "-layout -enc UTF-8 \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
             using (var p = Process.Start(run))
             {
                 string text = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
                 Assert.Equal(0, p.ExitCode);
-                return text;
+                return Regex.Replace(text, " +", " ");
             }
         }
 

@@ -109,7 +109,10 @@ namespace MileDor
             for (int n = 0; n < 12 && printIndex < items.Count; n++, printIndex++, y += 14)
             {
                 OrderItemInfo it = items[printIndex];
-                string[] cells = { it.Goods_name, it.Jian_count.ToString(), it.Weight.ToString(), it.Price + "元/" + it.Unit, it.Pack_fee.ToString(), it.Guo_fee.ToString(), it.Sub_total.ToString(), it.Origin };
+                // 包装费按件；过磅费斤、公斤按每百重量进位，其它按件（同开单时的金额、SaleDialog 补打）
+                float pack = it.Pack_fee * it.Jian_count;
+                int guo = (it.Unit == "斤" || it.Unit == "公斤") ? (int)Math.Ceiling(it.Guo_fee * it.Weight / 100) : (int)(it.Guo_fee * it.Jian_count);
+                string[] cells = { it.Goods_name, it.Jian_count.ToString(), it.Weight.ToString(), it.Price + "元/" + it.Unit, pack.ToString(), guo.ToString(), it.Sub_total.ToString(), it.Origin };
                 for (int i = 0; i < cells.Length; i++)
                 {
                     g.DrawString(cells[i], font, Brushes.Black, xs[i], y);

@@ -144,8 +144,7 @@ namespace ValnoVia
             return total;
         }
         /// <summary>
-        /// Depends on the last fee setter; after ClearBox it keeps its old value until the next
-        /// fee setter.
+        /// Set by the fee setters; ClearBox puts it back to 0.
         /// </summary>
         public int getTotalMoney()
         {
@@ -162,6 +161,7 @@ namespace ValnoVia
             alipay = 0f;
             total = 0f;
             goods_money = 0f;
+            totalmoney = 0;
             this.Invalidate();
         }
 

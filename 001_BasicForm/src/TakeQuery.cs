@@ -101,11 +101,12 @@ namespace BasicForm
 
             int code = dc2.code;
             List<WebTurnInfo> list = new List<WebTurnInfo>();
-            // On any code other than 10000 this returns null, and showList then leaves the
-            // previously shown rows in place.
+            // On any code other than 10000 a message is shown and an empty list is returned, so
+            // showList clears the previously shown rows.
             if (code != 10000)
             {
-                return null;
+                TorvaniaData.ShowBox("查询失败");
+                return list;
             }
             int count = dc2.data.Count;
             for (int i = 0; i < count; i++)
@@ -244,7 +245,7 @@ namespace BasicForm
                     // The file is only requested after the user picks a path; cancelling the
                     // dialog sends nothing.
                     bool state = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getReceiptMoneyExcel", entity, type, "GET", HT);
-                    TorvaniaData.ShowBox("完成");
+                    TorvaniaData.ShowBox(state ? "完成" : "导出失败");
                 }
             }
             else

@@ -89,7 +89,8 @@ namespace AlvaTia
             // wider than the column gives a negative offset and spills left.
             int startW = toatlWidth1 - (int)(txtWidth);
 
-            e.Graphics.DrawString(txt, xfont, new SolidBrush(XiColor1),
+            SolidBrush xbrush = new SolidBrush(XiColor1);
+            e.Graphics.DrawString(txt, xfont, xbrush,
                 new PointF(startW/2 + x_begin * totalWidth, 34 * _index + (34 - txtHeight) / 2));
 
             x_begin += widthp;
@@ -101,6 +102,10 @@ namespace AlvaTia
 
             e.Graphics.DrawLine(pencellB, 1, _index * 34, 1, (_index + 1) * 34);
             e.Graphics.DrawLine(pencellB, this.Width - 1, _index * 34, this.Width - 1, (_index + 1) * 34);
+
+            xbrush.Dispose();
+            xfont.Dispose();
+            pencellB.Dispose();
         }
 
         private void drawTxt(PaintEventArgs e, int _index, float widthp, string txt)
@@ -117,7 +122,8 @@ namespace AlvaTia
             int toatlWidth1 = ((int)(totalWidth * widthp));
             int startW = toatlWidth1 - (int)(txtWidth);
 
-            e.Graphics.DrawString(txt, xfont, new SolidBrush(XiColor1),
+            SolidBrush xbrush = new SolidBrush(XiColor1);
+            e.Graphics.DrawString(txt, xfont, xbrush,
                 new PointF(startW / 2 + x_begin * totalWidth, 34 * _index + (34 - txtHeight) / 2));
 
             // Same layout as drawTxt_Short, except that the bottom separator spans the whole
@@ -127,6 +133,10 @@ namespace AlvaTia
             e.Graphics.DrawLine(pencellB, 0, (_index + 1) * 34, this.Width, (_index + 1) * 34);
             e.Graphics.DrawLine(pencellB, 1, _index * 34, 1, (_index + 1) * 34);
             e.Graphics.DrawLine(pencellB, this.Width - 1, _index * 34, this.Width - 1, (_index + 1) * 34);
+
+            xbrush.Dispose();
+            xfont.Dispose();
+            pencellB.Dispose();
         }
 
         private void drawTxt_Color(PaintEventArgs e, int _index, float widthp, string txt, Color xcolor)

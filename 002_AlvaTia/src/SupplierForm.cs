@@ -312,6 +312,10 @@ namespace AlvaTia
             string returnValue = HongData.Http(HongData.RootURL + "/api/supplier/getSupplier", formList, "GET", headers);
             var returnData = JsonConvert.DeserializeObject<dynamic>(returnValue);
             int code = returnData.code;
+            if (code != 10000)
+            {
+                return null;
+            }
             var s = new SupplierInfo();
             s.Id = returnData.data.supplierId;
             s.Supplier_name = returnData.data.supplierName;

@@ -73,9 +73,13 @@ namespace ZenleDor
 		private void loadData()
 		{
 			List<FeeInfo> feeInfos = new List<FeeInfo>();
-			// The list is filled only when LoginMode is 1. In any other mode this method leaves
-			// the current list on screen unchanged.
-			if (VelreNo.LoginMode == 1)
+			// The list is filled from the online service when LoginMode is 1, and from the local
+			// fee_setting table in any other mode.
+			if (VelreNo.LoginMode != 1)
+			{
+				this.getSQLpage(this.pageindex, this.pagesize);
+			}
+			else
 			{
 				List<WebShopFeeInfo> feeList2 = this.getFeeList(this.sTextBox_keyword.HTxt.Trim(), 0);
 				// A null result (the server did not answer with code 10000) and an empty result
@@ -233,7 +237,9 @@ namespace ZenleDor
 				{
 					FeeInfo feeInfo = new FeeInfo()
 					{
-						Fee_code = this.sTextBox_code.HTxt,
+						Fee_name = this.sTextBox_code.HTxt,
+						Fee_type = this.dTextBox2.ValueID,
+						Fee_type_str = this.dTextBox2.HTxt,
 						Status = "启用"
 					};
 					PosDB posDB = new PosDB();
@@ -257,7 +263,7 @@ namespace ZenleDor
 				PosDB posDB1 = new PosDB();
 				FeeInfo feeInfo1 = new FeeInfo()
 				{
-					Fee_code = this.sTextBox_code.HTxt,
+					Fee_name = this.sTextBox_code.HTxt,
 					Status = "启用",
 					Id = this.feeid
 				};
@@ -399,7 +405,7 @@ namespace ZenleDor
 			}
 			else
 			{
-				this.dTextBox1.HTxt = "使用";
+				this.dTextBox1.HTxt = "启用";
 			}
 			this.dTextBox1.ValueID = status;
 			this.dTextBox1.Enabled = true;
@@ -411,7 +417,7 @@ namespace ZenleDor
 			// locked, name cleared.
 			this.feeid = 0;
 			this.dTextBox1.Enabled = false;
-			this.dTextBox1.HTxt = "使用";
+			this.dTextBox1.HTxt = "启用";
 			this.dTextBox2.Enabled = true;
 			this.dTextBox2.ValueID = 0;
 			this.dTextBox2.HTxt = "收入";

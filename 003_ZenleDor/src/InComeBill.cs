@@ -512,14 +512,16 @@ namespace ZenleDor
                 try
                 {
                     // Printing raises PrintPage, which reads the preview box. ClearBox therefore
-                    // has to wait until Print returns. If Print throws, the success message and
-                    // the clearing are skipped and the entry stays on screen.
+                    // has to wait until Print returns. If Print throws, the entry is still
+                    // reported as saved, with the print error, and the form is cleared.
                     print_bill.Print();
                     TorvaniaData.ShowBox("提交成功");
                     ClearBox();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    TorvaniaData.ShowBox("提交成功，打印失败：" + ex.Message);
+                    ClearBox();
                 }
 
             }

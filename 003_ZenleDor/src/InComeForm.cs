@@ -388,6 +388,7 @@ namespace ZenleDor
 					if (this.feelist[i].outlaySn == sn)
 					{
 						this.feelist.RemoveAt(i);
+						this.listindex--;
 					}
 				}
 				this.showList(this.feelist);

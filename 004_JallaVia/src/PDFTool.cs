@@ -147,8 +147,9 @@ namespace JallaVia
                 cb.LineTo(xw - 2, yw - (starttop + 45));
                 cb.Stroke();
                 cb.BeginText();
+                is_showPage = 1;
                 // At most 12 item rows are drawn per page, and each row is iw = 27 points tall.
-                for (int j = 0; j < showSum; j++)
+                for (int j = 0; j <= showSum; j++)
                 {
                     // Once the running index passes the last item, the remaining slots on this
                     // page stay empty. Only the slot whose index equals count receives the totals
@@ -192,6 +193,7 @@ namespace JallaVia
                         }
                         break;
                     }
+                    if (j == showSum) break;
                     var k = i * showSum + j;
 
                     // Item row j has its text top at starttop + tableupy + 2 + 27*j. Its dashed

@@ -91,6 +91,8 @@ namespace SelroNia
             }
             catch (Exception)
             {
+                HongData.isLogin = 0;
+                HongData.LoginID = string.Empty;
                 showTips("通信异常");
             }
 

@@ -61,9 +61,8 @@ namespace SelroNia
                 Thread.Sleep(50);
             }
 
-            Application.Run(mainform);
-            // This is reached only after Application.Run returns, which is once mainform has
-            // closed.
+            mainform.Show();
+            // This is reached once mainform has been shown on its own thread's message loop.
             mainform.startmainform();
         }
     }

@@ -111,8 +111,8 @@ namespace SelbeBex
             int _pagesize = 30;
 
             // The first page holds _pagesize rows and each later page holds pagesize rows. With
-            // both at 30, 65 orders give Ceiling(35/30) + 1 = 3 pages.
-            pagecount = (int)Math.Ceiling((orderlist.Count - _pagesize) / (float)pagesize) + 1;
+            // both at 30, 65 orders plus the total row give Ceiling(36/30) + 1 = 3 pages.
+            pagecount = (int)Math.Ceiling((orderlist.Count + 1 - _pagesize) / (float)pagesize) + 1;
             pageindex = 1;
             print_rebill.Print();
         }

@@ -392,6 +392,10 @@ namespace SelbeBex
                 this.pagecount = 1;
             else
                 this.pagecount = (int)Math.Ceiling((float)(_listcount - 14) / (float)pagesize) + 1;
+            int _feecount = Math.Max(getFeeListCount(supplier_list), Math.Max(getFeeListCount(incomelist), getFeeListCount(expan_list)));
+            int _feepages = (int)Math.Ceiling((float)_feecount / (float)pagesize);
+            if (_feepages > this.pagecount)
+                this.pagecount = _feepages;
             // PrintPage advances pageindex itself. It is reset here so every print starts at page
             // 1.
             this.pageindex = 1;
@@ -1087,6 +1091,10 @@ namespace SelbeBex
                 this.pagecount = 1;
             else
                 this.pagecount = (int)Math.Ceiling((float)(_listcount - 14) / (float)pagesize)+1;
+            int _feecount = Math.Max(getFeeListCount(supplier_list), Math.Max(getFeeListCount(incomelist), getFeeListCount(expan_list)));
+            int _feepages = (int)Math.Ceiling((float)_feecount / (float)pagesize);
+            if (_feepages > this.pagecount)
+                this.pagecount = _feepages;
             this.pageindex = 1;
 
             System.Drawing.Printing.PrinterSettings.StringCollection printers

@@ -49,6 +49,7 @@ namespace SelbeBex
             Color myColor = Color.Black;
             Pen myPen = new Pen(myColor, 0.3f);
             Font myfont = new Font("微软雅黑", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(224)));
+            SolidBrush textBrush = new SolidBrush(myColor);
             float size_x = e.Graphics.MeasureString(txt, myfont).Width;
             float size_y = e.Graphics.MeasureString(txt, myfont).Height;
             int wwidth = this.Width;
@@ -56,7 +57,7 @@ namespace SelbeBex
             // 1 is flush right.
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(myColor), new PointF(this.marginLeft + x_begin * wwidth + 2, y + itemheight * _index + (itemheight - size_y) / 2));
+                e.Graphics.DrawString(txt, myfont, textBrush, new PointF(this.marginLeft + x_begin * wwidth + 2, y + itemheight * _index + (itemheight - size_y) / 2));
             }
             if (zside == 0)
             {
@@ -64,11 +65,11 @@ namespace SelbeBex
                 // If the text is wider than the cell, all_mar goes negative and centred text
                 // starts left of the cell.
                 int all_mar = all_w - (int)size_x;
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(myColor), new PointF(this.marginLeft + all_mar / 2 + x_begin * wwidth, y + itemheight * _index + (itemheight - size_y) / 2));
+                e.Graphics.DrawString(txt, myfont, textBrush, new PointF(this.marginLeft + all_mar / 2 + x_begin * wwidth, y + itemheight * _index + (itemheight - size_y) / 2));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(myColor), new PointF(this.marginLeft + (x_begin + widthp) * wwidth - size_x, y + itemheight * _index + (itemheight - size_y) / 2));
+                e.Graphics.DrawString(txt, myfont, textBrush, new PointF(this.marginLeft + (x_begin + widthp) * wwidth - size_x, y + itemheight * _index + (itemheight - size_y) / 2));
             }
             x_begin += widthp;
 
@@ -91,6 +92,12 @@ namespace SelbeBex
             {
                 e.Graphics.DrawLine(_pen2, marginLeft + 2, y + _index * itemheight, wwidth - marginLeft - 2, y + _index * itemheight);
             }
+            myPen.Dispose();
+            myfont.Dispose();
+            textBrush.Dispose();
+            drawPen.Dispose();
+            _pen2.Dispose();
+            drawBrush.Dispose();
         }
         /// <summary>
         /// Same layout as drawTxt, except the isline 1 underline is dashed; item rows use it so
@@ -111,19 +118,20 @@ namespace SelbeBex
             float size_x = e.Graphics.MeasureString(txt, myfont).Width;
             float size_y = e.Graphics.MeasureString(txt, myfont).Height;
             int wwidth = this.Width;
+            SolidBrush textBrush = new SolidBrush(myColor);
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(myColor), new PointF(this.marginLeft + x_begin * wwidth + 2, y + itemheight * _index + (itemheight - size_y) / 2));
+                e.Graphics.DrawString(txt, myfont, textBrush, new PointF(this.marginLeft + x_begin * wwidth + 2, y + itemheight * _index + (itemheight - size_y) / 2));
             }
             if (zside == 0)
             {
                 int all_w = (int)(wwidth * widthp);
                 int all_mar = all_w - (int)size_x;
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(myColor), new PointF(this.marginLeft + all_mar / 2 + x_begin * wwidth, y + itemheight * _index + (itemheight - size_y) / 2));
+                e.Graphics.DrawString(txt, myfont, textBrush, new PointF(this.marginLeft + all_mar / 2 + x_begin * wwidth, y + itemheight * _index + (itemheight - size_y) / 2));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(myColor), new PointF(this.marginLeft + (x_begin + widthp) * wwidth - size_x, y + itemheight * _index + (itemheight - size_y) / 2));
+                e.Graphics.DrawString(txt, myfont, textBrush, new PointF(this.marginLeft + (x_begin + widthp) * wwidth - size_x, y + itemheight * _index + (itemheight - size_y) / 2));
             }
             x_begin += widthp;
 
@@ -143,6 +151,12 @@ namespace SelbeBex
             {
                 e.Graphics.DrawLine(_pen2, marginLeft + 2, y + _index * itemheight, wwidth - marginLeft - 2, y + _index * itemheight);
             }
+            myPen.Dispose();
+            myfont.Dispose();
+            textBrush.Dispose();
+            drawPen.Dispose();
+            _pen2.Dispose();
+            drawBrush.Dispose();
         }
 
         private void DayDialogSheet_Paint(object sender, PaintEventArgs e)

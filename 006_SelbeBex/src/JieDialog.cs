@@ -396,12 +396,11 @@ namespace SelbeBex
                 int num5 = 27;
                 if (_itemlist != null)
                 {
-                    // Rows are sliced as (pageindex-1)*pagesize up to pageindex*pagesize, so every
-                    // page, including the first, takes pagesize items, while pagecount reserves
-                    // only 14 for page one. Changing either rule alone shifts which rows land on
-                    // which page.
-                    int num6 = (this.pageindex - 1) * this.pagesize;
-                    int num7 = this.pageindex * this.pagesize;
+                    // Page one takes the first 14 rows and each later page takes pagesize rows,
+                    // matching the 14 that pagecount reserves for page one. Changing either rule
+                    // alone shifts which rows land on which page.
+                    int num6 = this.pageindex == 1 ? 0 : 14 + (this.pageindex - 2) * this.pagesize;
+                    int num7 = 14 + (this.pageindex - 1) * this.pagesize;
                     if (num7 > _itemlist.Count)
                     {
                         num7 = _itemlist.Count;
@@ -411,10 +410,9 @@ namespace SelbeBex
                     for (int i = num6; i < num7; i++)
                     {
                         this.x_begin = 0f;
-                        // num8 counts rows drawn on this page starting at 1, and is compared with
-                        // num7, an absolute list index. So the blanked name falls on the last list
-                        // entry only when the page starts at index 0.
-                        if (num8 != num7)
+                        // num8 counts rows drawn on this page starting at 1. The blanked name
+                        // falls on the last list entry, whichever page it lands on.
+                        if (i != _itemlist.Count - 1)
                         {
                             this.drawTxt(e, num8, 0.13f, this._mlist[i].goodsName, 0, -1);
                         }

@@ -718,6 +718,7 @@ namespace SelbeBex
                 pagecount = (int)Math.Ceiling(Convert.ToDouble((float)_mlist.Count / (float)pagesize));
             }
 
+            pagecount = Math.Max(pagecount, (int)Math.Ceiling((float)getFeeLis(incomelist).Count / (float)pagesize));
             pageindex = 1;
             print_rebill.Print();
 
@@ -1006,8 +1007,8 @@ namespace SelbeBex
             if (pageindex < 1000)
             {
                 // The fee list is cut into pages with the same 18-line size as the goods rows, so
-                // page n shows fee lines (n−1)*18 up to n*18. Fee lines past the last goods page
-                // are never printed, because page count depends on goods rows alone.
+                // page n shows fee lines (n−1)*18 up to n*18. The page count covers whichever of
+                // goods rows or fee lines needs more pages.
                 doPrintFee_2(e, pageindex);
             }
             // The footer rule and text sit a fixed 55 and 50 units above the bottom edge of the
@@ -1060,6 +1061,7 @@ namespace SelbeBex
             }
 
 
+            pagecount = Math.Max(pagecount, (int)Math.Ceiling((float)getFeeLis(incomelist).Count / (float)pagesize));
             pageindex = 1;
             // Sends the job to the first installed printer whose name contains "PDF", then puts
             // the old printer name back. If there is none, the user is warned and the job goes to

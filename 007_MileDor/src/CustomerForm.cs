@@ -250,7 +250,14 @@ namespace MileDor
         private void ThreadList()
         {
             // _biglist becomes null when the server rejects the request.
-            _biglist = getCustomerList();
+            try
+            {
+                _biglist = getCustomerList();
+            }
+            catch (Exception)
+            {
+                _biglist = null;
+            }
             showList();
         }
         private List<CustomerInfo> getCustomerList()
@@ -375,6 +382,13 @@ namespace MileDor
                 ls.Add(new CustomerInfo());
             }
             List<CustomerInfo> pagelist = pdb.GetPageList<CustomerInfo>(ls, "customers", querystring, _pagesize, _pageindex);
+            DataTable dt = QTool.MakeTable(new CustomerInfo());
+            for (int i = 0; i < pagelist.Count; i++)
+            {
+                if (string.IsNullOrEmpty(pagelist[i].Customer_name)) { continue; }
+                dt.Rows.Add(QTool.EntityTable(dt, pagelist[i]));
+            }
+            customerList1.setData(dt);
         }
 
         private void queryString(string _keyword)

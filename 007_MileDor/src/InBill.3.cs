@@ -111,18 +111,18 @@ namespace MileDor
                     // billsn must be set before Print(), because the PrintPage handler reads it to
                     // draw the slip number.
                     billsn = resp.data.repaySn.ToString();
-                    // If printing throws, the catch swallows it, so no success box is shown and
-                    // the form is not cleared, even though the server has already saved the
-                    // repayment.
+                    // If printing throws, the catch reports the print error and clears the form,
+                    // because the server has already saved the repayment.
                     try
                     {
                         print_inbill.Print();
                         HongData.ShowBox("还款成功");
                         ClearOrder();
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        HongData.ShowBox("还款成功，打印失败：" + ex.Message);
+                        ClearOrder();
                     }
 
                 }

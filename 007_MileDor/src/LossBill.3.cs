@@ -233,9 +233,9 @@ namespace MileDor
             GoodsInfo goodsinfo = new GoodsInfo();
             if (HongData.LoginMode == 1)
             {
-                // This relies on _rindex matching TempGoodsList positions, which holds only when
-                // no unnamed goods were skipped while building the suggestion list.
-                goodsinfo = TempGoodsList[_rindex];
+                // The suggestion list skipped goods with no name, so they are skipped here too
+                // before _rindex picks the matching GoodsInfo.
+                goodsinfo = TempGoodsList.FindAll(g => !string.IsNullOrEmpty(g.Name))[_rindex];
                 // goodsid is set only in LoginMode 1; in other modes it stays 0 and pButton2_Click
                 // refuses to add the item.
                 goodsid = goodsinfo.Id;
@@ -250,7 +250,7 @@ namespace MileDor
 
             string unitt = goodsinfo.Unit.ToString();
             // Units 0 (斤) and 1 (公斤) are weighed, 2 (件) and 3 (袋) are counted, so the weight box
-            // is disabled for the counted units; unit 1 leaves the weight box untouched, and any
+            // is disabled for the counted units and enabled for the weighed ones, and any
             // other value is shown as the raw unit text.
             switch (goodsinfo.Unit)
             {
@@ -261,6 +261,8 @@ namespace MileDor
                     break;
                 case "1":
                     unitt = "公斤";
+                    sTextBox_weight.HTxt = "";
+                    sTextBox_weight.Enabled = true;
                     break;
                 case "2":
                     unitt = "件";
@@ -488,17 +490,19 @@ namespace MileDor
                 pagecount = (int)Math.Ceiling(_losslist.Count / 10f);
                 pagesize = 10;
                 pageindex = 1;
-                // The success message and ClearOrder run only if Print does not throw, so after a
-                // print failure the list and remark stay on screen even though the server already
-                // saved the loss.
+                // If Print throws, the loss is still reported as saved, with the print error, and
+                // the list and remark are cleared, because the server has already saved it.
                 try
                 {
                     print_inbill.Print();
                     HongData.ShowBox("提交报损成功");
                     ClearOrder();
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    HongData.ShowBox("提交报损成功，打印失败：" + ex.Message);
+                    ClearOrder();
+                }
             }
             else
             {

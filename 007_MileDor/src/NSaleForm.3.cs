@@ -334,6 +334,7 @@ namespace MileDor
             this.sTextBox_price.HTxt = model.Price.ToString();
             this.sTextBox_supplier.HTxt = model.Supplier_name;
             this.supplierid = model.Supplier_id;
+            this.orginid = model.Origin_id;
             this.goodsid = model.Goods_id;
             this.sTextBox_orgin.HTxt = model.Origin;
             this.sTextBox_buycount.HTxt = model.Jian_count.ToString();

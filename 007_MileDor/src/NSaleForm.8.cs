@@ -85,7 +85,7 @@ namespace MileDor
         {
             // boxchecking = 1 makes the goods code and supplier text-changed handlers return
             // early, so filling those boxes here does not reopen the lookup lists; it is reset to
-            // 0 only on the paths that reach the end of this method.
+            // 0 before each return.
             boxchecking = 1;
             this.sTextBox_goodsname.HTxt = _row["name"].ToString();
             this.sTextBox_goodscode.HTxt = _row["code"].ToString();
@@ -96,13 +96,14 @@ namespace MileDor
             {
                 if (TempGoodsList == null)
                 {
+                    boxchecking = 0;
                     goodsLogTips1.Hide();
                     return;
                 }
-                // Only LoginMode 1 fills TempGoodsList, and the list shown was built from it after
-                // skipping goods with an empty Name, so _rindex lines up with TempGoodsList only
-                // when no entry was skipped.
-                info = TempGoodsList[_rindex];
+                // Only LoginMode 1 fills TempGoodsList. The list shown was built from it after
+                // skipping goods with an empty Name, so they are skipped here too before _rindex
+                // picks the matching GoodsInfo.
+                info = TempGoodsList.FindAll(g => !string.IsNullOrEmpty(g.Name))[_rindex];
                 goodsid = info.Id;
             }
             else

@@ -289,9 +289,12 @@ namespace MileDor
             // gap. With a title 200 wide, (413 - 250) / 2 gives a start of 81.5 before marginLeft
             // is added.
             float tssWidth = (width - (tsWidth + 50)) / 2;
-            // DrawImage is passed pictureBox4.Image, which stays unset when the logo file was not
-            // found in LoadInfo.
-            e.Graphics.DrawImage(this.pictureBox4.Image, new Rectangle((int)tssWidth + marginLeft, 5, 40, 40));
+            // DrawImage is passed pictureBox4.Image only when it was set, since it stays unset when
+            // the logo file was not found in LoadInfo.
+            if (this.pictureBox4.Image != null)
+            {
+                e.Graphics.DrawImage(this.pictureBox4.Image, new Rectangle((int)tssWidth + marginLeft, 5, 40, 40));
+            }
             e.Graphics.DrawString(tsTitle, textFont, brush, tssWidth + marginLeft + 50, 10f, stringFormat);
 
             string title = "补打借款单";

@@ -357,16 +357,18 @@ namespace MileDor
                 this.pagesize = 10;
                 this.pageindex = 1;
                 // The order is print first, then show success, then clear the bill. If Print
-                // throws, the error is swallowed, so the bill is not cleared and no success
-                // message appears, even though the server has already saved it.
+                // throws, the bill is still reported as saved, with the print error, and
+                // cleared, since the server has already saved it.
                 try
                 {
                     this.print_inbill.Print();
                     HongData.ShowBox("提交成功");
                     this.ClearOrder();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    HongData.ShowBox("提交成功，打印失败：" + ex.Message);
+                    this.ClearOrder();
                 }
             }
             else

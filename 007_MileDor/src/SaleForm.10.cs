@@ -167,19 +167,25 @@ namespace MileDor
                     posDB.InsertData("order_items", _list[i]);
                 }
             }
-            // This message and the clearing run even when the order insert returned no id.
+            else
+            {
+                HongData.ShowBox("开单失败");
+                return;
+            }
+            // This message and the clearing run only when the order insert returned an id.
             HongData.ShowBox("订单成功");
             ClearOrder();
         }
 
         /// <summary>
         /// Resets the customer, the payment and fee fields, and the goods list. Other fields such
-        /// as wxpay and the previous-debt box are left as they are.
+        /// as the previous-debt box are left as they are.
         /// </summary>
         private void ClearOrder()
         {
             customer_id = -1;
             sTextBox_alipay.HTxt = "";
+            sTextBox_wxpay.HTxt = "";
             sTextBox_cash.HTxt = "";
             sTextBox_che.HTxt="";
             sTextBox_chu.HTxt="";

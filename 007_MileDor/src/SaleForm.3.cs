@@ -236,6 +236,7 @@ namespace MileDor
                 sTextBox_supplier.HTxt = oi.Supplier_name;
                 supplierid = oi.Supplier_id;
                 goodsid = oi.Goods_id;
+                orginid = oi.Origin_id;
                 sTextBox_orgin.HTxt = oi.Origin;
                 sTextBox_buycount.HTxt = oi.Jian_count.ToString();
                 sTextBox_bangzhong.HTxt = oi.All_weight.ToString();

@@ -85,7 +85,11 @@ namespace MileDor
                 // throwing.
                 Int32.TryParse(txt, out id);
                 SupplierInfo model = conn.getData(new SupplierInfo(), "suppliers", "id=" + id);
-                sTextBox_supplier.HTxt = model.Supplier_name;
+                if (model != null)
+                {
+                    sTextBox_supplier.HTxt = model.Supplier_name;
+                    supplierid = id;
+                }
 
             }
 

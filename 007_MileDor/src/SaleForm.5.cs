@@ -71,6 +71,7 @@ namespace MileDor
                 sTextBox_number.HTxt = model.Customer_number;
                 customer_id = model.Id;
                 label_customer.Text = "客户名称:" + model.Customer_name;
+                sTextBox_all_qian.HTxt = model.Unpay_money.ToString();
                 sTextBox_pre_qian.HTxt = model.Unpay_money.ToString();
                 sTextBox_able.HTxt = (model.Max_limit - model.Unpay_money).ToString();
 

@@ -113,10 +113,9 @@ namespace MileDor
             if (HongData.LoginMode == (int)LOGINMODE.MOD_WEBAPI)
             {
                 // TempGoodsList was filled by the last goods search, in the same order as the rows
-                // shown, so _rindex picks the matching GoodsInfo. The row index and list index
-                // drift apart whenever an entry with an empty Name was skipped when the rows were
-                // built.
-                _goodsinfo = TempGoodsList[_rindex];
+                // shown. Entries with an empty Name were skipped when the rows were built, so they
+                // are skipped here too before _rindex picks the matching GoodsInfo.
+                _goodsinfo = TempGoodsList.FindAll(g => !string.IsNullOrEmpty(g.Name))[_rindex];
                 goodsid = _goodsinfo.Id;
             }
             else

@@ -60,8 +60,8 @@ namespace MileDor
 
             string httpresult = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shop/listSaleSearch", paramList, "GET", head);
             dynamic list = JsonConvert.DeserializeObject<dynamic>(httpresult);
-            // Only code 10000 refreshes the list; with any other code the previous orders stay on
-            // screen.
+            // Only code 10000 fills the list; with any other code the previous orders are cleared
+            // from the screen.
             if (list.code == 10000)
             {
                 // The list is cleared first so that results from an earlier product are not mixed
@@ -77,6 +77,11 @@ namespace MileDor
                     ordersite = JsonConvert.DeserializeObject<SaleOrderInfo>(jsonstr);
                     orderlist.Add(ordersite);
                 }
+                showOrderList(orderlist);
+            }
+            else
+            {
+                orderlist.Clear();
                 showOrderList(orderlist);
             }
         }

@@ -144,7 +144,7 @@ namespace MileDor
 										orderItemInfo.Guo_fee = val.data.goodsList[i].weightRate / orderItemInfo.Jian_count;
 									}
 									// The pack fee is always split per piece, whatever the unit.
-									orderItemInfo.Pack_fee = val.data.goodsList[i].packRate / orderItemInfo.Jian_count;
+									orderItemInfo.Pack_fee = orderItemInfo.Jian_count == 0 ? 0 : val.data.goodsList[i].packRate / orderItemInfo.Jian_count;
 									list2.Add(orderItemInfo);
 								}
 								// The shopSaleDocument subtree is serialized back to JSON so it

@@ -111,7 +111,7 @@ namespace ValnoVia
                 {
                     height_line =height_line+1;
                     width_begin = 1.0f;
-                    width = 0;
+                    width = subWidth + _space;
                 }
                 e.Graphics.DrawString(_txt.Substring(i, 1), this.Font, new SolidBrush(HColor), new PointF(width_begin, 2 + (height_line-1)*(height_txt+5)));
                 width_begin = width_begin + subWidth + _space;

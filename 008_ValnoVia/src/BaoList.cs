@@ -178,13 +178,12 @@ namespace ValnoVia
             if (e.Location.X < this.Width* 0.8)  //0块
             {
 
-                // OnItemSelect is raised without a null check, so a handler must be attached
-                // before rows can be clicked.
-                OnItemSelect(_datatable.Rows[_index]["inventorysn"].ToString(), 0);
+                // OnItemSelect is raised only when a handler is attached.
+                OnItemSelect?.Invoke(_datatable.Rows[_index]["inventorysn"].ToString(), 0);
             }
             else
             {
-                OnItemSelect(_datatable.Rows[_index]["inventorysn"].ToString(), 1);
+                OnItemSelect?.Invoke(_datatable.Rows[_index]["inventorysn"].ToString(), 1);
             }
             this.Invalidate();
         }

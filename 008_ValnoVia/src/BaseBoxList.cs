@@ -54,9 +54,12 @@ namespace ValnoVia
             int x_offset = widthlen - (int)with;
             // The row height 34 is written out in each use here and must stay equal to the value
             // in setData and do_Paint.
-            e.Graphics.DrawString(txt, font, new SolidBrush(fonttxt), new PointF(x_offset / 2 + x_begin * totalWidth, 34 * _index + (34 - Height) / 2));
+            using (SolidBrush brush = new SolidBrush(fonttxt))
+                e.Graphics.DrawString(txt, font, brush, new PointF(x_offset / 2 + x_begin * totalWidth, 34 * _index + (34 - Height) / 2));
             x_begin = x_begin + widthp;
             e.Graphics.DrawLine(p, 0, (_index + 1) * 34, this.Width, (_index + 1) * 34);
+            p.Dispose();
+            font.Dispose();
 
         }
         private void drawTxt_Color(PaintEventArgs e, int _index, float widthp, string txt, Color xcolor)

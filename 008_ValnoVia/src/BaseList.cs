@@ -42,18 +42,20 @@ namespace ValnoVia
         {
             Color fontline = Color.FromArgb(237, 239, 242);
             Color fonttxt = Color.FromArgb(57, 67, 83);
-            Pen p = new Pen(fontline, 0.3f);
+            using (Pen p = new Pen(fontline, 0.3f))
+            using (Font font = new Font("微软雅黑", 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)(224))))
+            using (SolidBrush brush = new SolidBrush(fonttxt))
+            {
+                float with = e.Graphics.MeasureString(txt, font).Width;
+                float Height = e.Graphics.MeasureString(txt, font).Height;
 
-            Font font = new Font("微软雅黑", 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)(224)));
-            float with = e.Graphics.MeasureString(txt, font).Width;
-            float Height = e.Graphics.MeasureString(txt, font).Height;
-
-            int totalWidth = this.Width;
-            int widthlen = (int)(totalWidth * widthp);
-            int x_offset = widthlen - (int)with;
-            e.Graphics.DrawString(txt, font, new SolidBrush(fonttxt), new PointF(x_offset / 2 + x_begin * totalWidth, 34 * _index + (34 - Height) / 2));
-            x_begin = x_begin + widthp;
-            e.Graphics.DrawLine(p, 0, (_index + 1) * 34, this.Width, (_index + 1) * 34);
+                int totalWidth = this.Width;
+                int widthlen = (int)(totalWidth * widthp);
+                int x_offset = widthlen - (int)with;
+                e.Graphics.DrawString(txt, font, brush, new PointF(x_offset / 2 + x_begin * totalWidth, 34 * _index + (34 - Height) / 2));
+                x_begin = x_begin + widthp;
+                e.Graphics.DrawLine(p, 0, (_index + 1) * 34, this.Width, (_index + 1) * 34);
+            }
 
         }
         private void drawTxt_Color(PaintEventArgs e, int _index, float widthp, string txt, Color xcolor)

@@ -238,7 +238,7 @@ namespace ValnoVia
             }
             else
             {
-                _index = (e.Location.Y - (int)title_height) / itemheight;
+                _index = (int)Math.Floor((e.Location.Y - (int)title_height) / (float)itemheight);
             }
             if (_datatable == null) return;
             if (_index < _datatable.Rows.Count && _index >= 0)

@@ -184,7 +184,7 @@ namespace ValnoVia
             {
                 if (_datatable == null)
                     return;
-                if (_index >=  _datatable.Rows.Count)
+                if (_index < 0 || _index >=  _datatable.Rows.Count)
                     return;
                 int _xpoint=e.Location.X;
                 int etype = 0;

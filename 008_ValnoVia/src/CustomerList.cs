@@ -208,7 +208,7 @@ namespace ValnoVia
             }
             if (_datatable == null)
                 return;
-            if (_index >= _datatable.Rows.Count)
+            if (_index < 0 || _index >= _datatable.Rows.Count)
                 return;
 
 

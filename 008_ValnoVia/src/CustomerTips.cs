@@ -101,8 +101,8 @@ namespace ValnoVia
             }
             if (OnItemSelect != null)
             {
-                // Only the upper bound is checked, so _index must not be -1 here.
-                if (_index <= _datatable.Rows.Count-1)
+                // Both bounds are checked, so a pointer over the caption selects nothing.
+                if (_index >= 0 && _index <= _datatable.Rows.Count-1)
                 {
 
                     OnItemSelect(_datatable.Rows[_index]["id"].ToString(), _datatable.Rows[_index]["customer_name"].ToString());
@@ -258,7 +258,7 @@ namespace ValnoVia
 
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
-            if (e.Location.Y <= 0)
+            if (e.Location.Y < (int)title_height)
             {
                 _index = -1;
             }
@@ -310,7 +310,7 @@ namespace ValnoVia
             {
                 if (OnItemSelect != null)
                 {
-                    if (_index <= _datatable.Rows.Count - 1)
+                    if (_index >= 0 && _index <= _datatable.Rows.Count - 1)
                     {
 
                         OnItemSelect(_datatable.Rows[_index]["id"].ToString(), _datatable.Rows[_index]["customer_name"].ToString());

@@ -201,7 +201,7 @@ namespace ValnoVia
 
                 //textBox1实时调整位置
                 int th = this.DHeight - textBox1.Height;
-                textBox1.Location = new Point(10, this.Height - th / 2);
+                textBox1.Location = new Point(10, this.Height - 23 + th / 2);
                 panel1.Location = new Point(this.Width - 23, this.Height - 23);
 
                 Color _bgcolor = Color.FromArgb(237, 243, 255);
@@ -383,7 +383,7 @@ namespace ValnoVia
         /// </summary>
         private void DTextBox_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Location.Y <= 0)
+            if (e.Location.Y < title_height)
             {
                 _index = -1;
             }

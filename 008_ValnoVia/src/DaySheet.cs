@@ -59,6 +59,7 @@ namespace ValnoVia
             Color iwhite = Color.FromArgb(57, 67, 83);
             Pen pen = new Pen(drak, 0.3f);
             System.Drawing.Font font = new System.Drawing.Font("微软雅黑", 9F, (FontStyle.Bold), System.Drawing.GraphicsUnit.Point, ((byte)(224)));
+            System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(iwhite);
     
             float widthfont = e.Graphics.MeasureString(txt, font).Width;
             float heightfont = e.Graphics.MeasureString(txt, font).Height;
@@ -69,16 +70,16 @@ namespace ValnoVia
                 int xc = allwidth - (int)widthfont;
                 // Text is placed 7px into the 34px row. Centring works like the header control:
                 // (cell width - text width) / 2 is added to the cell start.
-                e.Graphics.DrawString(txt, font, new System.Drawing.SolidBrush(iwhite), new System.Drawing.PointF((xc / 2) + x_begin * mwidth, 7 + (_index )* 34));
+                e.Graphics.DrawString(txt, font, textBrush, new System.Drawing.PointF((xc / 2) + x_begin * mwidth, 7 + (_index )* 34));
             }
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new System.Drawing.SolidBrush(iwhite), new System.Drawing.PointF(x_begin * mwidth, 7 + (_index ) * 34));
+                e.Graphics.DrawString(txt, font, textBrush, new System.Drawing.PointF(x_begin * mwidth, 7 + (_index ) * 34));
             }
 
             if(zside==1)
             {
-               e.Graphics.DrawString(txt, font, new System.Drawing.SolidBrush(iwhite), new System.Drawing.PointF((x_begin + widthp) * mwidth - widthfont, 7 + (_index) * 34));
+               e.Graphics.DrawString(txt, font, textBrush, new System.Drawing.PointF((x_begin + widthp) * mwidth - widthfont, 7 + (_index) * 34));
             }
 
 
@@ -112,6 +113,9 @@ namespace ValnoVia
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;//设置虚线  
                 e.Graphics.DrawLine(pen, 0, (_index + 1) * itemheight, this.Width, (_index + 1) * itemheight);
             }
+            textBrush.Dispose();
+            font.Dispose();
+            pen.Dispose();
         }
  
 

@@ -74,9 +74,17 @@ namespace ValnoVia
             {
                 if (this.leftsign == 1)
                 {
+                    if (this._index > this._datatable.Rows.Count)
+                    {
+                        this._index = this._datatable.Rows.Count;
+                    }
                     if (this._index > 0)
                     {
                         this._index--;
+                    }
+                    if (this._index < 0)
+                    {
+                        this._index = 0;
                     }
                     // After each Up/Down the province row becomes the chosen one. OnItemSelect
                     // passes its city_id so the host can load that province's cities through
@@ -84,8 +92,8 @@ namespace ValnoVia
                     this.province_index = this._index;
                     if (this.OnItemSelect != null)
                     {
-                        // If _index is still -1 from a mouse move above the rows, Up leaves it at
-                        // -1 and this row lookup throws.
+                        // A mouse move above or below the rows leaves _index out of range; it has
+                        // been brought back into range before this row lookup.
                         this.OnItemSelect(this._datatable.Rows[this._index]["city_id"].ToString(), 0);
                         // The city focus is reset only when a handler is attached.
                         this._city_index = -1;
@@ -108,6 +116,10 @@ namespace ValnoVia
                     if (this._index < (this._datatable.Rows.Count - 1))
                     {
                         this._index++;
+                    }
+                    if (this._index > (this._datatable.Rows.Count - 1))
+                    {
+                        this._index = this._datatable.Rows.Count - 1;
                     }
                     this.province_index = this._index;
                     if (this.OnItemSelect != null)
@@ -136,7 +148,7 @@ namespace ValnoVia
                 {
                     // Out-of-range or negative city focus reports an empty name with id 0 instead
                     // of a city.
-                    if (this._c_datatable.Rows.Count <= this._city_index)
+                    if ((this._c_datatable == null) || (this._c_datatable.Rows.Count <= this._city_index))
                     {
                         this.OnCitySelect("", 0);
                         return;

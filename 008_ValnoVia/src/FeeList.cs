@@ -36,14 +36,15 @@ namespace ValnoVia
             {
                 this._index = -1;
             }
-            // No lower-bound check is made, and _datatable and OnItemSelect must be set before the
-            // first click, or the lookup throws.
-            if (this._index < this._datatable.Rows.Count)
+            // A click outside the rows, before setData, or with no OnItemSelect handler selects
+            // nothing.
+            if (this._index >= 0 && this._datatable != null && this._index < this._datatable.Rows.Count)
             {
                 // The arguments go out in the order id, fee_type_str, fee_name, status, filling
                 // the delegate's id, code, name and status parameters. status must parse as an
                 // int.
-                this.OnItemSelect(this._datatable.Rows[this._index]["id"].ToString(), this._datatable.Rows[this._index]["fee_type_str"].ToString(), this._datatable.Rows[this._index]["fee_name"].ToString(), int.Parse(this._datatable.Rows[this._index]["status"].ToString()));
+                if (this.OnItemSelect != null)
+                    this.OnItemSelect(this._datatable.Rows[this._index]["id"].ToString(), this._datatable.Rows[this._index]["fee_type_str"].ToString(), this._datatable.Rows[this._index]["fee_name"].ToString(), int.Parse(this._datatable.Rows[this._index]["status"].ToString()));
                 this.Invalidate();
             }
         }

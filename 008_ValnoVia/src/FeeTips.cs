@@ -178,7 +178,7 @@ namespace ValnoVia
 
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
-            if (e.Location.Y <= 0)
+            if (e.Location.Y < title_height)
             {
                 _index = -1;
             }
@@ -187,8 +187,8 @@ namespace ValnoVia
                 _index = (e.Location.Y - (int)title_height) / itemheight;
 
             }
-            // Only Y of 50 or less makes the row negative. This check turns that away, along with
-            // rows past the table.
+            // A click on the caption makes the row negative. This check turns that away, along
+            // with rows past the table.
             if (_datatable == null || _index < 0)
                 return;
             if (_index >= _datatable.Rows.Count)
@@ -235,7 +235,7 @@ namespace ValnoVia
             {
                 if (OnItemSelect != null)
                 {
-                    if(_index <= (_datatable.Rows.Count - 1))
+                    if(_index >= 0 && _index <= (_datatable.Rows.Count - 1))
                     OnItemSelect(_datatable.Rows[_index]["id"].ToString(), _datatable.Rows[_index]["fee_name"].ToString(), _datatable.Rows[_index]["fee_code"].ToString() );
                 }
             }
@@ -271,7 +271,7 @@ namespace ValnoVia
                 return;
             if (OnItemSelect != null)
             {
-                if (_index <= (_datatable.Rows.Count - 1))
+                if (_index >= 0 && _index <= (_datatable.Rows.Count - 1))
                     OnItemSelect(_datatable.Rows[_index]["id"].ToString(), _datatable.Rows[_index]["fee_name"].ToString(), _datatable.Rows[_index]["fee_code"].ToString());
             }
         }

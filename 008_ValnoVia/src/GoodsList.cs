@@ -62,9 +62,9 @@ namespace ValnoVia
             }
             if (this.OnItemSelect != null)
             {
-                // Clicks below the last row are ignored. The lookup assumes setData was called
-                // with a non-null table.
-                if (this._index >= this._datatable.Rows.Count)
+                // Clicks outside the rows are ignored, as are clicks while no table has been
+                // set.
+                if (this._datatable == null || this._index < 0 || this._index >= this._datatable.Rows.Count)
                 {
                     return;
                 }

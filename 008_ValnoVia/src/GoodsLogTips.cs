@@ -196,7 +196,7 @@ namespace ValnoVia
 
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
-            if (e.Location.Y > 0)
+            if (e.Location.Y >= (int)title_height)
             {
                 _index = (e.Location.Y - (int)title_height) / itemheight;
             }
@@ -228,7 +228,7 @@ namespace ValnoVia
             if (e.KeyCode == Keys.Down)
             {
                 // Unlike doDown, this caps the highlight at the last row.
-                if (_index < _datatable.Rows.Count - 1)
+                if (_datatable != null && _index < _datatable.Rows.Count - 1)
                 {
                     _index++;
                 }
@@ -236,7 +236,7 @@ namespace ValnoVia
             }
             if (e.KeyCode == Keys.Enter)
             {
-                if (OnItemSelect != null)
+                if (OnItemSelect != null && _datatable != null)
                 {
                     if (_index >= 0 && _index <= _datatable.Rows.Count - 1)
                     {

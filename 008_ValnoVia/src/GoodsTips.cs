@@ -209,7 +209,7 @@ namespace ValnoVia
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
             //鼠标点击后的选择响应
-            if (e.Location.Y <= 0)
+            if (e.Location.Y < title_height)
             {
                 _index = -1;
             }
@@ -247,7 +247,7 @@ namespace ValnoVia
 
             if (e.KeyCode == Keys.Down)
             {
-                if (_index < (_datatable.Rows.Count - 1))
+                if (_datatable != null && _index < (_datatable.Rows.Count - 1))
                 {
                     _index++;
                 }

@@ -9,7 +9,7 @@ namespace ValnoVia
     {
 
         private bool _check=false;
-        private string _txt = "";
+        private string _txt = "选项1";
 
         public HRadio()
         {

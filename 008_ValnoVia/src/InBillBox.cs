@@ -161,11 +161,11 @@ namespace ValnoVia
             drawTxt_c(e, 1, 0.8f, pre_owe, 0.2f);
             drawTxt_c(e, 2, 0.8f, weishu, 0.2f);
             drawTxt_c(e, 3, 0.8f, money, 0.2f);
-            // Row 5 receives both remark and inTime at the same x, so the two strings are drawn
-            // over each other.
+            // Row 5 receives both remark and inTime; inTime sits at 65% so the two strings do
+            // not overlap.
             drawTxt_c(e, 5, 0.8f, remark, 0.2f);
             drawTxt_c(e, 4, 0.8f, all_owe, 0.2f);
-            drawTxt_c(e, 5, 0.8f, inTime, 0.2f);
+            drawTxt_c(e, 5, 0.4f, inTime, 0.65f);
             // rTime sits in row 0 at 65% of the width, beside the "还款时间" label drawn at 45%.
             drawTxt_c(e, 0, 0.4f, rTime, 0.65f);
             // mobile is drawn in row 1 at 65%, on the same row as pre_owe.

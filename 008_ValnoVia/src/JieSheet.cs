@@ -48,6 +48,7 @@ namespace ValnoVia
             Pen mypen = new Pen(mycolor, 0.3f);
 
             Font myfont = new Font("微软雅黑", 10.5f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(224)));
+            SolidBrush mybrush = new SolidBrush(mycolor_text);
             float txtWidth = e.Graphics.MeasureString(txt, myfont).Width;
             float txtHeight = e.Graphics.MeasureString(txt, myfont).Height;
             int allWidth = this.Width;
@@ -56,17 +57,17 @@ namespace ValnoVia
                 //中
                 int thisWidth = (int)(allWidth * widthp);
                 int centerWidth = thisWidth - (int)txtWidth;
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(mycolor_text), new PointF(centerWidth / 2 + x_begin * allWidth, 7 + _index * itemheight));
+                e.Graphics.DrawString(txt, myfont, mybrush, new PointF(centerWidth / 2 + x_begin * allWidth, 7 + _index * itemheight));
             }
             if (zside == -1)
             {
                 //左
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(mycolor_text), new PointF(x_begin * allWidth, 7 + _index * itemheight));
+                e.Graphics.DrawString(txt, myfont, mybrush, new PointF(x_begin * allWidth, 7 + _index * itemheight));
             }
             if (zside == 1)
             {
                 //右
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(mycolor_text), new PointF((x_begin + widthp) * allWidth - txtWidth, 7 + _index * itemheight));
+                e.Graphics.DrawString(txt, myfont, mybrush, new PointF((x_begin + widthp) * allWidth - txtWidth, 7 + _index * itemheight));
             }
             x_begin += widthp;
             // Runs after x_begin has moved forward, so isline 2 draws at the right edge of the
@@ -82,6 +83,9 @@ namespace ValnoVia
             {
                 e.Graphics.DrawLine(mypen, this.Width * x_begin, _index * itemheight, this.Width * x_begin, (_index + 1) * itemheight);
             }
+            mypen.Dispose();
+            myfont.Dispose();
+            mybrush.Dispose();
 
         }
         /// <summary>
@@ -96,6 +100,7 @@ namespace ValnoVia
             Pen mypen = new Pen(mycolor, 0.3f);
 
             Font myfont = new Font("微软雅黑", 10.5f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(224)));
+            SolidBrush mybrush = new SolidBrush(mycolor_text);
             float txtWidth = e.Graphics.MeasureString(txt, myfont).Width;
             float txtHeight = e.Graphics.MeasureString(txt, myfont).Height;
             int allWidth = this.Width;
@@ -104,17 +109,17 @@ namespace ValnoVia
                 //中
                 int thisWidth = (int)(allWidth * widthp);
                 int centerWidth = thisWidth - (int)txtWidth;
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(mycolor_text), new PointF(centerWidth / 2 + x_begin * allWidth, 7 + _index * itemheight));
+                e.Graphics.DrawString(txt, myfont, mybrush, new PointF(centerWidth / 2 + x_begin * allWidth, 7 + _index * itemheight));
             }
             if (zside == -1)
             {
                 //左
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(mycolor_text), new PointF(x_begin * allWidth, 7 + _index * itemheight));
+                e.Graphics.DrawString(txt, myfont, mybrush, new PointF(x_begin * allWidth, 7 + _index * itemheight));
             }
             if (zside == 1)
             {
                 //右
-                e.Graphics.DrawString(txt, myfont, new SolidBrush(mycolor_text), new PointF((x_begin + widthp) * allWidth - txtWidth, 7 + _index * itemheight));
+                e.Graphics.DrawString(txt, myfont, mybrush, new PointF((x_begin + widthp) * allWidth - txtWidth, 7 + _index * itemheight));
             }
             x_begin += widthp;
             if (isline == 1)
@@ -130,6 +135,9 @@ namespace ValnoVia
             {
                 e.Graphics.DrawLine(mypen, this.Width * x_begin, _index * itemheight, this.Width * x_begin, (_index + 1) * itemheight);
             }
+            mypen.Dispose();
+            myfont.Dispose();
+            mybrush.Dispose();
 
         }
         /// <summary>
@@ -150,10 +158,15 @@ namespace ValnoVia
             int thisWidth = (int)(allWidth * widthp);
             int centerWidth = thisWidth - (int)txtWidth;
 
-            e.Graphics.DrawString(txt, myfont, new SolidBrush(mycolor_text), new PointF(centerWidth / 2 + x_begin * allWidth, 34 * _index + (34 - txtHeight) / 2));
+            using (SolidBrush mybrush = new SolidBrush(mycolor_text))
+            {
+                e.Graphics.DrawString(txt, myfont, mybrush, new PointF(centerWidth / 2 + x_begin * allWidth, 34 * _index + (34 - txtHeight) / 2));
+            }
 
             x_begin += widthp;
             e.Graphics.DrawLine(mypen, 0, (_index + 1) * 34, this.Width, (_index + 1) * 34);
+            mypen.Dispose();
+            myfont.Dispose();
 
         }
         private void do_Paint(object sender, PaintEventArgs e)
@@ -277,6 +290,8 @@ namespace ValnoVia
                     iindex++;
                 }
             }
+            mypen.Dispose();
+            mybrush.Dispose();
         }
 
         private void do_Resize(object sender, EventArgs e)

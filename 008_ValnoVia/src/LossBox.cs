@@ -185,7 +185,7 @@ namespace ValnoVia
 
 		/// <summary>
 		/// A click below the 34 px header maps to data row (y - 34) / 34, e.g. y 40 gives row 0. A
-		/// click with y between 1 and 34 keeps the previous _index.
+		/// click with y between 1 and 34 selects no row.
 		/// </summary>
 		private void do_MouseClick(object sender, MouseEventArgs e)
 		{
@@ -195,6 +195,10 @@ namespace ValnoVia
 				{
 					_index = (e.Location.Y - 34) / itemheight;
 				}
+				else
+				{
+					_index = -1;
+				}
 			}
 			else
 			{
@@ -202,7 +206,7 @@ namespace ValnoVia
 			}
 			// Only x strictly between Width - 22 and Width - 10 counts as a marker hit. A row at
 			// or past the row count, such as the totals row, raises nothing.
-			if (e.Location.X > base.Width - 22 && e.Location.X < base.Width - 10)
+			if (isMinus == 1 && e.Location.X > base.Width - 22 && e.Location.X < base.Width - 10)
 			{
 				if (this.OnItemSelect != null)
 				{
@@ -210,7 +214,7 @@ namespace ValnoVia
 					{
 						return;
 					}
-					if (_index >= _datatable.Rows.Count)
+					if (_index < 0 || _index >= _datatable.Rows.Count)
 					{
 						return;
 					}

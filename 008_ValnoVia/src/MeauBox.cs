@@ -435,25 +435,41 @@ namespace ValnoVia
             // loop, so the angles do not add up.
             if (_show_type == 0)
             {//小箭头展开
-                Image img = pictureBox_toggle.Image;
+                Image img = null;
+                runOnUi(() => img = pictureBox_toggle.Image);
                 for (int i = 1; i <= 10; i++)
                 {
-                    pictureBox_toggle.Image = RotateImage(img, 360 - i * 9);
+                    int angle = 360 - i * 9;
+                    runOnUi(() => pictureBox_toggle.Image = RotateImage(img, angle));
                     Thread.Sleep(10);
 
                 }
             }
             else {//小箭头折叠
-                Image img = pictureBox_toggle.Image;
+                Image img = null;
+                runOnUi(() => img = pictureBox_toggle.Image);
                 for (int i = 1; i <= 10; i++)
                 {
-                    pictureBox_toggle.Image = RotateImage(img, i * 9);
+                    int angle = i * 9;
+                    runOnUi(() => pictureBox_toggle.Image = RotateImage(img, angle));
                     Thread.Sleep(10);
 
                 }
 
             }
 
+        }
+
+        private void runOnUi(Action a)
+        {
+            if (pictureBox_toggle.InvokeRequired)
+            {
+                pictureBox_toggle.Invoke(a);
+            }
+            else
+            {
+                a();
+            }
         }
 
         /// <summary>

@@ -220,9 +220,9 @@ namespace ValnoVia
 
             if (OnItemSelect != null)
             {
-                // A click below the last row is ignored only when a listener is attached;
-                // _datatable is read here without a null check.
-                if (_index >= _datatable.Rows.Count)
+                // A click below the last row, or before any table is set, is ignored only when a
+                // listener is attached.
+                if (_datatable == null || _index >= _datatable.Rows.Count)
                 {
                     return;
                 }

@@ -170,8 +170,8 @@ namespace ValnoVia
 		}
 
 		/// <summary>
-		/// The data row is (y - 34) / 34, so y 75 gives row 1. A click with y between 1 and 34
-		/// keeps the previous _index.
+		/// The data row is (y - 34) / 34, so y 75 gives row 1. A click with y up to 34 sets
+		/// _index to -1.
 		/// </summary>
 		private void do_MouseClick(object sender, MouseEventArgs e)
 		{
@@ -181,6 +181,10 @@ namespace ValnoVia
 				{
 					_index = (e.Location.Y - 34) / itemheight;
 				}
+				else
+				{
+					_index = -1;
+				}
 			}
 			else
 			{
@@ -188,7 +192,7 @@ namespace ValnoVia
 			}
 			// The hit zone is x strictly between Width - 22 and Width - 10. An index at or past
 			// the row count raises nothing.
-			if (e.Location.X > base.Width - 22 && e.Location.X < base.Width - 10)
+			if (isMinus == 1 && e.Location.X > base.Width - 22 && e.Location.X < base.Width - 10)
 			{
 				if (this.OnItemSelect != null)
 				{
@@ -196,7 +200,7 @@ namespace ValnoVia
 					{
 						return;
 					}
-					if (_index >= _datatable.Rows.Count)
+					if (_index < 0 || _index >= _datatable.Rows.Count)
 					{
 						return;
 					}

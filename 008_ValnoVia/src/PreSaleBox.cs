@@ -334,7 +334,7 @@ namespace ValnoVia
         /// </summary>
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
-            if (e.Location.Y <= 0)
+            if (e.Location.Y < (int)title_height)
             {
                 _index = -1;
             }

@@ -137,7 +137,7 @@ namespace ValnoVia
             {
                 int rowindex = 0;
                 int shuliang = 0;
-                int heji = 0;
+                float heji = 0f;
                 foreach (DataRow dr in _datatable.Rows)
                 {
                     x_begin = 0;
@@ -175,8 +175,8 @@ namespace ValnoVia
                     // Int32.Parse throws on a fractional or blank jian_count, even though
                     // float.Parse accepted the same value above.
                     shuliang += Int32.Parse(dr["jian_count"].ToString());
-                    // The row subtotal is truncated before adding, so 10.9 + 10.9 sums to 20.
-                    heji += (int)float.Parse(dr["sub_total"].ToString());
+                    // The row subtotal is added in full, so 10.9 + 10.9 sums to 21.8.
+                    heji += float.Parse(dr["sub_total"].ToString());
 
                     Color sr = System.Drawing.Color.Red;
                     Pen delp = new Pen(sr, 1.5f);
@@ -195,7 +195,7 @@ namespace ValnoVia
                 }
 
                 BuyCount = shuliang;
-                TotalMoney = heji;
+                TotalMoney = (int)Math.Round(heji, 0);
                 x_begin = 0;
                 drawTxt(e, rowindex, 0.07f, "合计");
                 // Fixed offsets put the totals under the count column at 0.28 and the subtotal

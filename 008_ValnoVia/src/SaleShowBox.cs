@@ -165,7 +165,7 @@ namespace ValnoVia
                     drawContent(e, i, 0.07f,r["jian_count"].ToString(),1);
 
                     int tjian = ToInt(r["jian_count"].ToString());//件数
-                    float nweight = ToInt(r["weight"].ToString());
+                    float nweight = ToFloat(r["weight"].ToString());
                     
                     drawContent(e, i, 0.08f,r["weight"].ToString(),1);
                     drawContent(e,i,0.17f,r["price"].ToString()+"元/"+r["unit"].ToString(),1);
@@ -199,7 +199,7 @@ namespace ValnoVia
                     drawContent(e, i, 0.15f,r["origin"].ToString(),1);//地址
 
 
-                    allcount += int.Parse(r["jian_count"].ToString());
+                    allcount += ToInt(r["jian_count"].ToString());
                     tmoney += subtotal;
                     i++;
                 }
@@ -319,7 +319,7 @@ namespace ValnoVia
 
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
-            if (e.Location.Y <= 0)
+            if (e.Location.Y < (int)title_height)
             {
                 _index = -1;
             }

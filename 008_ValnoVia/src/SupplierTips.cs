@@ -65,8 +65,8 @@ namespace ValnoVia
             }
             if (OnItemSelect != null)
             {
-                // Only the upper bound is checked, so _index must not be -1 here.
-                if (_index <= _datatable.Rows.Count-1)
+                // Both bounds are checked, so a negative _index selects nothing.
+                if (_index >= 0 && _index <= _datatable.Rows.Count-1)
                 {
 
                     OnItemSelect(_datatable.Rows[_index]["id"].ToString(), _datatable.Rows[_index]["supplier_name"].ToString(), _datatable.Rows[_index]["supplier_code"].ToString());
@@ -217,7 +217,7 @@ namespace ValnoVia
 
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
-            if (e.Location.Y <= 0)
+            if (e.Location.Y < title_height)
             {
                 _index = -1;
             }
@@ -257,8 +257,8 @@ namespace ValnoVia
             }
             if (e.KeyCode == Keys.Down)
             {
-                // Stops at the last row; this handler needs setData to have given a table.
-                if (_index < _datatable.Rows.Count - 1)
+                // Stops at the last row; does nothing until setData has given a table.
+                if (_datatable != null && _index < _datatable.Rows.Count - 1)
                 {
                     _index++;
                 }
@@ -268,7 +268,7 @@ namespace ValnoVia
             {
                 if (OnItemSelect != null)
                 {
-                    if (_index <= _datatable.Rows.Count - 1)
+                    if (_datatable != null && _index >= 0 && _index <= _datatable.Rows.Count - 1)
                     {
 
                         OnItemSelect(_datatable.Rows[_index]["id"].ToString(), _datatable.Rows[_index]["supplier_name"].ToString(), _datatable.Rows[_index]["supplier_code"].ToString());

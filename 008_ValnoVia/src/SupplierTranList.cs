@@ -249,7 +249,7 @@ namespace ValnoVia
             }
 
           
-            if (_index >= _datatable.Rows.Count)
+            if (_index < 0 || _index >= _datatable.Rows.Count)
             {
                 return;
             }

@@ -41,8 +41,8 @@ namespace ValnoVia
             Color c_l = Color.FromArgb(192,223, 244);
             Brush b_l = new SolidBrush(c_l);
             // The thumb length is the visible share of the track: height 391, box 100, content 800
-            // gives 48 px. A contentheight of 0 throws here.
-            int BarHeight = this.Height * boxheight / contentheight;
+            // gives 48 px. A contentheight of 0 fills the whole track.
+            int BarHeight = contentheight == 0 ? this.Height : this.Height * boxheight / contentheight;
             // Maps the offset into the free track length; equal box and content heights put the
             // thumb at the top, which avoids dividing by zero.
             int _start = contentheight == boxheight ? 0 : (this.Height - BarHeight) * contentposition / (contentheight - boxheight);
@@ -67,11 +67,11 @@ namespace ValnoVia
             {
                 contentposition = 0;
             }
-            // When the content is shorter than the box, this limit is negative and pushes the
-            // offset below 0.
+            // When the content is shorter than the box, this limit is negative and the offset
+            // stays at 0.
             if (contentposition > contentheight - boxheight)
             {
-                contentposition = contentheight - boxheight;
+                contentposition = Math.Max(0, contentheight - boxheight);
             }
             this.Invalidate();
         }
@@ -91,7 +91,7 @@ namespace ValnoVia
                 }
                 if (contentposition > contentheight - boxheight)
                 {
-                    contentposition = contentheight - boxheight;
+                    contentposition = Math.Max(0, contentheight - boxheight);
                 }
                 this.Invalidate();
             }
@@ -122,7 +122,7 @@ namespace ValnoVia
             }
             if (contentposition > contentheight - boxheight)
             {
-                contentposition = contentheight - boxheight;
+                contentposition = Math.Max(0, contentheight - boxheight);
             }
             this.Invalidate();
         }
@@ -142,7 +142,7 @@ namespace ValnoVia
             }
             if (contentposition > contentheight - boxheight)
             {
-                contentposition = contentheight - boxheight;
+                contentposition = Math.Max(0, contentheight - boxheight);
             }
             this.Invalidate();
         }

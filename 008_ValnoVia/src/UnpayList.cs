@@ -61,10 +61,13 @@ namespace ValnoVia
             int p_wid = (int)(width * widthp);
             int p_left = p_wid - (int)textwidth;
 
-            e.Graphics.DrawString(txt, font, new SolidBrush(fontColor), new PointF(p_left / 2 + x_begin * width, itemheight * _index + (34f - txtHeight) / 2));
+            using (Brush fontBrush = new SolidBrush(fontColor))
+                e.Graphics.DrawString(txt, font, fontBrush, new PointF(p_left / 2 + x_begin * width, itemheight * _index + (34f - txtHeight) / 2));
             // x_begin accumulates the column fractions, so it must be reset to 0 before each row.
             x_begin += widthp;
             e.Graphics.DrawLine(linePen, 0, (_index + 1) * itemheight, this.Width, (_index + 1) * itemheight);
+            linePen.Dispose();
+            font.Dispose();
         }
 
         private void do_Paint(object sender, PaintEventArgs e)
@@ -76,6 +79,7 @@ namespace ValnoVia
             // The hover band is filled before any text so the text draws on top. An index of -1
             // puts the band above the visible area.
             e.Graphics.FillRectangle(b, new RectangleF(new PointF(0, _index * itemheight), new SizeF(this.Width, 34)));
+            b.Dispose();
 
             if (_datatable == null)
             {

@@ -95,21 +95,22 @@ namespace ValnoVia
             Color txtcolor = Color.FromArgb(57, 67, 83);
             Pen opne = new Pen(bcolor, (float)(0.3));
             Font font_t = new Font("微软雅黑", 9, FontStyle.Bold, GraphicsUnit.Point, ((byte)(224)));
+            SolidBrush brush_t = new SolidBrush(txtcolor);
             float wchar = e.Graphics.MeasureString(txt, font_t).Width;
             int _width = this.Width;
             if (zside == 0)
             {
                 int wtxt = (int)((float)_width * widthp);
                 int leftx = wtxt - (int)wchar;
-                e.Graphics.DrawString(txt, font_t, new SolidBrush(txtcolor), new PointF(leftx / 2 + x_begin * _width, 7 + _index * itemheight + xLocation));
+                e.Graphics.DrawString(txt, font_t, brush_t, new PointF(leftx / 2 + x_begin * _width, 7 + _index * itemheight + xLocation));
             }
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font_t, new SolidBrush(txtcolor), new PointF(x_begin * _width , 7 + _index * itemheight + xLocation));
+                e.Graphics.DrawString(txt, font_t, brush_t, new PointF(x_begin * _width , 7 + _index * itemheight + xLocation));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font_t, new SolidBrush(txtcolor), new PointF((x_begin + widthp)* _width-wchar, 7 + _index * itemheight + xLocation));
+                e.Graphics.DrawString(txt, font_t, brush_t, new PointF((x_begin + widthp)* _width-wchar, 7 + _index * itemheight + xLocation));
             }
             // x_begin must be moved on before the isline 2 rule, so that rule falls on the right
             // edge of this column.
@@ -123,6 +124,9 @@ namespace ValnoVia
             {
                 e.Graphics.DrawLine(opne, this.Width * x_begin, _index * itemheight + xLocation, this.Width * x_begin, (_index + 1) * itemheight + xLocation);
             }
+            opne.Dispose();
+            font_t.Dispose();
+            brush_t.Dispose();
         }
         /// <summary>
         /// Draws half of a two-line cell. isline 0 puts the text 3 px below the row top, any other
@@ -132,6 +136,7 @@ namespace ValnoVia
         {
             Color txtcolor = Color.FromArgb(57, 67, 83);
             Font font_t = new Font("微软雅黑", 8.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(224)));
+            SolidBrush brush_t = new SolidBrush(txtcolor);
             float wchar = e.Graphics.MeasureString(txt, font_t).Width;
             int tierHieght=0;
             if(isline==0) tierHieght=3;
@@ -142,17 +147,19 @@ namespace ValnoVia
             {
                 int wtxt = (int)((float)_width * widthp);
                 int leftx = wtxt - (int)wchar;
-                e.Graphics.DrawString(txt, font_t, new SolidBrush(txtcolor), new PointF(leftx / 2 + x_begin * _width, 7 + _index * itemheight + xLocation));
+                e.Graphics.DrawString(txt, font_t, brush_t, new PointF(leftx / 2 + x_begin * _width, 7 + _index * itemheight + xLocation));
             }
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font_t, new SolidBrush(txtcolor), new PointF(x_begin * _width, tierHieght + _index * itemheight + xLocation));
+                e.Graphics.DrawString(txt, font_t, brush_t, new PointF(x_begin * _width, tierHieght + _index * itemheight + xLocation));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font_t, new SolidBrush(txtcolor), new PointF((x_begin + widthp) * _width - wchar, tierHieght + _index * itemheight + xLocation));
+                e.Graphics.DrawString(txt, font_t, brush_t, new PointF((x_begin + widthp) * _width - wchar, tierHieght + _index * itemheight + xLocation));
             }
             x_begin = x_begin + widthp;
+            font_t.Dispose();
+            brush_t.Dispose();
         }
         private void do_Paint(object sender, PaintEventArgs e)
         {

@@ -315,6 +315,7 @@ namespace ValnoVia
             this.Name = "BuyBar";
             this.Size = new System.Drawing.Size(634, 41);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.do_Paint);
+            this.Resize += new System.EventHandler(this.do_Resize);
             this.ResumeLayout(false);
         }
 

@@ -48,6 +48,7 @@ namespace ValnoVia
             //提示文本
             if (!string.IsNullOrEmpty(PlaceHolderStr) && string.IsNullOrEmpty(this.Text))
                 gx.DrawString(PlaceHolderStr, this.Font, new SolidBrush(Color.LightGray), 0, 0);
+            gx.Dispose();
         }
     }
 }

@@ -731,9 +731,10 @@ namespace ZenleDor
                     TorvaniaData.ShowBox("提交成功");
                     this.ClearBox();
                 }
-                catch
+                catch (Exception ex)
                 {
-                    
+                    TorvaniaData.ShowBox("提交成功，打印失败：" + ex.Message);
+                    this.ClearBox();
                 }
                 
             }

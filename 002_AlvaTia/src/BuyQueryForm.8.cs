@@ -111,9 +111,9 @@ namespace AlvaTia
                 return;
             str = saveFileDialog.FileName;
             // The download runs before "完成" is shown, so the message appears only after
-            // HttpDownload returns.
-            TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shop/getConsignExcel", formItemModelList, str, "GET", hashtable);
-            TorvaniaData.ShowBox("完成");
+            // HttpDownload returns, and only when the file was saved.
+            bool flag = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shop/getConsignExcel", formItemModelList, str, "GET", hashtable);
+            TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
         }
 
         private void pictureBox3_Click(object sender, EventArgs e)

@@ -270,7 +270,7 @@ namespace ZenleDor
 			{
 				filename = saveFileDialog.FileName;
 				bool flag = HongData.HttpDownload(HongData.RootURL + "/api/shopFinance/getShopOutlayExcel", list, filename, "GET", hashtable);
-				HongData.ShowBox("完成");
+				HongData.ShowBox(flag ? "完成" : "导出失败");
 			}
 		}
 

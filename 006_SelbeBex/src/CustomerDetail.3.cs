@@ -101,7 +101,7 @@ namespace SelbeBex
 
                 _filename = sfd.FileName;
                 bool _isok = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/listCustomerOrderExcel", _paramlist, _filename, "GET", _header);
-                TorvaniaData.ShowBox("完成");
+                TorvaniaData.ShowBox(_isok ? "完成" : "导出失败");
             }
         }
 

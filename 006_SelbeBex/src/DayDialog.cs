@@ -355,10 +355,10 @@ namespace SelbeBex
             {
                 f = saveFile.FileName;
                 // This is a GET request with the shop id and dates as form items and the session
-                // in ht. "完成" is shown whenever the dialog was confirmed.
+                // in ht. "完成" or "导出失败" tells whether the file was saved.
                 bool s = TorvaniaData.HttpDownload(TorvaniaData.RootURL + 
                     "/api/shopReport/getShopReportExcel", formItems, f, "GET", ht);
-                TorvaniaData.ShowBox("完成");
+                TorvaniaData.ShowBox(s ? "完成" : "导出失败");
             }
         }
 

@@ -188,10 +188,8 @@ namespace SelbeBex
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 text = saveFileDialog.FileName;
-                // The download result is ignored, so the completion message is shown whatever
-                // HttpDownload returns.
                 bool flag = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierBillExcel", list, text, "GET", hashtable);
-                TorvaniaData.ShowBox("完成");
+                TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
             }
         }
 
@@ -243,7 +241,7 @@ namespace SelbeBex
             {
                 text = saveFileDialog.FileName;
                 bool flag = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierReportExcel", list, text, "GET", hashtable);
-                TorvaniaData.ShowBox("完成");
+                TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
             }
         }
 

@@ -317,7 +317,7 @@ namespace SelbeBex
                 {
                     text = saveFileDialog.FileName;
                     bool flag = TorvaniaDB.TorvaniaData.HttpDownload(TorvaniaDB.TorvaniaData.RootURL + "/api/shopReport/getShopReportExcel", list, text, "GET", hashtable);
-                    TorvaniaDB.TorvaniaData.ShowBox("完成");
+                    TorvaniaDB.TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
                 }
             }
             else

@@ -309,7 +309,7 @@ namespace SelbeBex
 
                 bool his = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getShopReportExcel", _itemlist, strFileName, "GET", postHeaderValues);
 
-                TorvaniaData.ShowBox("完成");
+                TorvaniaData.ShowBox(his ? "完成" : "导出失败");
 
             }
 
@@ -1142,10 +1142,9 @@ namespace SelbeBex
                 //获得文件路径  
                 strFileName = win.FileName;
 
-                // The result of the download is not checked, so "完成" is shown in every case.
                 bool his = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierReportExcel", _itemlist, strFileName, "GET", postHeaderValues);
                 
-                TorvaniaData.ShowBox("完成");
+                TorvaniaData.ShowBox(his ? "完成" : "导出失败");
 
             }
         }
@@ -1208,7 +1207,7 @@ namespace SelbeBex
                
                 bool his = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierBillExcel", _itemlist, strFileName, "GET", postHeaderValues);
                
-                TorvaniaData.ShowBox("完成");
+                TorvaniaData.ShowBox(his ? "完成" : "导出失败");
 
             }
 

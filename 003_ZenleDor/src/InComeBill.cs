@@ -564,7 +564,10 @@ namespace ZenleDor
             // 50 is the 40-wide logo plus a 10 gap. With a company name 200 wide, corleft =
             // (413-250)/2 = 81.5.
             float corleft = (doc_width - (tmp + 50)) / 2;
-            e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)corleft + marginLeft, 5, 40, 40));
+            if (pictureBox4.Image != null)
+            {
+                e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)corleft + marginLeft, 5, 40, 40));
+            }
             e.Graphics.DrawString(printCoName, font1, brush, new PointF(corleft + marginLeft + 50, 10), format);
             string printBilltitle = "收入单";
             float tmp3 = e.Graphics.MeasureString(printBilltitle, font2).Width;

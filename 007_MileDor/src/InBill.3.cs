@@ -176,7 +176,10 @@ namespace MileDor
             // the 50 added to the title width. For example, tw = 200 gives topx = (413 - 250) / 2
             // = 81.5.
             float topx = (w - (tw + 50)) / 2;
-            e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)topx + marginLeft, 5, 40, 40));
+            if (pictureBox4.Image != null)
+            {
+                e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)topx + marginLeft, 5, 40, 40));
+            }
             e.Graphics.DrawString(title, htit, b, new PointF(topx + marginLeft + 50, 10), sf);
             string bh = "还款单";
             float bhw = e.Graphics.MeasureString(bh, t_bh_info).Width;
@@ -226,7 +229,10 @@ namespace MileDor
 
 
             e.Graphics.DrawLine(p2, new Point(2 + marginLeft, (int)h - 80), new Point((int)w - 2 + marginLeft, (int)h - 80));
-            e.Graphics.DrawImage(this.pictureBox5.Image, new Rectangle(5 + marginLeft, (int)h - 67, 55, 55));
+            if (this.pictureBox5.Image != null)
+            {
+                e.Graphics.DrawImage(this.pictureBox5.Image, new Rectangle(5 + marginLeft, (int)h - 67, 55, 55));
+            }
             string s = "扫一扫关";
             e.Graphics.DrawString(s, infofont, b, new PointF(70 + marginLeft, (int)h - 56), sf);
             string m_s = "注公众号";

@@ -682,7 +682,10 @@ namespace MileDor
 			float num = e.Graphics.MeasureString(coName, font).Width;
 			// Centres the logo (40 wide plus a 10 gap, 50 in all) together with the company name.
 			float num2 = (width - (num + 50f)) / 2f;
-			e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)num2 + marginLeft, 5, 40, 40));
+			if (pictureBox4.Image != null)
+			{
+				e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)num2 + marginLeft, 5, 40, 40));
+			}
 			e.Graphics.DrawString(coName, font, black, new PointF(num2 + (float)marginLeft + 50f, 10f), stringFormat);
 			string text = "借款单";
 			float num3 = e.Graphics.MeasureString(text, font2).Width;

@@ -104,9 +104,9 @@ namespace SelbeBex
                                 // over 4 pieces gives 5. A piece count of zero divides by zero.
                                 item.Guo_fee = (float)(jsonObj.data.goodsList[i].weightRate / item.Jian_count);
                             }
-                            // The packing fee is always spread per piece, whatever the unit, so a
-                            // zero piece count has the same division problem here.
-                            item.Pack_fee = (float)(jsonObj.data.goodsList[i].packRate / item.Jian_count);
+                            // The packing fee is always spread per piece, whatever the unit; a
+                            // zero piece count gives 0.
+                            item.Pack_fee = item.Jian_count == 0 ? 0 : (float)(jsonObj.data.goodsList[i].packRate / item.Jian_count);
 
                             list.Add(item);
                         }

@@ -78,8 +78,8 @@ namespace MileDor
                         goodsInfo.Sub_total = jsonObject.data.goodsList[i].totalAmount;
                         goodsInfo.Unit = TorvaniaData.IntToUnit((int)jsonObject.data.goodsList[i].unit);
                         // packRate is the line total and is spread per piece, e.g. 12 over 4
-                        // pieces gives 3. A zero piece count divides by zero.
-                        goodsInfo.Pack_fee = jsonObject.data.goodsList[i].packRate / goodsInfo.Jian_count;
+                        // pieces gives 3. A zero piece count gives 0.
+                        goodsInfo.Pack_fee = goodsInfo.Jian_count == 0 ? 0 : jsonObject.data.goodsList[i].packRate / goodsInfo.Jian_count;
 
                         // Weight units (斤, 公斤) spread the weigh fee per 100 of weight, e.g. 5 over
                         // 250 gives 2; other units spread it per piece.

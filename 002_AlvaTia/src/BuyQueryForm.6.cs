@@ -42,6 +42,7 @@ namespace AlvaTia {
                 for (int n = 0; n < weblist.Count; n++) {
                     if (weblist[n].Order_number == sn) {
                         weblist.RemoveAt(n);
+                        this.listindex--;
                     }
                 }
                 showList(weblist);

@@ -95,6 +95,10 @@ namespace ShopClient.Tests
                 string text = Text(got[0]);
                 Assert.True(text.Contains(got[1]) && text.Contains(got[2]) && text.Contains(got[3]) && text.Contains(TorvaniaData._SHOPBILL_.complaintName), layout + ":\n" + text);
             }
+            // A purchase slip of two full pages of 12 lines still ends with its totals row.
+            string[] full = Write("进货单", 24);
+            string fullText = Text(full[0]);
+            Assert.True(fullText.Contains("红富士苹果24") && fullText.Contains("合计 72") && fullText.Contains(full[3]), fullText);
         }
     }
 }

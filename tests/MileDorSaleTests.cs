@@ -97,6 +97,9 @@ namespace ShopClient.Tests
             NSaleForm page = Fill(shop, "C001",
                 new[] { "G003", "10", "50" },
                 new[] { "G001", "4", "1.5", "sTextBox_bangzhong", "260", "sTextBox_che", "30" });
+            // A line reopened from the list and added back keeps its origin.
+            Ui.Call(page, "saleBox1_OnItemSelect", "0", 0);
+            Ui.Call(page, "pButton2_Click", page, EventArgs.Empty);
             float[] lines = Lines(page).Select(l => l.Sub_total).ToArray();
             Assert.Equal(new[] { 530f, 348f }, lines);
             Type(page, "sTextBox_shanlun", "20");
@@ -111,6 +114,7 @@ namespace ShopClient.Tests
             Assert.Equal(0, sale.type);
             Assert.Equal(1, sale.customerId);
             Assert.Equal(new[] { "红富士苹果", "大白菜" }, sale.goodsList.Select(g => g.goodsName));
+            Assert.Equal(new[] { 3706, 3707 }, sale.goodsList.Select(g => g.cityId));
             Assert.Equal(lines, sale.goodsList.Select(g => g.totalAmount));
             Assert.Equal(898f, sale.totalAmount);
             Assert.Equal(894f, sale.totalMoney);

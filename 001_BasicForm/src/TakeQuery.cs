@@ -43,10 +43,10 @@ namespace BasicForm
                     TorvaniaData.ShowBox("时间间距错误");
                     return;
                 }
-                List<WebTurnInfo> list = new List<WebTurnInfo>();
+                List<WebTurnInfo> shifts = new List<WebTurnInfo>();
                 {
-                    list = getBuyOrderList("");
-                    showList(list);
+                    shifts = getBuyOrderList("");
+                    showList(shifts);
                 }
             }
         }
@@ -58,78 +58,78 @@ namespace BasicForm
             HT.Add("sessionId", TorvaniaData.SessionId);
             HT.Add("sessionType", "1");
             List<FormItemModel> entity = new List<FormItemModel>();
-            FormItemModel pItem = new FormItemModel();
-            pItem.Key = "shopId";
-            pItem.Value = TorvaniaData.ShopId.ToString();
-            entity.Add(pItem);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = TorvaniaData.ShopId.ToString();
+            entity.Add(shopItem);
 
             // Formatting to a date-only string and parsing it back drops the picker's time of day,
             // so the range always starts at midnight of the begin day.
             string strbegin = dateTimePickerbegindate.Value.ToString("yyyy-MM-dd");
-            DateTime dt = DateTime.Parse(strbegin);
-            string timeStamp = TorvaniaData.GetTimeStamp(dt);
+            DateTime beginTime = DateTime.Parse(strbegin);
+            string beginStamp = TorvaniaData.GetTimeStamp(beginTime);
 
-            double tbegin = double.Parse(timeStamp);
+            double tbegin = double.Parse(beginStamp);
 
-            FormItemModel pItem2 = new FormItemModel();
-            pItem2.Key = "timeBegin";
+            FormItemModel beginItem = new FormItemModel();
+            beginItem.Key = "timeBegin";
             // The stamp from GetTimeStamp is divided by 1000 before sending, e.g. 1700000000000
             // becomes "1700000000"; workEndTime is multiplied back by 1000 further down.
-            pItem2.Value = (tbegin / 1000).ToString();
-            entity.Add(pItem2);
+            beginItem.Value = (tbegin / 1000).ToString();
+            entity.Add(beginItem);
 
             // The end is pinned to 23:59:59 so shifts on the end day itself are included; the
             // begin and end can be the same day.
             string strend = dateTimePickerenddate.Value.ToString("yyyy-MM-dd 23:59:59");
-            DateTime dt2 = DateTime.Parse(strend);
-            string timeStamp2 = TorvaniaData.GetTimeStamp(dt2);
-            double tend = double.Parse(timeStamp2);
-            FormItemModel pItem3 = new FormItemModel();
-            pItem3.Key = "timeEnd";
-            pItem3.Value = (tend / 1000).ToString();
-            entity.Add(pItem3);
+            DateTime endTime = DateTime.Parse(strend);
+            string endStamp = TorvaniaData.GetTimeStamp(endTime);
+            double tend = double.Parse(endStamp);
+            FormItemModel endItem = new FormItemModel();
+            endItem.Key = "timeEnd";
+            endItem.Value = (tend / 1000).ToString();
+            entity.Add(endItem);
 
-            FormItemModel pItem4 = new FormItemModel();
+            FormItemModel startItem = new FormItemModel();
             // The offset is always 0, so only what the server returns for the first page is
             // listed.
-            pItem4.Key = "start";
-            pItem4.Value = "0";
-            entity.Add(pItem4);
+            startItem.Key = "start";
+            startItem.Value = "0";
+            entity.Add(startItem);
 
-            string str2 = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shop/listShopShift", entity, "GET", HT);
-            dynamic dc2 = JsonConvert.DeserializeObject(str2);
+            string response = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shop/listShopShift", entity, "GET", HT);
+            dynamic result = JsonConvert.DeserializeObject(response);
 
-            int code = dc2.code;
-            List<WebTurnInfo> list = new List<WebTurnInfo>();
+            int code = result.code;
+            List<WebTurnInfo> shifts = new List<WebTurnInfo>();
             // On any code other than 10000 a message is shown and an empty list is returned, so
             // showList clears the previously shown rows.
             if (code != 10000)
             {
                 TorvaniaData.ShowBox("查询失败");
-                return list;
+                return shifts;
             }
-            int count = dc2.data.Count;
+            int count = result.data.Count;
             for (int i = 0; i < count; i++)
             {
                 WebTurnInfo model = new WebTurnInfo();
                 // The id is a 1-based row number by position in this response, not a server key.
                 model.id = i + 1;
-                model.cash = dc2.data[i].cash;
-                model.saleNumber = dc2.data[i].saleNumber;
-                model.loanNumber = dc2.data[i].loanNumber;
-                model.repayNumber = dc2.data[i].repayNumber;
-                model.nextWorkerName = dc2.data[i].nextWorkerName;
-                model.remark = dc2.data[i].remark;
-                model.workerName = dc2.data[i].workerName;
-                model.workEndTime = dc2.data[i].workEndTime;
-                model.isDiff = dc2.data[i].isDiff;
+                model.cash = result.data[i].cash;
+                model.saleNumber = result.data[i].saleNumber;
+                model.loanNumber = result.data[i].loanNumber;
+                model.repayNumber = result.data[i].repayNumber;
+                model.nextWorkerName = result.data[i].nextWorkerName;
+                model.remark = result.data[i].remark;
+                model.workerName = result.data[i].workerName;
+                model.workEndTime = result.data[i].workEndTime;
+                model.isDiff = result.data[i].isDiff;
                 // workEndTime is scaled by 1000 to match what TimeStampToDateTime takes, the
                 // reverse of the division used for timeBegin and timeEnd.
-                long ts = long.Parse(dc2.data[i].workEndTime.ToString()) * 1000;
+                long ts = long.Parse(result.data[i].workEndTime.ToString()) * 1000;
                 model.TimeStr = TorvaniaData.TimeStampToDateTime(ts).ToString("yyyy-MM-dd HH:mm");
-                list.Add(model);
+                shifts.Add(model);
             }
-            return list;
+            return shifts;
         }
 
         private void showList(List<WebTurnInfo> _list)
@@ -172,26 +172,26 @@ namespace BasicForm
             HT.Add("sessionType", "1");
             List<FormItemModel> entity = new List<FormItemModel>();
 
-            FormItemModel pItem = new FormItemModel();
-            pItem.Key = "shopId";
-            pItem.Value = TorvaniaData.ShopId.ToString();
-            entity.Add(pItem);
-            string str2 = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shop/listAdmin", entity, "GET", HT);
-            dynamic dc2 = JsonConvert.DeserializeObject(str2);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = TorvaniaData.ShopId.ToString();
+            entity.Add(shopItem);
+            string response = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shop/listAdmin", entity, "GET", HT);
+            dynamic result = JsonConvert.DeserializeObject(response);
 
-            int code = dc2.code;
+            int code = result.code;
             if (code != 10000)
             {
                 return;
             }
 
-            int count = dc2.data.Count;
+            int count = result.data.Count;
 
             for (int i = 0; i < count; i++)
             {
                 // The item text is the user name and the value is the numeric userId; a
                 // non-numeric userId throws here.
-                dTextBox1.AddItem(dc2.data[i].userName.ToString(), int.Parse(dc2.data[i].userId.ToString()));
+                dTextBox1.AddItem(result.data[i].userName.ToString(), int.Parse(result.data[i].userId.ToString()));
             }
         }
 
@@ -208,44 +208,44 @@ namespace BasicForm
                 HT.Add("sessionId", TorvaniaData.SessionId);
                 HT.Add("sessionType", "1");
                 List<FormItemModel> entity = new List<FormItemModel>();
-                FormItemModel pItem = new FormItemModel();
-                pItem.Key = "shopId";
-                pItem.Value = TorvaniaData.ShopId.ToString();
-                entity.Add(pItem);
+                FormItemModel shopItem = new FormItemModel();
+                shopItem.Key = "shopId";
+                shopItem.Value = TorvaniaData.ShopId.ToString();
+                entity.Add(shopItem);
 
-                FormItemModel pItem2 = new FormItemModel();
-                pItem2.Key = "timeBegin";
+                FormItemModel beginItem = new FormItemModel();
+                beginItem.Key = "timeBegin";
                 // Unlike the shift query, the export sends plain yyyyMMdd dates rather than
                 // timestamps, so the server applies its own day boundaries.
-                pItem2.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
-                entity.Add(pItem2);
+                beginItem.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
+                entity.Add(beginItem);
 
-                FormItemModel pItem3 = new FormItemModel();
-                pItem3.Key = "timeEnd";
-                pItem3.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
-                entity.Add(pItem3);
+                FormItemModel endItem = new FormItemModel();
+                endItem.Key = "timeEnd";
+                endItem.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
+                entity.Add(endItem);
                 // With an empty user box no operatorName is sent, and the export covers all
                 // operators.
                 if (!string.IsNullOrEmpty(dTextBox1.HTxt))
                 {
-                    FormItemModel pItem4 = new FormItemModel();
-                    pItem4.Key = "operatorName";
-                    pItem4.Value = dTextBox1.HTxt;
-                    entity.Add(pItem4);
+                    FormItemModel operatorItem = new FormItemModel();
+                    operatorItem.Key = "operatorName";
+                    operatorItem.Value = dTextBox1.HTxt;
+                    entity.Add(operatorItem);
                 }
 
-                string type = "";
+                string filePath = "";
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.Filter = "Excel文件(*.xls)|*.xls";
                 sfd.FileName = "实收金额统计";
                 sfd.AddExtension = true;
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
-                    type = sfd.FileName;
+                    filePath = sfd.FileName;
                     // The file is only requested after the user picks a path; cancelling the
                     // dialog sends nothing.
-                    bool state = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getReceiptMoneyExcel", entity, type, "GET", HT);
-                    TorvaniaData.ShowBox(state ? "完成" : "导出失败");
+                    bool saved = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getReceiptMoneyExcel", entity, filePath, "GET", HT);
+                    TorvaniaData.ShowBox(saved ? "完成" : "导出失败");
                 }
             }
             else

@@ -81,23 +81,23 @@ namespace ZenleDor
 			}
 			else
 			{
-				List<WebShopFeeInfo> feeList2 = this.getFeeList(this.sTextBox_keyword.HTxt.Trim(), 0);
+				List<WebShopFeeInfo> webFees = this.getFeeList(this.sTextBox_keyword.HTxt.Trim(), 0);
 				// A null result (the server did not answer with code 10000) and an empty result
 				// both clear the list.
-				if (feeList2 == null || feeList2.Count == 0)
+				if (webFees == null || webFees.Count == 0)
 				{
 					this.showList(null);
 				}
 				else
 				{
-					int count = feeList2.Count;
-					for (int i = 0; i < count; i++)
+					int feeCount = webFees.Count;
+					for (int i = 0; i < feeCount; i++)
 					{
 						FeeInfo feeInfo = new FeeInfo();
-						feeInfo.Fee_code = feeList2[i].expenseSn;
-						feeInfo.Fee_name = feeList2[i].expenseName;
-						feeInfo.Status = feeList2[i].expenseStatus.ToString();
-						feeInfo.Fee_type = feeList2[i].expenseType;
+						feeInfo.Fee_code = webFees[i].expenseSn;
+						feeInfo.Fee_name = webFees[i].expenseName;
+						feeInfo.Status = webFees[i].expenseStatus.ToString();
+						feeInfo.Fee_type = webFees[i].expenseType;
 						// Only kinds 0, 1 and 2 get a display label. Any other kind leaves
 						// Fee_type_str unset and the row is still added.
 						switch (feeInfo.Fee_type)
@@ -112,7 +112,7 @@ namespace ZenleDor
 								feeInfo.Fee_type_str = "供应商费用";
 								break;
 						}
-						feeInfo.Id = feeList2[i].expenseId;
+						feeInfo.Id = webFees[i].expenseId;
 						feeInfos.Add(feeInfo);
 					}
 					this.showList(feeInfos);
@@ -129,51 +129,51 @@ namespace ZenleDor
 				{ "sessionType", "1" }
 			};
 			List<FormItemModel> formItemModels = new List<FormItemModel>();
-			FormItemModel formItemModel = new FormItemModel()
+			FormItemModel shopItem = new FormItemModel()
 			{
 				Key = "shopId",
 				Value = VelreNo.ShopId.ToString()
 			};
-			formItemModels.Add(formItemModel);
+			formItemModels.Add(shopItem);
 			// The keyword field is sent only when text was typed, so a blank search asks for every
 			// category of the shop.
 			if (!string.IsNullOrEmpty(name))
 			{
-				FormItemModel formItemModel1 = new FormItemModel()
+				FormItemModel keywordItem = new FormItemModel()
 				{
 					Key = "keywords",
 					Value = name
 				};
-				formItemModels.Add(formItemModel1);
+				formItemModels.Add(keywordItem);
 			}
 			// expenseStatus is always sent as -1, whatever the search text.
-			FormItemModel formItemModel2 = new FormItemModel()
+			FormItemModel statusItem = new FormItemModel()
 			{
 				Key = "expenseStatus",
 				Value = "-1"
 			};
-			formItemModels.Add(formItemModel2);
-			string str = VelreNo.Http(string.Concat(VelreNo.RootURL, "/api/shopFinance/listShopExpenseByKeywords"), formItemModels, "GET", hashtable);
-			dynamic obj1 = JsonConvert.DeserializeObject<object>(str);
-			int num = (int)obj1.code;
+			formItemModels.Add(statusItem);
+			string response = VelreNo.Http(string.Concat(VelreNo.RootURL, "/api/shopFinance/listShopExpenseByKeywords"), formItemModels, "GET", hashtable);
+			dynamic result = JsonConvert.DeserializeObject<object>(response);
+			int code = (int)result.code;
 			List<WebShopFeeInfo> webShopFeeInfos = new List<WebShopFeeInfo>();
 			// Any code other than 10000 counts as failure, and the caller gets null rather than an
 			// empty list.
-			if (num != 10000)
+			if (code != 10000)
 			{
 				return null;
 			}
 			// Every element of data must carry all five fields; the casts throw if one is missing
 			// or of another type.
-			int num1 = (int)obj1.data.Count;
-			for (int num2 = 0; num2 < num1; num2++)
+			int dataCount = (int)result.data.Count;
+			for (int i = 0; i < dataCount; i++)
 			{
 				WebShopFeeInfo webShopFeeInfo = new WebShopFeeInfo();
-				webShopFeeInfo.expenseId = (int)obj1.data[num2].expenseId;
-				webShopFeeInfo.expenseName = (string)obj1.data[num2].expenseName;
-				webShopFeeInfo.expenseSn = (string)obj1.data[num2].expenseSn;
-				webShopFeeInfo.expenseType = (int)obj1.data[num2].expenseType;
-				webShopFeeInfo.expenseStatus = (int)obj1.data[num2].expenseStatus;
+				webShopFeeInfo.expenseId = (int)result.data[i].expenseId;
+				webShopFeeInfo.expenseName = (string)result.data[i].expenseName;
+				webShopFeeInfo.expenseSn = (string)result.data[i].expenseSn;
+				webShopFeeInfo.expenseType = (int)result.data[i].expenseType;
+				webShopFeeInfo.expenseStatus = (int)result.data[i].expenseStatus;
 				webShopFeeInfos.Add(webShopFeeInfo);
 			}
 			return webShopFeeInfos;
@@ -181,7 +181,7 @@ namespace ZenleDor
 
 		private void getSQLpage(int _pageindex, int _pagesize)
 		{
-			List<FeeInfo> getPageList;
+			List<FeeInfo> pageList;
 			PosDB posDB = new PosDB();
 			this.count = posDB.getCount("fee_setting", this.querystring);
 			// This returns when the requested page starts past the last record. With count 150 and
@@ -190,10 +190,10 @@ namespace ZenleDor
 			{
 				return;
 			}
-			int num = this.count / this.pagesize;
+			int pageCount = this.count / this.pagesize;
 			if (this.count % this.pagesize > 0)
 			{
-				num++;
+				pageCount++;
 			}
 			List<FeeInfo> feeInfos = new List<FeeInfo>();
 			// GetPageList receives a list already filled with _pagesize blank entries. Blank rows
@@ -202,8 +202,8 @@ namespace ZenleDor
 			{
 				feeInfos.Add(new FeeInfo());
 			}
-			getPageList = posDB.GetPageList<FeeInfo>(feeInfos, "fee_setting", this.querystring, _pagesize, _pageindex);
-			this.showList(getPageList);
+			pageList = posDB.GetPageList<FeeInfo>(feeInfos, "fee_setting", this.querystring, _pagesize, _pageindex);
+			this.showList(pageList);
 		}
 
 		private void showList(List<FeeInfo> _list)
@@ -260,14 +260,14 @@ namespace ZenleDor
 			}
 			else if (VelreNo.LoginMode != 1)
 			{
-				PosDB posDB1 = new PosDB();
-				FeeInfo feeInfo1 = new FeeInfo()
+				PosDB posDB = new PosDB();
+				FeeInfo feeInfo = new FeeInfo()
 				{
 					Fee_name = this.sTextBox_code.HTxt,
 					Status = "启用",
 					Id = this.feeid
 				};
-				posDB1.UpdateData("fee_setting", feeInfo1);
+				posDB.UpdateData("fee_setting", feeInfo);
 				VelreNo.ShowBox("修改完成");
 				this.loadData();
 			}
@@ -286,37 +286,37 @@ namespace ZenleDor
 				{ "sessionType", "1" }
 			};
 			List<FormItemModel> formItemModels = new List<FormItemModel>();
-			FormItemModel formItemModel = new FormItemModel()
+			FormItemModel shopItem = new FormItemModel()
 			{
 				Key = "shopId",
 				Value = VelreNo.ShopId.ToString()
 			};
-			formItemModels.Add(formItemModel);
-			FormItemModel formItemModel1 = new FormItemModel()
+			formItemModels.Add(shopItem);
+			FormItemModel typeItem = new FormItemModel()
 			{
 				Key = "expenseType",
 				Value = this.dTextBox2.ValueID.ToString()
 			};
-			formItemModels.Add(formItemModel1);
-			FormItemModel formItemModel2 = new FormItemModel()
+			formItemModels.Add(typeItem);
+			FormItemModel nameItem = new FormItemModel()
 			{
 				Key = "expenseName",
 				Value = this.sTextBox_code.HTxt
 			};
-			formItemModels.Add(formItemModel2);
-			string str = QTool.PostForm(string.Concat(VelreNo.RootURL, "/api/shopFinance/saveShopExpense"), formItemModels, hashtable, "POST", null, null, null, 20000);
-			dynamic obj2 = JsonConvert.DeserializeObject<object>(str);
+			formItemModels.Add(nameItem);
+			string response = QTool.PostForm(string.Concat(VelreNo.RootURL, "/api/shopFinance/saveShopExpense"), formItemModels, hashtable, "POST", null, null, null, 20000);
+			dynamic result = JsonConvert.DeserializeObject<object>(response);
 			// 10000 is the success code here, the same one getFeeList checks. On any other code,
 			// the server's msg is shown to the user.
-			int num = (int)obj2.code;
-			if (num == 10000)
+			int code = (int)result.code;
+			if (code == 10000)
 			{
 				VelreNo.ShowBox("添加成功");
 				this.loadData();
 			}
 			else
 			{
-				VelreNo.ShowBox("添加失败" + obj2.msg);
+				VelreNo.ShowBox("添加失败" + result.msg);
 			}
 		}
 
@@ -329,41 +329,41 @@ namespace ZenleDor
 				{ "sessionType", "1" }
 			};
 			List<FormItemModel> formItemModels = new List<FormItemModel>();
-			FormItemModel formItemModel = new FormItemModel()
+			FormItemModel shopItem = new FormItemModel()
 			{
 				Key = "shopId",
 				Value = VelreNo.ShopId.ToString()
 			};
-			formItemModels.Add(formItemModel);
-			FormItemModel formItemModel1 = new FormItemModel()
+			formItemModels.Add(shopItem);
+			FormItemModel idItem = new FormItemModel()
 			{
 				Key = "expenseId",
 				Value = this.feeid.ToString()
 			};
-			formItemModels.Add(formItemModel1);
-			FormItemModel formItemModel2 = new FormItemModel()
+			formItemModels.Add(idItem);
+			FormItemModel nameItem = new FormItemModel()
 			{
 				Key = "expenseName",
 				Value = this.sTextBox_code.HTxt
 			};
-			formItemModels.Add(formItemModel2);
-			FormItemModel formItemModel3 = new FormItemModel()
+			formItemModels.Add(nameItem);
+			FormItemModel statusItem = new FormItemModel()
 			{
 				Key = "expenseStatus",
 				Value = this.dTextBox1.ValueID.ToString()
 			};
-			formItemModels.Add(formItemModel3);
-			string str = QTool.PostForm(string.Concat(VelreNo.RootURL, "/api/shopFinance/updateShopExpense"), formItemModels, hashtable, "POST", null, null, null, 20000);
-			dynamic obj2 = JsonConvert.DeserializeObject<object>(str);
-			int num = (int)obj2.code;
-			if (num == 10000)
+			formItemModels.Add(statusItem);
+			string response = QTool.PostForm(string.Concat(VelreNo.RootURL, "/api/shopFinance/updateShopExpense"), formItemModels, hashtable, "POST", null, null, null, 20000);
+			dynamic result = JsonConvert.DeserializeObject<object>(response);
+			int code = (int)result.code;
+			if (code == 10000)
 			{
 				VelreNo.ShowBox("修改成功");
 				this.loadData();
 			}
 			else
 			{
-				VelreNo.ShowBox("修改失败" + obj2.msg);
+				VelreNo.ShowBox("修改失败" + result.msg);
 			}
 		}
 

@@ -144,16 +144,16 @@ namespace SelbeBex
         /// </summary>
         private int getFeeListCount(List<List<WebFeeDetail>> _list)
         {
-            int num = 0;
+            int rowCount = 0;
             for (int i = 0; i < _list.Count; i++)
             {
-                num += 2;
+                rowCount += 2;
                 for (int j = 0; j < _list[i].Count; j++)
                 {
-                    num++;
+                    rowCount++;
                 }
             }
-            return num;
+            return rowCount;
         }
 
         public void setTotalData(WebshopStatistics _info1, WebsupplierStatistics _info2, WebshopCash _info3, WebincomeAndExpenses _info4, WebshopManage _info5)
@@ -206,7 +206,7 @@ namespace SelbeBex
         {
             if (_list != null)
             {
-                DataTable[] array = new DataTable[_list.Count];
+                DataTable[] tables = new DataTable[_list.Count];
                 for (int i = 0; i < _list.Count; i++)
                 {
                     DataTable dataTable = QTool.MakeTable(new WebFeeDetail());
@@ -217,9 +217,9 @@ namespace SelbeBex
                             dataTable.Rows.Add(QTool.EntityTable(dataTable, _list[i][j]));
                         }
                     }
-                    array[i] = dataTable;
+                    tables[i] = dataTable;
                 }
-                _box.setData(array);
+                _box.setData(tables);
             }
         }
 
@@ -234,13 +234,13 @@ namespace SelbeBex
             this._mlist.Clear();
             for (int i = 0; i < this._day_list.Count; i++)
             {
-                WebJieGoodsInfo webJieGoodsInfo = new WebJieGoodsInfo();
-                webJieGoodsInfo.supplierName = this._day_list[i][0].supplierName;
-                webJieGoodsInfo.supplierId = "-1";
-                this._mlist.Add(webJieGoodsInfo);
-                WebJieGoodsInfo webJieGoodsInfo2 = new WebJieGoodsInfo();
-                webJieGoodsInfo2.supplierName = "_标题_";
-                this._mlist.Add(webJieGoodsInfo2);
+                WebJieGoodsInfo headerRow = new WebJieGoodsInfo();
+                headerRow.supplierName = this._day_list[i][0].supplierName;
+                headerRow.supplierId = "-1";
+                this._mlist.Add(headerRow);
+                WebJieGoodsInfo titleRow = new WebJieGoodsInfo();
+                titleRow.supplierName = "_标题_";
+                this._mlist.Add(titleRow);
                 for (int j = 0; j < this._day_list[i].Count; j++)
                 {
                     this._mlist.Add(this._day_list[i][j]);
@@ -289,35 +289,35 @@ namespace SelbeBex
                 hashtable.Add("userId", TorvaniaDB.TorvaniaData.LoginID);
                 hashtable.Add("sessionId", TorvaniaDB.TorvaniaData.SessionId);
                 hashtable.Add("sessionType", "1");
-                List<FormItemModel> list = new List<FormItemModel>();
-                FormItemModel item = new FormItemModel
+                List<FormItemModel> formItems = new List<FormItemModel>();
+                FormItemModel shopItem = new FormItemModel
                 {
                     Key = "shopId",
                     Value = TorvaniaDB.TorvaniaData.ShopId.ToString()
                 };
-                list.Add(item);
-                FormItemModel item2 = new FormItemModel
+                formItems.Add(shopItem);
+                FormItemModel beginItem = new FormItemModel
                 {
                     Key = "timeBegin",
                     Value = this.timebegin
                 };
-                list.Add(item2);
-                FormItemModel item3 = new FormItemModel
+                formItems.Add(beginItem);
+                FormItemModel endItem = new FormItemModel
                 {
                     Key = "timeEnd",
                     Value = this.timeend
                 };
-                list.Add(item3);
-                string text = "";
+                formItems.Add(endItem);
+                string filePath = "";
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.Filter = "Excel文件(*.xls)|*.xls";
                 saveFileDialog.FileName = this.timebegin + "-" + this.timeend + "日报表";
                 saveFileDialog.AddExtension = true;
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    text = saveFileDialog.FileName;
-                    bool flag = TorvaniaDB.TorvaniaData.HttpDownload(TorvaniaDB.TorvaniaData.RootURL + "/api/shopReport/getShopReportExcel", list, text, "GET", hashtable);
-                    TorvaniaDB.TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
+                    filePath = saveFileDialog.FileName;
+                    bool saved = TorvaniaDB.TorvaniaData.HttpDownload(TorvaniaDB.TorvaniaData.RootURL + "/api/shopReport/getShopReportExcel", formItems, filePath, "GET", hashtable);
+                    TorvaniaDB.TorvaniaData.ShowBox(saved ? "完成" : "导出失败");
                 }
             }
             else
@@ -332,16 +332,16 @@ namespace SelbeBex
         /// </summary>
         private int getListCount(List<List<WebJieGoodsInfo>> _list)
         {
-            int num = 0;
+            int rowCount = 0;
             for (int i = 0; i < _list.Count; i++)
             {
-                num += 2;
+                rowCount += 2;
                 for (int j = 0; j < _list[i].Count; j++)
                 {
-                    num++;
+                    rowCount++;
                 }
             }
-            return num;
+            return rowCount;
         }
 
         private void pButton5_Click(object sender, EventArgs e)
@@ -383,32 +383,32 @@ namespace SelbeBex
                 this.print_rebill.DefaultPageSettings.PaperSize = new PaperSize("A4", 1164, 826);
                 this.print_rebill.DefaultPageSettings.Margins.Left = 2;
                 // Usable drawing width and height: 1164 - 20 = 1144, and 826 - 20 = 806. The
-                // footer rule and footer text are placed from num2 (806), and 0.62 of num (1144)
+                // footer rule and footer text are placed from pageHeight (806), and 0.62 of pageWidth (1144)
                 // gives the goods table's right edge.
-                float num = (float)(this.print_rebill.DefaultPageSettings.PaperSize.Width - 20);
-                float num2 = (float)(this.print_rebill.DefaultPageSettings.PaperSize.Height - 20);
+                float pageWidth = (float)(this.print_rebill.DefaultPageSettings.PaperSize.Width - 20);
+                float pageHeight = (float)(this.print_rebill.DefaultPageSettings.PaperSize.Height - 20);
                 Brush brush = Brushes.Black;
-                Pen pen = new Pen(brush);
-                pen.DashStyle = DashStyle.Dash;
-                Pen pen2 = new Pen(brush);
+                Pen dashPen = new Pen(brush);
+                dashPen.DashStyle = DashStyle.Dash;
+                Pen solidPen = new Pen(brush);
                 StringFormat stringFormat = new StringFormat();
-                Font font = new Font("微软雅黑", 14f, FontStyle.Bold);
-                Font font2 = new Font("微软雅黑", 12f, FontStyle.Bold);
-                Font font3 = new Font("微软雅黑", 10f, FontStyle.Bold);
-                Font font4 = new Font("微软雅黑", 8f, FontStyle.Bold);
+                Font titleFont = new Font("微软雅黑", 14f, FontStyle.Bold);
+                Font mediumFont = new Font("微软雅黑", 12f, FontStyle.Bold);
+                Font textFont = new Font("微软雅黑", 10f, FontStyle.Bold);
+                Font pageNumberFont = new Font("微软雅黑", 8f, FontStyle.Bold);
                 new Font("微软雅黑", 6f, FontStyle.Bold);
-                string mtitle = this.mtitle;
-                float width = e.Graphics.MeasureString(mtitle, font).Width;
-                float num3 = (num - width) / 2f;
-                e.Graphics.DrawString(mtitle, font, brush, new PointF(num3 + (float)this.marginLeft, 10f), stringFormat);
-                string s = this.msubtitle;
-                float width2 = e.Graphics.MeasureString(s, font3).Width;
-                float num4 = (num - width2) / 2f;
-                e.Graphics.DrawString(s, font3, brush, new PointF(num4 + (float)this.marginLeft, 40f), stringFormat);
-                string s2 = this.mtimetitle;
-                float width3 = e.Graphics.MeasureString(s2, font3).Width;
-                float num5 = (num - width3) / 2f;
-                e.Graphics.DrawString(s2, font3, brush, new PointF(num5 + (float)this.marginLeft, 70f), stringFormat);
+                string titleText = this.mtitle;
+                float titleWidth = e.Graphics.MeasureString(titleText, titleFont).Width;
+                float titleLeft = (pageWidth - titleWidth) / 2f;
+                e.Graphics.DrawString(titleText, titleFont, brush, new PointF(titleLeft + (float)this.marginLeft, 10f), stringFormat);
+                string subtitleText = this.msubtitle;
+                float subtitleWidth = e.Graphics.MeasureString(subtitleText, textFont).Width;
+                float subtitleLeft = (pageWidth - subtitleWidth) / 2f;
+                e.Graphics.DrawString(subtitleText, textFont, brush, new PointF(subtitleLeft + (float)this.marginLeft, 40f), stringFormat);
+                string timeText = this.mtimetitle;
+                float timeWidth = e.Graphics.MeasureString(timeText, textFont).Width;
+                float timeLeft = (pageWidth - timeWidth) / 2f;
+                e.Graphics.DrawString(timeText, textFont, brush, new PointF(timeLeft + (float)this.marginLeft, 70f), stringFormat);
                 // The summary block is drawn for every page index below 1000. The drawTxt helpers
                 // move the table up to y = 95 only when the index is above 1000.
                 if (this.pageindex < 1000)
@@ -474,28 +474,28 @@ namespace SelbeBex
                 }
                 // Top of the goods table. This matches the 240 used inside drawTxt and the fee
                 // helpers, so their rows line up.
-                int num6 = 240;
+                int tableTop = 240;
                 this.x_begin = 0f;
                 if (this._mlist != null)
                 {
                     // Each page shows a slice of the flattened row list that is pagesize rows
                     // long. Page 2 covers rows 18 to 35, and the end is clamped to the list length
                     // on the last page.
-                    int num8 = (this.pageindex - 1) * this.pagesize;
-                    int num9 = this.pageindex * this.pagesize;
-                    if (num9 > this._mlist.Count)
+                    int firstRow = (this.pageindex - 1) * this.pagesize;
+                    int endRow = this.pageindex * this.pagesize;
+                    if (endRow > this._mlist.Count)
                     {
-                        num9 = this._mlist.Count;
+                        endRow = this._mlist.Count;
                     }
-                    int num10 = 0;
-                    for (int i = num8; i < num9; i++)
+                    int rowIndex = 0;
+                    for (int i = firstRow; i < endRow; i++)
                     {
-                        if (i == num8)
+                        if (i == firstRow)
                         {
                             // The first row of each page draws a rule along the top of that row
                             // (isline 3). The empty text only moves x_begin, and x_begin is reset
                             // on the next line.
-                            this.drawTxt(e, num10, 0.01f, "", 3, -1);
+                            this.drawTxt(e, rowIndex, 0.01f, "", 3, -1);
                         }
                         this.x_begin = 0f;
                         // The marker rows built by doTurnList are told apart by name. "_标题_"
@@ -506,32 +506,32 @@ namespace SelbeBex
                             // Column widths: 0.13 + 14 × 0.06 = 0.97 of 709, about 688 units.
                             // isline 2 after "实存" draws a vertical divider after that column, and
                             // isline 1 on the last column underlines the row.
-                            this.drawTxt(e, num10, 0.13f, "商品名称", 0, -1);
-                            this.drawTxt(e, num10, 0.06f, "件数", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "重量", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "均价", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "包装", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "过磅", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "合计", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "服务", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "实存", 2, 0);
-                            this.drawTxt(e, num10, 0.06f, "前存", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "进货", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "销售", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "报损", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "库存", 0, 0);
-                            this.drawTxt(e, num10, 0.06f, "货差", 1, 0);
-                            num10++;
+                            this.drawTxt(e, rowIndex, 0.13f, "商品名称", 0, -1);
+                            this.drawTxt(e, rowIndex, 0.06f, "件数", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "重量", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "均价", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "包装", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "过磅", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "合计", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "服务", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "实存", 2, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "前存", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "进货", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "销售", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "报损", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "库存", 0, 0);
+                            this.drawTxt(e, rowIndex, 0.06f, "货差", 1, 0);
+                            rowIndex++;
                         }
                         else if (this._mlist[i].supplierId == "-1")
                         {
-                            this.drawTxt(e, num10, 0.13f, this._mlist[i].supplierName, 0, -1);
+                            this.drawTxt(e, rowIndex, 0.13f, this._mlist[i].supplierName, 0, -1);
                             // An empty cell 0.48 wide with isline 2 places the divider in line
                             // with the divider after "实存" in the item rows (0.13 + 8 × 0.06 =
                             // 0.61).
-                            this.drawTxt(e, num10, 0.48f, "", 2, -1);
-                            this.drawTxt(e, num10, 0.06f, "", 3, -1);
-                            num10++;
+                            this.drawTxt(e, rowIndex, 0.48f, "", 2, -1);
+                            this.drawTxt(e, rowIndex, 0.06f, "", 3, -1);
+                            rowIndex++;
                         }
                         else
                         {
@@ -540,55 +540,55 @@ namespace SelbeBex
                             // drawTxt.
                             if (this._mlist[i].goodsName != "合计" && this._mlist[i].goodsName != "总合计" && this._mlist[i].goodsName != "")
                             {
-                                this.drawTxt_Dash(e, num10, 0.13f, this._mlist[i].goodsName, 0, -1);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].saleNumber, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].saleWeight, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].goodsPrice, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].packMoney, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].weightMoney, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].totalMoney, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].consignMoney, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].supplierMoney, 2, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].preStockNumber, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].stockNumber, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].saleNumber, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].lossNumber, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].stockNumber, 0, 0);
-                                this.drawTxt_Dash(e, num10, 0.06f, this._mlist[i].numberDiff, 1, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.13f, this._mlist[i].goodsName, 0, -1);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].saleNumber, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].saleWeight, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].goodsPrice, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].packMoney, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].weightMoney, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].totalMoney, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].consignMoney, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].supplierMoney, 2, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].preStockNumber, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].stockNumber, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].saleNumber, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].lossNumber, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].stockNumber, 0, 0);
+                                this.drawTxt_Dash(e, rowIndex, 0.06f, this._mlist[i].numberDiff, 1, 0);
                             }
                             else
                             {
-                                this.drawTxt(e, num10, 0.13f, this._mlist[i].goodsName, 0, -1);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].saleNumber, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].saleWeight, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].goodsPrice, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].packMoney, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].weightMoney, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].totalMoney, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].consignMoney, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].supplierMoney, 2, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].preStockNumber, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].stockNumber, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].saleNumber, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].lossNumber, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].stockNumber, 0, 0);
-                                this.drawTxt(e, num10, 0.06f, this._mlist[i].numberDiff, 1, 0);
+                                this.drawTxt(e, rowIndex, 0.13f, this._mlist[i].goodsName, 0, -1);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].saleNumber, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].saleWeight, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].goodsPrice, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].packMoney, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].weightMoney, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].totalMoney, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].consignMoney, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].supplierMoney, 2, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].preStockNumber, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].stockNumber, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].saleNumber, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].lossNumber, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].stockNumber, 0, 0);
+                                this.drawTxt(e, rowIndex, 0.06f, this._mlist[i].numberDiff, 1, 0);
                             }
-                            num10++;
+                            rowIndex++;
                         }
                     }
                     if (this.pagecount == this.pageindex)
                     {
                         // The outer left edge, and the right edge at 0.62 × 1144 + 2 = 711, run
                         // down the height of the rows drawn on this page, at 28 per row.
-                        e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, num6), new Point(2 + this.marginLeft, num6 + num10 * 28));
-                        e.Graphics.DrawLine(pen2, new Point((int)((float)num * 0.62) + 2, num6), new Point((int)((float)num * 0.62) + 2, num6 + num10 * 28));
+                        e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, tableTop), new Point(2 + this.marginLeft, tableTop + rowIndex * 28));
+                        e.Graphics.DrawLine(solidPen, new Point((int)(pageWidth * 0.62) + 2, tableTop), new Point((int)(pageWidth * 0.62) + 2, tableTop + rowIndex * 28));
                         this.x_begin = 0f;
                     }
                     else
                     {
-                        e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, num6), new Point(2 + this.marginLeft, num6 + num10 * 28));
-                        e.Graphics.DrawLine(pen2, new Point((int)((float)num * 0.62) + 2, num6), new Point((int)((float)num * 0.62) + 2, num6 + num10 * 28));
+                        e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, tableTop), new Point(2 + this.marginLeft, tableTop + rowIndex * 28));
+                        e.Graphics.DrawLine(solidPen, new Point((int)(pageWidth * 0.62) + 2, tableTop), new Point((int)(pageWidth * 0.62) + 2, tableTop + rowIndex * 28));
                     }
                     // The four fee tables are paged with the same pagesize and page index as the
                     // goods table, so each page shows the matching slice of every list.
@@ -599,17 +599,17 @@ namespace SelbeBex
                         this.doPrintFee_1(e, this.pageindex);
                         this.doPrintFee_2(e, this.pageindex);
                     }
-                    e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, (int)num2 - 55), new Point((int)num - 2 - this.marginLeft, (int)num2 - 55));
+                    e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, (int)pageHeight - 55), new Point((int)pageWidth - 2 - this.marginLeft, (int)pageHeight - 55));
                     string shopAddress = TorvaniaDB.TorvaniaData._SHOPBILL_.shopAddress;
-                    e.Graphics.DrawString(shopAddress, font3, brush, new PointF((float)(35 + this.marginLeft), (float)((int)num2 - 50)), stringFormat);
-                    string s3 = "服务热线：" + TorvaniaDB.TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaDB.TorvaniaData._SHOPBILL_.complaintTel;
-                    e.Graphics.DrawString(s3, font3, brush, new PointF((float)(435 + this.marginLeft), (float)((int)num2 - 50)), stringFormat);
+                    e.Graphics.DrawString(shopAddress, textFont, brush, new PointF((float)(35 + this.marginLeft), (float)((int)pageHeight - 50)), stringFormat);
+                    string hotlineText = "服务热线：" + TorvaniaDB.TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaDB.TorvaniaData._SHOPBILL_.complaintTel;
+                    e.Graphics.DrawString(hotlineText, textFont, brush, new PointF((float)(435 + this.marginLeft), (float)((int)pageHeight - 50)), stringFormat);
                     if (this.pagecount > 0)
                     {
                         // Page number "n/total", right-aligned to x = 1119 + marginLeft.
-                        string s4 = this.pageindex.ToString() + "/" + this.pagecount.ToString();
-                        int num12 = (int)e.Graphics.MeasureString(s4, font4).Width;
-                        e.Graphics.DrawString(s4, font4, brush, new PointF((float)(1119 - num12 + this.marginLeft), (float)((int)num2 - 45)), stringFormat);
+                        string pageText = this.pageindex.ToString() + "/" + this.pagecount.ToString();
+                        int pageTextWidth = (int)e.Graphics.MeasureString(pageText, pageNumberFont).Width;
+                        e.Graphics.DrawString(pageText, pageNumberFont, brush, new PointF((float)(1119 - pageTextWidth + this.marginLeft), (float)((int)pageHeight - 45)), stringFormat);
                     }
                     // pageindex is advanced before HasMorePages is set. The print system raises
                     // PrintPage again only while pages remain, and the next call draws the next
@@ -630,26 +630,26 @@ namespace SelbeBex
         /// </summary>
         private List<WebFeeDetail> getFeeLis(List<List<WebFeeDetail>> _list)
         {
-            List<WebFeeDetail> list = new List<WebFeeDetail>();
+            List<WebFeeDetail> rows = new List<WebFeeDetail>();
             for (int i = 0; i < _list.Count; i++)
             {
-                WebFeeDetail item = new WebFeeDetail
+                WebFeeDetail groupRow = new WebFeeDetail
                 {
                     title = _list[i][0].title,
                     name = "_供应商_"
                 };
-                list.Add(item);
-                WebFeeDetail item2 = new WebFeeDetail
+                rows.Add(groupRow);
+                WebFeeDetail titleRow = new WebFeeDetail
                 {
                     name = "_标题_"
                 };
-                list.Add(item2);
+                rows.Add(titleRow);
                 for (int j = 0; j < _list[i].Count; j++)
                 {
-                    list.Add(_list[i][j]);
+                    rows.Add(_list[i][j]);
                 }
             }
-            return list;
+            return rows;
         }
 
         /// <summary>
@@ -659,60 +659,60 @@ namespace SelbeBex
         private void doPrintFee(PrintPageEventArgs e, int _pageindex)
         {
             List<WebFeeDetail> feeLis = this.getFeeLis(this.supplier_list);
-            float num = 0.6f;
-            float num2 = 0.69f;
-            int num3 = 1144;
-            int num4 = (_pageindex - 1) * this.pagesize;
-            int num5 = this.pagesize * _pageindex;
+            float leftFraction = 0.6f;
+            float dividerFraction = 0.69f;
+            int pageWidth = 1144;
+            int firstRow = (_pageindex - 1) * this.pagesize;
+            int endRow = this.pagesize * _pageindex;
             // When the slice starts exactly at the list's end, nothing is drawn and the two lines
             // have zero length. A start past the end skips the table.
-            if (num4 <= feeLis.Count)
+            if (firstRow <= feeLis.Count)
             {
-                if (num5 > feeLis.Count)
+                if (endRow > feeLis.Count)
                 {
-                    num5 = feeLis.Count;
+                    endRow = feeLis.Count;
                 }
-                int num6 = 0;
-                for (int i = num4; i < num5; i++)
+                int rowIndex = 0;
+                for (int i = firstRow; i < endRow; i++)
                 {
-                    if (num6 == 0)
+                    if (rowIndex == 0)
                     {
                         // A rule across the top of the first row on the page.
-                        this.drawFeeTxt(e, num6, 0.5f, "", (int)((float)num3 * num), 2, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "", (int)((float)pageWidth * leftFraction), 2, -1);
                     }
                     this.x_begin = 0f;
                     if (feeLis[i].name == "_标题_")
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, "费用名称", (int)((float)num3 * num), 1, -1);
-                        this.drawFeeTxt(e, num6, 0.5f, "金额", (int)((float)num3 * num), 1, 1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "费用名称", (int)((float)pageWidth * leftFraction), 1, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "金额", (int)((float)pageWidth * leftFraction), 1, 1);
+                        rowIndex++;
                     }
                     else if (feeLis[i].name == "_供应商_")
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, feeLis[i].title, (int)((float)num3 * num), 1, -1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].title, (int)((float)pageWidth * leftFraction), 1, -1);
+                        rowIndex++;
                     }
                     else
                     {
                         if (feeLis[i].name != "合计" && feeLis[i].name != "总合计" && feeLis[i].name != "")
                         {
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
                         else
                         {
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
-                        num6++;
+                        rowIndex++;
                     }
                 }
-                int num7 = 240;
+                int tableTop = 240;
                 Brush brush = Brushes.Black;
                 Pen pen = new Pen(brush);
                 // Vertical lines, 28 units per row of the slice drawn.
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num) + this.marginLeft, num7), new Point((int)((float)num3 * num) + this.marginLeft, num7 + (num5 - num4) * 28));
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num2) + this.marginLeft, num7), new Point((int)((float)num3 * num2) + this.marginLeft, num7 + (num5 - num4) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
             }
         }
 
@@ -722,58 +722,58 @@ namespace SelbeBex
         private void doPrintFee_0(PrintPageEventArgs e, int _pageindex)
         {
             List<WebFeeDetail> feeLis = this.getFeeLis(this.wei_list);
-            float num = 0.695f;
-            float num2 = 0.785f;
-            int num3 = 1144;
-            int num4 = (_pageindex - 1) * this.pagesize;
-            int num5 = this.pagesize * _pageindex;
-            if (num4 <= feeLis.Count)
+            float leftFraction = 0.695f;
+            float dividerFraction = 0.785f;
+            int pageWidth = 1144;
+            int firstRow = (_pageindex - 1) * this.pagesize;
+            int endRow = this.pagesize * _pageindex;
+            if (firstRow <= feeLis.Count)
             {
-                if (num5 > feeLis.Count)
+                if (endRow > feeLis.Count)
                 {
-                    num5 = feeLis.Count;
+                    endRow = feeLis.Count;
                 }
-                int num6 = 0;
-                for (int i = num4; i < num5; i++)
+                int rowIndex = 0;
+                for (int i = firstRow; i < endRow; i++)
                 {
-                    if (num6 == 0)
+                    if (rowIndex == 0)
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, "", (int)((float)num3 * num), 2, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "", (int)((float)pageWidth * leftFraction), 2, -1);
                     }
                     this.x_begin = 0f;
                     if (feeLis[i].name == "_标题_")
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, "客户名称", (int)((float)num3 * num), 1, -1);
-                        this.drawFeeTxt(e, num6, 0.5f, "尾数", (int)((float)num3 * num), 1, 1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "客户名称", (int)((float)pageWidth * leftFraction), 1, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "尾数", (int)((float)pageWidth * leftFraction), 1, 1);
+                        rowIndex++;
                     }
                     else if (feeLis[i].name == "_供应商_")
                     {
                         // The group title here is drawn without an underline, unlike the other fee
                         // tables.
-                        this.drawFeeTxt(e, num6, 0.5f, feeLis[i].title, (int)((float)num3 * num), 0, -1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].title, (int)((float)pageWidth * leftFraction), 0, -1);
+                        rowIndex++;
                     }
                     else
                     {
                         if (feeLis[i].name != "合计" && feeLis[i].name != "总合计" && feeLis[i].name != "")
                         {
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
                         else
                         {
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
-                        num6++;
+                        rowIndex++;
                     }
                 }
-                int num7 = 240;
+                int tableTop = 240;
                 Brush brush = Brushes.Black;
                 Pen pen = new Pen(brush);
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num) + this.marginLeft, num7), new Point((int)((float)num3 * num) + this.marginLeft, num7 + (num5 - num4) * 28));
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num2) + this.marginLeft, num7), new Point((int)((float)num3 * num2) + this.marginLeft, num7 + (num5 - num4) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
             }
         }
 
@@ -783,128 +783,128 @@ namespace SelbeBex
         private void doPrintFee_1(PrintPageEventArgs e, int _pageindex)
         {
             List<WebFeeDetail> feeLis = this.getFeeLis(this.incomelist);
-            float num = 0.79f;
-            float num2 = 0.88f;
-            int num3 = 1144;
-            int num4 = (_pageindex - 1) * this.pagesize;
-            int num5 = this.pagesize * _pageindex;
-            if (num4 <= feeLis.Count)
+            float leftFraction = 0.79f;
+            float dividerFraction = 0.88f;
+            int pageWidth = 1144;
+            int firstRow = (_pageindex - 1) * this.pagesize;
+            int endRow = this.pagesize * _pageindex;
+            if (firstRow <= feeLis.Count)
             {
-                if (num5 > feeLis.Count)
+                if (endRow > feeLis.Count)
                 {
-                    num5 = feeLis.Count;
+                    endRow = feeLis.Count;
                 }
-                int num6 = 0;
-                for (int i = num4; i < num5; i++)
+                int rowIndex = 0;
+                for (int i = firstRow; i < endRow; i++)
                 {
-                    if (num6 == 0)
+                    if (rowIndex == 0)
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, "", (int)((float)num3 * num), 2, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "", (int)((float)pageWidth * leftFraction), 2, -1);
                     }
                     this.x_begin = 0f;
                     if (feeLis[i].name == "_标题_")
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, "费用名称", (int)((float)num3 * num), 1, -1);
-                        this.drawFeeTxt(e, num6, 0.5f, "金额", (int)((float)num3 * num), 1, 1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "费用名称", (int)((float)pageWidth * leftFraction), 1, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "金额", (int)((float)pageWidth * leftFraction), 1, 1);
+                        rowIndex++;
                     }
                     else if (feeLis[i].name == "_供应商_")
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, feeLis[i].title, (int)((float)num3 * num), 1, -1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].title, (int)((float)pageWidth * leftFraction), 1, -1);
+                        rowIndex++;
                     }
                     else
                     {
                         if (feeLis[i].name != "合计" && feeLis[i].name != "总合计" && feeLis[i].name != "")
                         {
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
                         else
                         {
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
-                        num6++;
+                        rowIndex++;
                     }
                 }
-                int num7 = 240;
+                int tableTop = 240;
                 Brush brush = Brushes.Black;
                 Pen pen = new Pen(brush);
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num) + this.marginLeft, num7), new Point((int)((float)num3 * num) + this.marginLeft, num7 + (num5 - num4) * 28));
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num2) + this.marginLeft, num7), new Point((int)((float)num3 * num2) + this.marginLeft, num7 + (num5 - num4) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
             }
         }
 
         /// <summary>
         /// The expense table is placed at 0.885 to 0.975 of 1144.
         /// </summary>
-        private void doPrintFee_2(PrintPageEventArgs e, int pageindex)
+        private void doPrintFee_2(PrintPageEventArgs e, int _pageindex)
         {
             List<WebFeeDetail> feeLis = this.getFeeLis(this.expan_list);
-            float num = 0.885f;
-            float num2 = 0.975f;
-            int num3 = 1144;
-            int num4 = (pageindex - 1) * this.pagesize;
-            int num5 = this.pagesize * pageindex;
-            if (num4 <= feeLis.Count)
+            float leftFraction = 0.885f;
+            float dividerFraction = 0.975f;
+            int pageWidth = 1144;
+            int firstRow = (_pageindex - 1) * this.pagesize;
+            int endRow = this.pagesize * _pageindex;
+            if (firstRow <= feeLis.Count)
             {
-                if (num5 > feeLis.Count)
+                if (endRow > feeLis.Count)
                 {
-                    num5 = feeLis.Count;
+                    endRow = feeLis.Count;
                 }
-                int num6 = 0;
-                for (int i = num4; i < num5; i++)
+                int rowIndex = 0;
+                for (int i = firstRow; i < endRow; i++)
                 {
-                    if (num6 == 0)
+                    if (rowIndex == 0)
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, "", (int)((float)num3 * num), 2, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "", (int)((float)pageWidth * leftFraction), 2, -1);
                     }
                     this.x_begin = 0f;
                     if (feeLis[i].name == "_标题_")
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, "费用名称", (int)((float)num3 * num), 1, -1);
-                        this.drawFeeTxt(e, num6, 0.5f, "金额", (int)((float)num3 * num), 1, 1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "费用名称", (int)((float)pageWidth * leftFraction), 1, -1);
+                        this.drawFeeTxt(e, rowIndex, 0.5f, "金额", (int)((float)pageWidth * leftFraction), 1, 1);
+                        rowIndex++;
                     }
                     else if (feeLis[i].name == "_供应商_")
                     {
-                        this.drawFeeTxt(e, num6, 0.5f, feeLis[i].title, (int)((float)num3 * num), 1, -1);
-                        num6++;
+                        this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].title, (int)((float)pageWidth * leftFraction), 1, -1);
+                        rowIndex++;
                     }
                     else
                     {
                         if (feeLis[i].name != "合计" && feeLis[i].name != "总合计" && feeLis[i].name != "")
                         {
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt_Dash(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt_Dash(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
                         else
                         {
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].name, (int)((float)num3 * num), 1, -1);
-                            this.drawFeeTxt(e, num6, 0.5f, feeLis[i].money, (int)((float)num3 * num), 1, 1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].name, (int)((float)pageWidth * leftFraction), 1, -1);
+                            this.drawFeeTxt(e, rowIndex, 0.5f, feeLis[i].money, (int)((float)pageWidth * leftFraction), 1, 1);
                         }
-                        num6++;
+                        rowIndex++;
                     }
                 }
-                int num7 = 240;
+                int tableTop = 240;
                 Brush brush = Brushes.Black;
                 Pen pen = new Pen(brush);
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num) + this.marginLeft, num7), new Point((int)((float)num3 * num) + this.marginLeft, num7 + (num5 - num4) * 28));
-                e.Graphics.DrawLine(pen, new Point((int)((float)num3 * num2) + this.marginLeft, num7), new Point((int)((float)num3 * num2) + this.marginLeft, num7 + (num5 - num4) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * leftFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
+                e.Graphics.DrawLine(pen, new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop), new Point((int)((float)pageWidth * dividerFraction) + this.marginLeft, tableTop + (endRow - firstRow) * 28));
             }
         }
 
         /// <summary>
         /// Draws one cell of a fee table. wstart is the table's left offset. Widths are fractions
         /// of 205, and rows are 28 high from y = 240. zside chooses the alignment: -1 left, 0
-        /// centred, 1 right. isline 1 rules below the row and isline 2 rules above it, each num2/2
+        /// centred, 1 right. isline 1 rules below the row and isline 2 rules above it, each tableWidth/2
         /// = 102 wide.
         /// </summary>
         private void drawFeeTxt(PrintPageEventArgs e, int _index, float widthp, string txt, int wstart, int isline, int zside)
         {
-            int num = 240;
-            int num2 = 205;
+            int tableTop = 240;
+            int tableWidth = 205;
             Color color = Color.Black;
             new Pen(color, 0.3f);
             Font font = new Font("微软雅黑", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 224);
@@ -912,27 +912,27 @@ namespace SelbeBex
             float height = e.Graphics.MeasureString(txt, font).Height;
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + this.x_begin * (float)num2 + 2f, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + this.x_begin * (float)tableWidth + 2f, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 0)
             {
-                int num3 = (int)((float)num2 * widthp);
-                int num4 = num3 - (int)width;
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (float)(num4 / 2) + this.x_begin * (float)num2, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                int cellWidth = (int)((float)tableWidth * widthp);
+                int freeWidth = cellWidth - (int)width;
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (float)(freeWidth / 2) + this.x_begin * (float)tableWidth, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (this.x_begin + widthp) * (float)num2 - width, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (this.x_begin + widthp) * (float)tableWidth - width, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             Brush brush = Brushes.Black;
             new Pen(brush);
             if (isline == 1)
             {
-                e.Graphics.DrawLine(new Pen(brush), (float)this.marginLeft + (float)wstart, (float)(num + (_index + 1) * 28), (float)(num2 / 2 + this.marginLeft + wstart), (float)(num + (_index + 1) * 28));
+                e.Graphics.DrawLine(new Pen(brush), (float)this.marginLeft + (float)wstart, (float)(tableTop + (_index + 1) * 28), (float)(tableWidth / 2 + this.marginLeft + wstart), (float)(tableTop + (_index + 1) * 28));
             }
             if (isline == 2)
             {
-                e.Graphics.DrawLine(new Pen(brush), (float)this.marginLeft + (float)wstart, (float)(num + _index * 28), (float)(num2 / 2 + this.marginLeft + wstart), (float)(num + _index * 28));
+                e.Graphics.DrawLine(new Pen(brush), (float)this.marginLeft + (float)wstart, (float)(tableTop + _index * 28), (float)(tableWidth / 2 + this.marginLeft + wstart), (float)(tableTop + _index * 28));
             }
         }
 
@@ -941,8 +941,8 @@ namespace SelbeBex
         /// </summary>
         private void drawFeeTxt_Dash(PrintPageEventArgs e, int _index, float widthp, string txt, int wstart, int isline, int zside)
         {
-            int num = 240;
-            int num2 = 205;
+            int tableTop = 240;
+            int tableWidth = 205;
             Color color = Color.Black;
             new Pen(color, 0.3f);
             Font font = new Font("微软雅黑", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 224);
@@ -950,30 +950,30 @@ namespace SelbeBex
             float height = e.Graphics.MeasureString(txt, font).Height;
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + this.x_begin * (float)num2 + 2f, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + this.x_begin * (float)tableWidth + 2f, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 0)
             {
-                int num3 = (int)((float)num2 * widthp);
-                int num4 = num3 - (int)width;
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (float)(num4 / 2) + this.x_begin * (float)num2, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                int cellWidth = (int)((float)tableWidth * widthp);
+                int freeWidth = cellWidth - (int)width;
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (float)(freeWidth / 2) + this.x_begin * (float)tableWidth, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (this.x_begin + widthp) * (float)num2 - width, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)wstart + (this.x_begin + widthp) * (float)tableWidth - width, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             Brush brush = Brushes.Black;
-            Pen pen = new Pen(brush);
-            pen.DashStyle = DashStyle.Dash;
-            Brush brush2 = Brushes.Black;
-            Pen pen2 = new Pen(brush2);
+            Pen dashPen = new Pen(brush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Brush solidBrush = Brushes.Black;
+            Pen solidPen = new Pen(solidBrush);
             if (isline == 1)
             {
-                e.Graphics.DrawLine(pen, (float)this.marginLeft + (float)wstart, (float)(num + (_index + 1) * 28), (float)(num2 / 2 + this.marginLeft + wstart), (float)(num + (_index + 1) * 28));
+                e.Graphics.DrawLine(dashPen, (float)this.marginLeft + (float)wstart, (float)(tableTop + (_index + 1) * 28), (float)(tableWidth / 2 + this.marginLeft + wstart), (float)(tableTop + (_index + 1) * 28));
             }
             if (isline == 2)
             {
-                e.Graphics.DrawLine(pen2, (float)this.marginLeft + (float)wstart, (float)(num + _index * 28), (float)(num2 / 2 + this.marginLeft + wstart), (float)(num + _index * 28));
+                e.Graphics.DrawLine(solidPen, (float)this.marginLeft + (float)wstart, (float)(tableTop + _index * 28), (float)(tableWidth / 2 + this.marginLeft + wstart), (float)(tableTop + _index * 28));
             }
         }
 
@@ -983,55 +983,55 @@ namespace SelbeBex
         /// </summary>
         private void drawTxt(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
         {
-            int num = 240;
+            int tableTop = 240;
             if (this.pageindex > 1000)
             {
-                num = 95;
+                tableTop = 95;
             }
             Color color = Color.Black;
             new Pen(color, 0.3f);
             Font font = new Font("微软雅黑", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 224);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num2 = 709;
+            int tableWidth = 709;
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)num2 + 2f, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)tableWidth + 2f, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 0)
             {
-                int num3 = (int)((float)num2 * widthp);
-                int num4 = num3 - (int)width;
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)(num4 / 2) + this.x_begin * (float)num2, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                int cellWidth = (int)((float)tableWidth * widthp);
+                int freeWidth = cellWidth - (int)width;
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)(freeWidth / 2) + this.x_begin * (float)tableWidth, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 1)
             {
                 // Right-aligned text is pulled 3 units in from the cell edge.
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)num2 - width - 3f, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)tableWidth - width - 3f, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             this.x_begin += widthp;
             Brush brush = Brushes.Black;
-            Pen pen = new Pen(brush);
-            pen.DashStyle = DashStyle.Dash;
-            Brush brush2 = Brushes.Black;
-            Pen pen2 = new Pen(brush2);
+            Pen dashPen = new Pen(brush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Brush solidBrush = Brushes.Black;
+            Pen solidPen = new Pen(solidBrush);
             // isline 1 draws a solid rule under the row, 2 a vertical divider at the new x_begin,
             // and 3 a rule over the row.
             if (isline != 0)
             {
                 if (isline == 1)
                 {
-                    e.Graphics.DrawLine(pen2, (float)(this.marginLeft + 2), (float)(num + (_index + 1) * 28), (float)(num2 - 0 + 2), (float)(num + (_index + 1) * 28));
+                    e.Graphics.DrawLine(solidPen, (float)(this.marginLeft + 2), (float)(tableTop + (_index + 1) * 28), (float)(tableWidth - 0 + 2), (float)(tableTop + (_index + 1) * 28));
                 }
                 else
                 if (isline == 2)
                 {
-                    e.Graphics.DrawLine(pen2, this.x_begin * (float)num2 + 2f + (float)this.marginLeft, (float)(num + _index * 28), this.x_begin * (float)num2 + 2f + (float)this.marginLeft, (float)(num + (_index + 1) * 28));
+                    e.Graphics.DrawLine(solidPen, this.x_begin * (float)tableWidth + 2f + (float)this.marginLeft, (float)(tableTop + _index * 28), this.x_begin * (float)tableWidth + 2f + (float)this.marginLeft, (float)(tableTop + (_index + 1) * 28));
                 }
                 else
                 if (isline == 3)
                 {
-                    e.Graphics.DrawLine(pen2, (float)(this.marginLeft + 2), (float)(num + _index * 28), (float)(num2 - 0 - 2), (float)(num + _index * 28));
+                    e.Graphics.DrawLine(solidPen, (float)(this.marginLeft + 2), (float)(tableTop + _index * 28), (float)(tableWidth - 0 - 2), (float)(tableTop + _index * 28));
                 }
             }
         }
@@ -1041,52 +1041,52 @@ namespace SelbeBex
         /// </summary>
         private void drawTxt_Dash(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
         {
-            int num = 240;
+            int tableTop = 240;
             if (this.pageindex > 1000)
             {
-                num = 95;
+                tableTop = 95;
             }
             Color color = Color.Black;
             new Pen(color, 0.3f);
             Font font = new Font("微软雅黑", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 224);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num2 = 709;
+            int tableWidth = 709;
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)num2 + 2f, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)tableWidth + 2f, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 0)
             {
-                int num3 = (int)((float)num2 * widthp);
-                int num4 = num3 - (int)width;
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)(num4 / 2) + this.x_begin * (float)num2, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                int cellWidth = (int)((float)tableWidth * widthp);
+                int freeWidth = cellWidth - (int)width;
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)(freeWidth / 2) + this.x_begin * (float)tableWidth, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)num2 - width - 3f, (float)num + 28f * (float)_index + (28f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)tableWidth - width - 3f, (float)tableTop + 28f * (float)_index + (28f - height) / 2f));
             }
             this.x_begin += widthp;
             Brush brush = Brushes.Black;
-            Pen pen = new Pen(brush);
-            pen.DashStyle = DashStyle.Dash;
-            Brush brush2 = Brushes.Black;
-            Pen pen2 = new Pen(brush2);
+            Pen dashPen = new Pen(brush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Brush solidBrush = Brushes.Black;
+            Pen solidPen = new Pen(solidBrush);
             if (isline != 0)
             {
                 if (isline == 1)
                 {
-                    e.Graphics.DrawLine(pen, (float)(this.marginLeft + 2), (float)(num + (_index + 1) * 28), (float)(num2 - 0 + 2), (float)(num + (_index + 1) * 28));
+                    e.Graphics.DrawLine(dashPen, (float)(this.marginLeft + 2), (float)(tableTop + (_index + 1) * 28), (float)(tableWidth - 0 + 2), (float)(tableTop + (_index + 1) * 28));
                 }
                 else
                 if (isline == 2)
                 {
-                    e.Graphics.DrawLine(pen2, this.x_begin * (float)num2 + 2f + (float)this.marginLeft, (float)(num + _index * 28), this.x_begin * (float)num2 + 2f + (float)this.marginLeft, (float)(num + (_index + 1) * 28));
+                    e.Graphics.DrawLine(solidPen, this.x_begin * (float)tableWidth + 2f + (float)this.marginLeft, (float)(tableTop + _index * 28), this.x_begin * (float)tableWidth + 2f + (float)this.marginLeft, (float)(tableTop + (_index + 1) * 28));
                 }
                 else
                 if (isline == 3)
                 {
-                    e.Graphics.DrawLine(pen2, (float)(this.marginLeft + 2), (float)(num + _index * 28), (float)(num2 - 0 - 2), (float)(num + _index * 28));
+                    e.Graphics.DrawLine(solidPen, (float)(this.marginLeft + 2), (float)(tableTop + _index * 28), (float)(tableWidth - 0 - 2), (float)(tableTop + _index * 28));
                 }
             }
         }
@@ -1097,52 +1097,52 @@ namespace SelbeBex
         /// </summary>
         private void drawTxt_Title(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
         {
-            int num = 90;
+            int tableTop = 90;
             Color color = Color.Black;
             new Pen(color, 0.3f);
             Font font = new Font("微软雅黑", 10f, FontStyle.Bold, GraphicsUnit.Point, 224);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num2 = 1164;
+            int tableWidth = 1164;
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)num2 + 2f, (float)num + 30f * (float)_index + (30f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)tableWidth + 2f, (float)tableTop + 30f * (float)_index + (30f - height) / 2f));
             }
             if (zside == 0)
             {
-                int num3 = (int)((float)num2 * widthp);
-                int num4 = num3 - (int)width;
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)(num4 / 2) + this.x_begin * (float)num2, (float)num + 30f * (float)_index + (30f - height) / 2f));
+                int cellWidth = (int)((float)tableWidth * widthp);
+                int freeWidth = cellWidth - (int)width;
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (float)(freeWidth / 2) + this.x_begin * (float)tableWidth, (float)tableTop + 30f * (float)_index + (30f - height) / 2f));
             }
             if (zside == -2)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)num2 + 2f, (float)num + 30f * (float)_index + (30f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + this.x_begin * (float)tableWidth + 2f, (float)tableTop + 30f * (float)_index + (30f - height) / 2f));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)num2 - width, (float)num + 30f * (float)_index + (30f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)tableWidth - width, (float)tableTop + 30f * (float)_index + (30f - height) / 2f));
             }
             this.x_begin += widthp;
             Brush brush = Brushes.Black;
-            Pen pen = new Pen(brush);
-            pen.DashStyle = DashStyle.Dash;
-            Brush brush2 = Brushes.Black;
-            Pen pen2 = new Pen(brush2);
+            Pen dashPen = new Pen(brush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Brush solidBrush = Brushes.Black;
+            Pen solidPen = new Pen(solidBrush);
             if (isline != 0)
             {
                 if (isline == 1)
                 {
-                    e.Graphics.DrawLine(pen2, (float)(this.marginLeft + 2), (float)(num + (_index + 1) * 30), (float)(num2 - this.marginLeft - 2), (float)(num + (_index + 1) * 3));
+                    e.Graphics.DrawLine(solidPen, (float)(this.marginLeft + 2), (float)(tableTop + (_index + 1) * 30), (float)(tableWidth - this.marginLeft - 2), (float)(tableTop + (_index + 1) * 3));
                 }
                 else
                 if (isline == 2)
                 {
-                    e.Graphics.DrawLine(pen2, this.x_begin * (float)num2, (float)(num + _index * 30), this.x_begin * (float)num2, (float)(num + (_index + 1) * 30));
+                    e.Graphics.DrawLine(solidPen, this.x_begin * (float)tableWidth, (float)(tableTop + _index * 30), this.x_begin * (float)tableWidth, (float)(tableTop + (_index + 1) * 30));
                 }
                 else
                 if (isline == 3)
                 {
-                    e.Graphics.DrawLine(pen2, (float)(this.marginLeft + 2), (float)(num + _index * 30), (float)(num2 - this.marginLeft - 2), (float)(num + _index * 30));
+                    e.Graphics.DrawLine(solidPen, (float)(this.marginLeft + 2), (float)(tableTop + _index * 30), (float)(tableWidth - this.marginLeft - 2), (float)(tableTop + _index * 30));
                 }
             }
         }
@@ -1165,12 +1165,12 @@ namespace SelbeBex
             // Prints to the first installed printer whose name contains "PDF". The match is
             // case-sensitive. The previous printer name is put back afterwards, so later prints
             // from this dialog go to the usual printer.
-            foreach (string item in installedPrinters)
+            foreach (string printer in installedPrinters)
             {
-                if (item.IndexOf("PDF") > -1)
+                if (printer.IndexOf("PDF") > -1)
                 {
                     string printerName = this.print_rebill.PrinterSettings.PrinterName;
-                    this.print_rebill.PrinterSettings.PrinterName = item;
+                    this.print_rebill.PrinterSettings.PrinterName = printer;
                     this.print_rebill.Print();
                     this.print_rebill.PrinterSettings.PrinterName = printerName;
                     return;

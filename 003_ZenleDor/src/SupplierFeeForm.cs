@@ -96,10 +96,10 @@ namespace ZenleDor
                 pictureBox4.Image = System.Drawing.Image.FromFile(fullfilename);
             }
             string qrname = TorvaniaData._SHOPBILL_.qrUrl.Substring(TorvaniaData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-            string fullfilename2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrname);
-            if (System.IO.File.Exists(fullfilename2))
+            string fullqrfilename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrname);
+            if (System.IO.File.Exists(fullqrfilename))
             {
-                pictureBox5.Image = Image.FromFile(fullfilename2);
+                pictureBox5.Image = Image.FromFile(fullqrfilename);
             }
             aLabel1.Txt = TorvaniaData._SHOPBILL_.shopAddress;
             label33.Text = TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel;
@@ -184,10 +184,10 @@ namespace ZenleDor
             }
             if (!string.IsNullOrEmpty(sn))
             {
-                FormItemModel _fname = new FormItemModel();
-                _fname.Key = "supplierSn";
-                _fname.Value = sn;
-                model.Add(_fname);
+                FormItemModel _fsn = new FormItemModel();
+                _fsn.Key = "supplierSn";
+                _fsn.Value = sn;
+                model.Add(_fsn);
             }
 
             FormItemModel _fstatus = new FormItemModel();
@@ -207,13 +207,13 @@ namespace ZenleDor
             int _count = jsonObject.data.Count;
             for (int i = 0; i < _count; i++)
             {
-                SupplierInfo _m = new SupplierInfo();
-                _m.Id = jsonObject.data[i].supplierId;
-                _m.Supplier_name = jsonObject.data[i].supplierName;
-                _m.Supplier_code = jsonObject.data[i].supplierSn;
-                _m.Short_name = jsonObject.data[i].supplierName;
-                _m.Contact = jsonObject.data[i].contactsName;
-                _m.Mobile = jsonObject.data[i].contactsTel;
+                SupplierInfo _supplier = new SupplierInfo();
+                _supplier.Id = jsonObject.data[i].supplierId;
+                _supplier.Supplier_name = jsonObject.data[i].supplierName;
+                _supplier.Supplier_code = jsonObject.data[i].supplierSn;
+                _supplier.Short_name = jsonObject.data[i].supplierName;
+                _supplier.Contact = jsonObject.data[i].contactsName;
+                _supplier.Mobile = jsonObject.data[i].contactsTel;
                 int _type = jsonObject.data[i].paymentType;
                 int _wday = jsonObject.data[i].paymentTime;
                 string _time = "";
@@ -247,18 +247,18 @@ namespace ZenleDor
                 {
                     _time = "每月" + _wday.ToString() + "号";
                 }
-                _m.Pay_time = _time;
-                _m.Short_name = jsonObject.data[i].supplierName;
-                _m.Ctime = jsonObject.data[i].createTime;
+                _supplier.Pay_time = _time;
+                _supplier.Short_name = jsonObject.data[i].supplierName;
+                _supplier.Ctime = jsonObject.data[i].createTime;
                 int status = jsonObject.data[i].supplierStatus;
                 if (status == 1)
-                    _m.Status = "启用";
+                    _supplier.Status = "启用";
                 else
                 if (status == 0)
-                    _m.Status = "停用";
+                    _supplier.Status = "停用";
                 else
-                    _m.Status = jsonObject.data[i].supplierStatus;
-                _list.Add(_m);
+                    _supplier.Status = jsonObject.data[i].supplierStatus;
+                _list.Add(_supplier);
             }
             return _list;
         }
@@ -321,10 +321,10 @@ namespace ZenleDor
             }
             if (!string.IsNullOrEmpty(sn))
             {
-                FormItemModel _fname = new FormItemModel();
-                _fname.Key = "expenseSn";
-                _fname.Value = sn;
-                model.Add(_fname);
+                FormItemModel _fsn = new FormItemModel();
+                _fsn.Key = "expenseSn";
+                _fsn.Value = sn;
+                model.Add(_fsn);
             }
 
 
@@ -348,12 +348,12 @@ namespace ZenleDor
             int _count = jsonObject.data.Count;
             for (int i = 0; i < _count; i++)
             {
-                WebShopFeeInfo _m = new WebShopFeeInfo();
-                _m.expenseId = jsonObject.data[i].expenseId;
-                _m.expenseName = jsonObject.data[i].expenseName;
-                _m.expenseSn = jsonObject.data[i].expenseSn;
-                _m.expenseType = jsonObject.data[i].expenseType;
-                _list.Add(_m);
+                WebShopFeeInfo _fee = new WebShopFeeInfo();
+                _fee.expenseId = jsonObject.data[i].expenseId;
+                _fee.expenseName = jsonObject.data[i].expenseName;
+                _fee.expenseSn = jsonObject.data[i].expenseSn;
+                _fee.expenseType = jsonObject.data[i].expenseType;
+                _list.Add(_fee);
             }
             return _list;
         }
@@ -574,9 +574,9 @@ namespace ZenleDor
             float title_width = e.Graphics.MeasureString(title, f12).Width;
             e.Graphics.DrawString(title, f12, b, new PointF(paperwidth / 2 - title_width / 2 + marginLeft, 45), sf);
             //供应商
-            string title2 = "(供应商费用)";
-            float title2_width = e.Graphics.MeasureString(title2, f10).Width;
-            e.Graphics.DrawString(title2, f10, b, new PointF(paperwidth / 2 - title2_width / 2 + marginLeft, 65), sf);
+            string subtitle = "(供应商费用)";
+            float subtitle_width = e.Graphics.MeasureString(subtitle, f10).Width;
+            e.Graphics.DrawString(subtitle, f10, b, new PointF(paperwidth / 2 - subtitle_width / 2 + marginLeft, 65), sf);
             //2 表头
             int topline = 90;
             string txtdate = "日期：" + label_time.Text;
@@ -617,25 +617,25 @@ namespace ZenleDor
             //6 底部文字
             e.Graphics.DrawImage(this.pictureBox5.Image, new Rectangle(5 + marginLeft, (int)paperheight - 67, 55, 55));
 
-            string str1 = "扫一扫关";
-            e.Graphics.DrawString(str1, f10, b, new PointF(70 + marginLeft, (int)paperheight - 56), sf); ;
-            string str2 = "注公众号";
-            e.Graphics.DrawString(str2, f10, b, new PointF(70 + marginLeft, (int)paperheight - 41), sf); ;
+            string txtscan = "扫一扫关";
+            e.Graphics.DrawString(txtscan, f10, b, new PointF(70 + marginLeft, (int)paperheight - 56), sf); ;
+            string txtfollow = "注公众号";
+            e.Graphics.DrawString(txtfollow, f10, b, new PointF(70 + marginLeft, (int)paperheight - 41), sf); ;
             // Addresses over 14 characters wrap onto a second line at character 14.
             if (TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
             {
-                string str3 = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress.Substring(0, 14);
-                e.Graphics.DrawString(str3, f10, b, new PointF(135 + marginLeft, (int)paperheight - 66), sf); ;
-                string str3b = TorvaniaData._SHOPBILL_.shopAddress.Substring(14, TorvaniaData._SHOPBILL_.shopAddress.Length - 14);
-                e.Graphics.DrawString(str3b, f10, b, new PointF(135 + marginLeft, (int)paperheight - 48), sf);
+                string txtaddress = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress.Substring(0, 14);
+                e.Graphics.DrawString(txtaddress, f10, b, new PointF(135 + marginLeft, (int)paperheight - 66), sf); ;
+                string txtaddress_rest = TorvaniaData._SHOPBILL_.shopAddress.Substring(14, TorvaniaData._SHOPBILL_.shopAddress.Length - 14);
+                e.Graphics.DrawString(txtaddress_rest, f10, b, new PointF(135 + marginLeft, (int)paperheight - 48), sf);
             }
             else
             {
-                string str3 = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress;
-                e.Graphics.DrawString(str3, f10, b, new PointF(135 + marginLeft, (int)paperheight - 66), sf);
+                string txtaddress = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress;
+                e.Graphics.DrawString(txtaddress, f10, b, new PointF(135 + marginLeft, (int)paperheight - 66), sf);
             }
-            string str4 = "服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel;
-            e.Graphics.DrawString(str4, f10, b, new PointF(135 + marginLeft, (int)paperheight - 30), sf); ;
+            string txthotline = "服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel;
+            e.Graphics.DrawString(txthotline, f10, b, new PointF(135 + marginLeft, (int)paperheight - 30), sf); ;
 
         }
         private void writeTxt(PrintPageEventArgs e, string txt, int x, int y, int boxwidth)

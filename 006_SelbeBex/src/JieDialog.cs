@@ -153,32 +153,32 @@ namespace SelbeBex
                 TorvaniaData.ShowBox("只支持在线模式导出");
                 return;
             }
-            Hashtable hashtable = new Hashtable();
-            hashtable.Add("userId", TorvaniaData.LoginID);
-            hashtable.Add("sessionId", TorvaniaData.SessionId);
-            hashtable.Add("sessionType", "1");
-            System.Collections.Generic.List<SelriLio.FormItemModel> list = new System.Collections.Generic.List<SelriLio.FormItemModel>();
-            list.Add(new SelriLio.FormItemModel
+            Hashtable headers = new Hashtable();
+            headers.Add("userId", TorvaniaData.LoginID);
+            headers.Add("sessionId", TorvaniaData.SessionId);
+            headers.Add("sessionType", "1");
+            System.Collections.Generic.List<SelriLio.FormItemModel> forms = new System.Collections.Generic.List<SelriLio.FormItemModel>();
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "shopId",
                 Value = TorvaniaData.ShopId.ToString()
             });
-            list.Add(new SelriLio.FormItemModel
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "supplierId",
                 Value = this.jieinfo.supplierId.ToString()
             });
-            list.Add(new SelriLio.FormItemModel
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "timeBegin",
                 Value = this.timebegin
             });
-            list.Add(new SelriLio.FormItemModel
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "timeEnd",
                 Value = this.timeend
             });
-            string text = "";
+            string filePath = "";
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Excel文件(*.xls)|*.xls";
             // The suggested file name is built from the raw period strings, so any characters in
@@ -187,9 +187,9 @@ namespace SelbeBex
             saveFileDialog.AddExtension = true;
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                text = saveFileDialog.FileName;
-                bool flag = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierBillExcel", list, text, "GET", hashtable);
-                TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
+                filePath = saveFileDialog.FileName;
+                bool saved = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierBillExcel", forms, filePath, "GET", headers);
+                TorvaniaData.ShowBox(saved ? "完成" : "导出失败");
             }
         }
 
@@ -205,32 +205,32 @@ namespace SelbeBex
                 TorvaniaData.ShowBox("只支持在线模式导出");
                 return;
             }
-            Hashtable hashtable = new Hashtable();
-            hashtable.Add("userId", TorvaniaData.LoginID);
-            hashtable.Add("sessionId", TorvaniaData.SessionId);
-            hashtable.Add("sessionType", "1");
-            System.Collections.Generic.List<SelriLio.FormItemModel> list = new System.Collections.Generic.List<SelriLio.FormItemModel>();
-            list.Add(new SelriLio.FormItemModel
+            Hashtable headers = new Hashtable();
+            headers.Add("userId", TorvaniaData.LoginID);
+            headers.Add("sessionId", TorvaniaData.SessionId);
+            headers.Add("sessionType", "1");
+            System.Collections.Generic.List<SelriLio.FormItemModel> forms = new System.Collections.Generic.List<SelriLio.FormItemModel>();
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "shopId",
                 Value = TorvaniaData.ShopId.ToString()
             });
-            list.Add(new SelriLio.FormItemModel
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "supplierId",
                 Value = this.jieinfo.supplierId.ToString()
             });
-            list.Add(new SelriLio.FormItemModel
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "timeBegin",
                 Value = this.timebegin
             });
-            list.Add(new SelriLio.FormItemModel
+            forms.Add(new SelriLio.FormItemModel
             {
                 Key = "timeEnd",
                 Value = this.timeend
             });
-            string text = "";
+            string filePath = "";
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Excel文件(*.xls)|*.xls";
             // This uses the same request as the statement export but a different report endpoint
@@ -239,9 +239,9 @@ namespace SelbeBex
             saveFileDialog.AddExtension = true;
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                text = saveFileDialog.FileName;
-                bool flag = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierReportExcel", list, text, "GET", hashtable);
-                TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
+                filePath = saveFileDialog.FileName;
+                bool saved = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shopReport/getSupplierReportExcel", forms, filePath, "GET", headers);
+                TorvaniaData.ShowBox(saved ? "完成" : "导出失败");
             }
         }
 
@@ -322,27 +322,27 @@ namespace SelbeBex
                 float width = (float)this.print_rebill.DefaultPageSettings.PaperSize.Width;
                 float height = (float)this.print_rebill.DefaultPageSettings.PaperSize.Height;
                 Brush brush = Brushes.Black;
-                Pen pen = new Pen(brush);
-                pen.DashStyle = DashStyle.Dash;
-                Pen pen2 = new Pen(brush);
+                Pen dashPen = new Pen(brush);
+                dashPen.DashStyle = DashStyle.Dash;
+                Pen solidPen = new Pen(brush);
                 StringFormat stringFormat = new StringFormat();
-                Font font = new Font("微软雅黑", 14f, System.Drawing.FontStyle.Bold);
-                Font font2 = new Font("微软雅黑", 12f, System.Drawing.FontStyle.Bold);
-                Font font3 = new Font("微软雅黑", 10f, System.Drawing.FontStyle.Bold);
-                Font font4 = new Font("微软雅黑", 8f, System.Drawing.FontStyle.Bold);
-                Font font5 = new Font("微软雅黑", 6f, System.Drawing.FontStyle.Bold);
-                string mtitle = this.mtitle;
-                float width2 = e.Graphics.MeasureString(mtitle, font).Width;
-                float num = (width - width2) / 2f;
-                e.Graphics.DrawString(mtitle, font, brush, new PointF(num + (float)this.marginLeft, 10f), stringFormat);
-                string text = this.msubtitle;
-                float width3 = e.Graphics.MeasureString(text, font3).Width;
-                float num2 = (width - width3) / 2f;
-                e.Graphics.DrawString(text, font3, brush, new PointF(num2 + (float)this.marginLeft, 40f), stringFormat);
-                string text2 = this.mtimetitle;
-                float width4 = e.Graphics.MeasureString(text2, font3).Width;
-                float num3 = (width - width4) / 2f;
-                e.Graphics.DrawString(text2, font3, brush, new PointF(num3 + (float)this.marginLeft, 70f), stringFormat);
+                Font titleFont = new Font("微软雅黑", 14f, System.Drawing.FontStyle.Bold);
+                Font headingFont = new Font("微软雅黑", 12f, System.Drawing.FontStyle.Bold);
+                Font textFont = new Font("微软雅黑", 10f, System.Drawing.FontStyle.Bold);
+                Font smallFont = new Font("微软雅黑", 8f, System.Drawing.FontStyle.Bold);
+                Font tinyFont = new Font("微软雅黑", 6f, System.Drawing.FontStyle.Bold);
+                string title = this.mtitle;
+                float titleWidth = e.Graphics.MeasureString(title, titleFont).Width;
+                float titleLeft = (width - titleWidth) / 2f;
+                e.Graphics.DrawString(title, titleFont, brush, new PointF(titleLeft + (float)this.marginLeft, 10f), stringFormat);
+                string subtitle = this.msubtitle;
+                float subtitleWidth = e.Graphics.MeasureString(subtitle, textFont).Width;
+                float subtitleLeft = (width - subtitleWidth) / 2f;
+                e.Graphics.DrawString(subtitle, textFont, brush, new PointF(subtitleLeft + (float)this.marginLeft, 40f), stringFormat);
+                string timeTitle = this.mtimetitle;
+                float timeTitleWidth = e.Graphics.MeasureString(timeTitle, textFont).Width;
+                float timeTitleLeft = (width - timeTitleWidth) / 2f;
+                e.Graphics.DrawString(timeTitle, textFont, brush, new PointF(timeTitleLeft + (float)this.marginLeft, 70f), stringFormat);
                 // The five summary lines (sales, fees, mantissa, service charge, balance) appear
                 // only on page one. This is why the table starts lower there, at y=240 rather than
                 // 95.
@@ -368,10 +368,10 @@ namespace SelbeBex
                 }
                 // This y origin must match the one computed again in drawTxt, which draws the
                 // cells; the side border lines drawn here use it too.
-                int num4 = 240;
+                int tableTop = 240;
                 if (this.pageindex > 1)
                 {
-                    num4 = 95;
+                    tableTop = 95;
                 }
                 // Header column widths are one 0.13 name column plus 14 columns of 0.06, a total
                 // of 0.97 of the page width. Rows must use the same sequence so columns line up.
@@ -397,67 +397,67 @@ namespace SelbeBex
                     // Page one takes the first 14 rows and each later page takes pagesize rows,
                     // matching the 14 that pagecount reserves for page one. Changing either rule
                     // alone shifts which rows land on which page.
-                    int num6 = this.pageindex == 1 ? 0 : 14 + (this.pageindex - 2) * this.pagesize;
-                    int num7 = 14 + (this.pageindex - 1) * this.pagesize;
-                    if (num7 > _itemlist.Count)
+                    int firstRow = this.pageindex == 1 ? 0 : 14 + (this.pageindex - 2) * this.pagesize;
+                    int endRow = 14 + (this.pageindex - 1) * this.pagesize;
+                    if (endRow > _itemlist.Count)
                     {
-                        num7 = _itemlist.Count;
+                        endRow = _itemlist.Count;
                     }
-                    int num8 = 1;
+                    int rowNumber = 1;
                     float num9 = 0f;
-                    for (int i = num6; i < num7; i++)
+                    for (int i = firstRow; i < endRow; i++)
                     {
                         this.x_begin = 0f;
-                        // num8 counts rows drawn on this page starting at 1. The blanked name
+                        // rowNumber counts rows drawn on this page starting at 1. The blanked name
                         // falls on the last list entry, whichever page it lands on.
                         if (i != _itemlist.Count - 1)
                         {
-                            this.drawTxt(e, num8, 0.13f, this._mlist[i].goodsName, 0, -1);
+                            this.drawTxt(e, rowNumber, 0.13f, this._mlist[i].goodsName, 0, -1);
                         }
                         else
                         {
-                            this.drawTxt(e, num8, 0.13f, "", 0, -1);
+                            this.drawTxt(e, rowNumber, 0.13f, "", 0, -1);
                         }
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].saleNumber, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].saleWeight, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].goodsPrice, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].packMoney, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].weightMoney, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].totalMoney, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].consignMoney, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].supplierMoney, 2, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].preStockNumber, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].stockNumber, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].saleNumber, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].lossNumber, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].stockNumber, 0, 0);
-                        this.drawTxt(e, num8, 0.06f, this._mlist[i].numberDiff, 1, 0);
-                        num8++;
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].saleNumber, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].saleWeight, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].goodsPrice, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].packMoney, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].weightMoney, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].totalMoney, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].consignMoney, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].supplierMoney, 2, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].preStockNumber, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].stockNumber, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].saleNumber, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].lossNumber, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].stockNumber, 0, 0);
+                        this.drawTxt(e, rowNumber, 0.06f, this._mlist[i].numberDiff, 1, 0);
+                        rowNumber++;
                     }
                     if (this.pagecount == this.pageindex)
                     {
                         // Both branches draw the same side borders, 34 units per row, from the
-                        // table top down to num8 rows. num8 is one past the last data row, which
+                        // table top down to rowNumber rows. rowNumber is one past the last data row, which
                         // covers the header row as well.
-                        e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, num4), new Point(2 + this.marginLeft, num4 + num8 * 34));
-                        e.Graphics.DrawLine(pen2, new Point((int)width - 2 - this.marginLeft, num4), new Point((int)width - 2 - this.marginLeft, num4 + num8 * 34));
+                        e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, tableTop), new Point(2 + this.marginLeft, tableTop + rowNumber * 34));
+                        e.Graphics.DrawLine(solidPen, new Point((int)width - 2 - this.marginLeft, tableTop), new Point((int)width - 2 - this.marginLeft, tableTop + rowNumber * 34));
                         this.x_begin = 0f;
                     }
                     else
                     {
-                        e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, num4), new Point(2 + this.marginLeft, num4 + num8 * 34));
-                        e.Graphics.DrawLine(pen2, new Point((int)width - 2 - this.marginLeft, num4), new Point((int)width - 2 - this.marginLeft, num4 + num8 * 34));
+                        e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, tableTop), new Point(2 + this.marginLeft, tableTop + rowNumber * 34));
+                        e.Graphics.DrawLine(solidPen, new Point((int)width - 2 - this.marginLeft, tableTop), new Point((int)width - 2 - this.marginLeft, tableTop + rowNumber * 34));
                     }
-                    e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, (int)height - 35), new Point((int)width - 2 - this.marginLeft, (int)height - 35));
+                    e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, (int)height - 35), new Point((int)width - 2 - this.marginLeft, (int)height - 35));
                     string shopAddress = TorvaniaData._SHOPBILL_.shopAddress;
-                    e.Graphics.DrawString(shopAddress, font3, brush, new PointF((float)(35 + this.marginLeft), (float)((int)height - 30)), stringFormat);
-                    string text3 = "服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel;
-                    e.Graphics.DrawString(text3, font3, brush, new PointF((float)(435 + this.marginLeft), (float)((int)height - 30)), stringFormat);
+                    e.Graphics.DrawString(shopAddress, textFont, brush, new PointF((float)(35 + this.marginLeft), (float)((int)height - 30)), stringFormat);
+                    string hotline = "服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel;
+                    e.Graphics.DrawString(hotline, textFont, brush, new PointF((float)(435 + this.marginLeft), (float)((int)height - 30)), stringFormat);
                     if (this.pagecount > 0)
                     {
-                        string text4 = this.pageindex.ToString() + "/" + this.pagecount.ToString();
-                        int num10 = (int)e.Graphics.MeasureString(text4, font4).Width;
-                        e.Graphics.DrawString(text4, font4, brush, new PointF((float)(1154 - num10 + this.marginLeft), (float)((int)height - 25)), stringFormat);
+                        string pageText = this.pageindex.ToString() + "/" + this.pagecount.ToString();
+                        int pageTextWidth = (int)e.Graphics.MeasureString(pageText, smallFont).Width;
+                        e.Graphics.DrawString(pageText, smallFont, brush, new PointF((float)(1154 - pageTextWidth + this.marginLeft), (float)((int)height - 25)), stringFormat);
                     }
                     // pageindex is advanced before HasMorePages is decided. Each PrintPage call
                     // therefore consumes one page, and the job ends after pagecount pages.
@@ -478,58 +478,58 @@ namespace SelbeBex
         /// </summary>
         private void drawTxt(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
         {
-            int num = 240;
+            int tableTop = 240;
             if (this.pageindex > 1)
             {
-                num = 95;
+                tableTop = 95;
             }
             System.Drawing.Color black = System.Drawing.Color.Black;
             Pen pen = new Pen(black, 0.3f);
             Font font = new Font("微软雅黑", 10f, System.Drawing.FontStyle.Bold, GraphicsUnit.Point, 224);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num2 = 1164;
+            int pageWidth = 1164;
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + this.x_begin * (float)num2 + 2f, (float)num + 34f * (float)_index + (34f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + this.x_begin * (float)pageWidth + 2f, (float)tableTop + 34f * (float)_index + (34f - height) / 2f));
             }
             if (zside == 0)
             {
                 // Centering uses integer division of the spare width. Example: a 0.06 column is
                 // (int)(1164*0.06) = 69 units; with 40-unit text, (69-40)/2 = 14 units of left
                 // offset.
-                int num3 = (int)((float)num2 * widthp);
-                int num4 = num3 - (int)width;
-                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (float)(num4 / 2) + this.x_begin * (float)num2, (float)num + 34f * (float)_index + (34f - height) / 2f));
+                int columnWidth = (int)((float)pageWidth * widthp);
+                int spareWidth = columnWidth - (int)width;
+                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (float)(spareWidth / 2) + this.x_begin * (float)pageWidth, (float)tableTop + 34f * (float)_index + (34f - height) / 2f));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)num2 - width, (float)num + 34f * (float)_index + (34f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)pageWidth - width, (float)tableTop + 34f * (float)_index + (34f - height) / 2f));
             }
             // The cursor advances after drawing, so the vertical line for isline 2 falls at the
             // right edge of this cell.
             this.x_begin += widthp;
             Brush brush = Brushes.Black;
-            Pen pen2 = new Pen(brush);
-            pen2.DashStyle = DashStyle.Dash;
-            Brush brush2 = Brushes.Black;
-            Pen pen3 = new Pen(brush2);
+            Pen dashPen = new Pen(brush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Brush lineBrush = Brushes.Black;
+            Pen linePen = new Pen(lineBrush);
             if (isline == 0)
             {
             }
             if (isline == 1)
             {
-                e.Graphics.DrawLine(pen3, this.marginLeft + 2, num + (_index + 1) * 34, num2 - this.marginLeft - 2, num + (_index + 1) * 34);
+                e.Graphics.DrawLine(linePen, this.marginLeft + 2, tableTop + (_index + 1) * 34, pageWidth - this.marginLeft - 2, tableTop + (_index + 1) * 34);
             }
             if (isline == 2)
             {
                 // This vertical line omits marginLeft while the text includes it, so the line sits
                 // marginLeft units left of the cell's computed right edge.
-                e.Graphics.DrawLine(pen3, this.x_begin * (float)num2, (float)(num + _index * 34), this.x_begin * (float)num2, (float)(num + (_index + 1) * 34));
+                e.Graphics.DrawLine(linePen, this.x_begin * (float)pageWidth, (float)(tableTop + _index * 34), this.x_begin * (float)pageWidth, (float)(tableTop + (_index + 1) * 34));
             }
             if (isline == 3)
             {
-                e.Graphics.DrawLine(pen3, this.marginLeft + 2, num + _index * 34, num2 - this.marginLeft - 2, num + _index * 34);
+                e.Graphics.DrawLine(linePen, this.marginLeft + 2, tableTop + _index * 34, pageWidth - this.marginLeft - 2, tableTop + _index * 34);
             }
         }
 
@@ -539,47 +539,47 @@ namespace SelbeBex
         /// </summary>
         private void drawTxt_Title(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
         {
-            int num = 90;
+            int blockTop = 90;
             System.Drawing.Color black = System.Drawing.Color.Black;
             Pen pen = new Pen(black, 0.3f);
             Font font = new Font("微软雅黑", 10f, System.Drawing.FontStyle.Bold, GraphicsUnit.Point, 224);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num2 = 1164;
+            int pageWidth = 1164;
             if (zside == -1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + this.x_begin * (float)num2 + 2f, (float)num + 30f * (float)_index + (30f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + this.x_begin * (float)pageWidth + 2f, (float)blockTop + 30f * (float)_index + (30f - height) / 2f));
             }
             if (zside == 0)
             {
-                int num3 = (int)((float)num2 * widthp);
-                int num4 = num3 - (int)width;
-                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (float)(num4 / 2) + this.x_begin * (float)num2, (float)num + 30f * (float)_index + (30f - height) / 2f));
+                int columnWidth = (int)((float)pageWidth * widthp);
+                int spareWidth = columnWidth - (int)width;
+                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (float)(spareWidth / 2) + this.x_begin * (float)pageWidth, (float)blockTop + 30f * (float)_index + (30f - height) / 2f));
             }
             if (zside == 1)
             {
-                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)num2 - width, (float)num + 30f * (float)_index + (30f - height) / 2f));
+                e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)this.marginLeft + (this.x_begin + widthp) * (float)pageWidth - width, (float)blockTop + 30f * (float)_index + (30f - height) / 2f));
             }
             this.x_begin += widthp;
             Brush brush = Brushes.Black;
-            Pen pen2 = new Pen(brush);
-            pen2.DashStyle = DashStyle.Dash;
-            Brush brush2 = Brushes.Black;
-            Pen pen3 = new Pen(brush2);
+            Pen dashPen = new Pen(brush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Brush lineBrush = Brushes.Black;
+            Pen linePen = new Pen(lineBrush);
             if (isline == 0)
             {
             }
             if (isline == 1)
             {
-                e.Graphics.DrawLine(pen3, this.marginLeft + 2, num + (_index + 1) * 30, num2 - this.marginLeft - 2, num + (_index + 1) * 3);
+                e.Graphics.DrawLine(linePen, this.marginLeft + 2, blockTop + (_index + 1) * 30, pageWidth - this.marginLeft - 2, blockTop + (_index + 1) * 3);
             }
             if (isline == 2)
             {
-                e.Graphics.DrawLine(pen3, this.x_begin * (float)num2, (float)(num + _index * 30), this.x_begin * (float)num2, (float)(num + (_index + 1) * 30));
+                e.Graphics.DrawLine(linePen, this.x_begin * (float)pageWidth, (float)(blockTop + _index * 30), this.x_begin * (float)pageWidth, (float)(blockTop + (_index + 1) * 30));
             }
             if (isline == 3)
             {
-                e.Graphics.DrawLine(pen3, this.marginLeft + 2, num + _index * 30, num2 - this.marginLeft - 2, num + _index * 30);
+                e.Graphics.DrawLine(linePen, this.marginLeft + 2, blockTop + _index * 30, pageWidth - this.marginLeft - 2, blockTop + _index * 30);
             }
         }
 

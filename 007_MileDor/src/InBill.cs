@@ -194,29 +194,29 @@ namespace MileDor
             // headers.
             ht.Add("sessionType", "1");
             List<FormItemModel> forms = new List<FormItemModel>();
-            FormItemModel item = new FormItemModel();
-            item.Key = "shopId";
-            item.Value = TorvaniaData.ShopId.ToString();
-            forms.Add(item);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = TorvaniaData.ShopId.ToString();
+            forms.Add(shopItem);
             if (!string.IsNullOrEmpty(name))
             {
-                FormItemModel item1 = new FormItemModel();
-                item1.Key = "customerName";
-                item1.Value = name;
-                forms.Add(item1);
+                FormItemModel nameItem = new FormItemModel();
+                nameItem.Key = "customerName";
+                nameItem.Value = name;
+                forms.Add(nameItem);
             }
             if (!string.IsNullOrEmpty(shopcode))
             {
-                FormItemModel item2 = new FormItemModel();
-                item2.Key = "customerSn";
-                item2.Value = shopcode;
-                forms.Add(item2);
+                FormItemModel snItem = new FormItemModel();
+                snItem.Key = "customerSn";
+                snItem.Value = shopcode;
+                forms.Add(snItem);
             }
-            FormItemModel item3 = new FormItemModel();
-            item3.Key = "customerStatus";
+            FormItemModel statusItem = new FormItemModel();
+            statusItem.Key = "customerStatus";
             // Only customers with status 1 are requested.
-            item3.Value = "1";
-            forms.Add(item3);
+            statusItem.Value = "1";
+            forms.Add(statusItem);
 
             string res = TorvaniaData.Http(TorvaniaData.RootURL + "/api/customer/listShopCustomer", forms, "GET", ht);
             dynamic rs = JsonConvert.DeserializeObject<dynamic>(res);

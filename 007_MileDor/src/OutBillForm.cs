@@ -137,8 +137,8 @@ namespace MileDor
 		{
 			doFixedBox();
 			label_time.Text = DateTime.Now.ToString("yyyy-MM-dd");
-			bool flag = HongData.LoginMode == 1;
-			if (flag)
+			bool online = HongData.LoginMode == 1;
+			if (online)
 			{
 				LoadInfo();
 			}
@@ -156,25 +156,25 @@ namespace MileDor
 			string fileName = HongData._SHOPBILL_.coLogo.Substring(HongData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
 			string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", fileName);
 			// A missing local image leaves the picture box unchanged instead of throwing.
-			bool flag = File.Exists(path);
-			if (flag)
+			bool logoExists = File.Exists(path);
+			if (logoExists)
 			{
 				pictureBox4.Image = Image.FromFile(path);
 			}
-			string fileName2 = HongData._SHOPBILL_.qrUrl.Substring(HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-			string path2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", fileName2);
-			bool flag2 = File.Exists(path2);
-			if (flag2)
+			string qrFileName = HongData._SHOPBILL_.qrUrl.Substring(HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
+			string qrPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrFileName);
+			bool qrExists = File.Exists(qrPath);
+			if (qrExists)
 			{
-				pictureBox5.Image = Image.FromFile(path2);
+				pictureBox5.Image = Image.FromFile(qrPath);
 			}
 			aLabel1.Txt = HongData._SHOPBILL_.shopAddress;
 			label33.Text = HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;
-			int num = label18.Width;
+			int nameWidth = label18.Width;
 			// The logo and the name are centred as one block. For example, a panel width of 484, a
 			// logo of 51 and a name of 313 put the logo at (484 - 51 - 313) / 2 = 60, with the
 			// name directly to its right.
-			pictureBox4.Location = new Point((panel_bill.Width - pictureBox4.Width - num) / 2, pictureBox4.Location.Y);
+			pictureBox4.Location = new Point((panel_bill.Width - pictureBox4.Width - nameWidth) / 2, pictureBox4.Location.Y);
 			label18.Location = new Point(pictureBox4.Location.X + pictureBox4.Width, label18.Location.Y);
 		}
 
@@ -185,11 +185,11 @@ namespace MileDor
 		/// </summary>
 		private void doFixedBox()
 		{
-			int num = Width - panel_bill.Width - 200;
-			int num2 = Height - panel_bill.Height;
-			int num3 = Height - panel_menu.Height;
-			panel_bill.Location = new Point(num / 2, num2 / 2);
-			panel_menu.Location = new Point(num / 2 + panel_bill.Width, panel_bill.Location.Y + panel_bill.Height - panel_menu.Height);
+			int spareWidth = Width - panel_bill.Width - 200;
+			int spareHeight = Height - panel_bill.Height;
+			int menuSpareHeight = Height - panel_menu.Height;
+			panel_bill.Location = new Point(spareWidth / 2, spareHeight / 2);
+			panel_menu.Location = new Point(spareWidth / 2 + panel_bill.Width, panel_bill.Location.Y + panel_bill.Height - panel_menu.Height);
 		}
 
 		private void OutBill_Resize(object sender, EventArgs e)
@@ -208,29 +208,29 @@ namespace MileDor
 		private void label_mark_Click(object sender, EventArgs e)
 		{
 			// A customer id of -1 means no customer has been picked from the list yet.
-			bool flag = customer_id == -1;
-			if (flag)
+			bool noCustomer = customer_id == -1;
+			if (noCustomer)
 			{
 				HongData.ShowBox("请填写客户信息");
 			}
 			else
 			{
-				bool flag2 = string.IsNullOrEmpty(sTextBox_contact.HTxt) || string.IsNullOrEmpty(sTextBox_mobile.HTxt);
-				if (flag2)
+				bool contactMissing = string.IsNullOrEmpty(sTextBox_contact.HTxt) || string.IsNullOrEmpty(sTextBox_mobile.HTxt);
+				if (contactMissing)
 				{
 					HongData.ShowBox("请完善联系人信息");
 				}
 				else
 				{
-					bool flag3 = toInt(sTextBox_money.HTxt) <= 0;
-					if (flag3)
+					bool amountNotPositive = toInt(sTextBox_money.HTxt) <= 0;
+					if (amountNotPositive)
 					{
 						HongData.ShowBox("借款金额需大于0");
 					}
 					else
 					{
-						bool flag4 = HongData.LoginMode == 1;
-						if (flag4)
+						bool online = HongData.LoginMode == 1;
+						if (online)
 						{
 							WebLoadInfo webLoadInfo = new WebLoadInfo();
 							webLoadInfo.customerId = customer_id;
@@ -243,24 +243,24 @@ namespace MileDor
 							// The parsed stamp is integer-divided by 1000 before sending, so any
 							// remainder below 1000 is dropped.
 							webLoadInfo.repayTime = long.Parse(HongData.GetTimeStamp(dateTimePicker1.Value)) / 1000L;
-							Hashtable hashtable = new Hashtable();
-							hashtable.Add("userId", HongData.LoginID);
-							hashtable.Add("sessionId", HongData.SessionId);
-							hashtable.Add("sessionType", "1");
+							Hashtable headers = new Hashtable();
+							headers.Add("userId", HongData.LoginID);
+							headers.Add("sessionId", HongData.SessionId);
+							headers.Add("sessionType", "1");
 							List<FormItemModel> postdata = HongData.transData(webLoadInfo);
-							string s = QTool.PostForm(HongData.RootURL + "/api/shopFinance/saveLoan", postdata, hashtable, "POST", null, null, null, 20000);
-							dynamic obj = JsonConvert.DeserializeObject<object>(s);
+							string replyText = QTool.PostForm(HongData.RootURL + "/api/shopFinance/saveLoan", postdata, headers, "POST", null, null, null, 20000);
+							dynamic reply = JsonConvert.DeserializeObject<object>(replyText);
 							// A code of 10000 is the only reply treated as success; anything else
 							// shows the server's msg and keeps the entered fields.
-							bool flag8 = (int)obj.code == 10000;
-							if (flag8)
+							bool saved = (int)reply.code == 10000;
+							if (saved)
 							{
 								HongData.ShowBox("记账成功");
 								ClearBox();
 							}
 							else
 							{
-								HongData.ShowBox("记账失败" + obj.msg);
+								HongData.ShowBox("记账失败" + reply.msg);
 							}
 						}
 						else
@@ -333,13 +333,13 @@ namespace MileDor
 
 		private void sTextBox_contact_doTextChanged(string txt)
 		{
-			bool flag = checking == 1;
-			if (!flag)
+			bool ignoring = checking == 1;
+			if (!ignoring)
 			{
 				// Whitespace-only input hides the list. In local mode the list is shown but not
 				// refilled here.
-				bool flag2 = string.IsNullOrEmpty(txt.Trim());
-				if (flag2)
+				bool blank = string.IsNullOrEmpty(txt.Trim());
+				if (blank)
 				{
 					customerTips1.Hide();
 				}
@@ -347,12 +347,12 @@ namespace MileDor
 				{
 					customerTips1.Show();
 					customerTips1.BringToFront();
-					bool flag3 = HongData.LoginMode == 1;
-					if (flag3)
+					bool online = HongData.LoginMode == 1;
+					if (online)
 					{
 						List<CustomerInfo> customer = getCustomer(txt.Trim(), "");
-						bool flag4 = customer == null;
-						if (!flag4)
+						bool failed = customer == null;
+						if (!failed)
 						{
 							showCustomer(customer);
 							customerTips1.Show();
@@ -394,17 +394,17 @@ namespace MileDor
 
 		private void sTextBox_customercode_doTextChanged(string txt)
 		{
-			bool flag = checking == 1;
-			if (!flag)
+			bool ignoring = checking == 1;
+			if (!ignoring)
 			{
 				customerTips1.Show();
 				customerTips1.BringToFront();
-				bool flag2 = HongData.LoginMode == 1;
-				if (flag2)
+				bool online = HongData.LoginMode == 1;
+				if (online)
 				{
 					List<CustomerInfo> customer = getCustomer("", txt.Trim());
-					bool flag3 = customer == null;
-					if (!flag3)
+					bool failed = customer == null;
+					if (!failed)
 					{
 						showCustomer(customer);
 						customerTips1.Show();
@@ -414,17 +414,17 @@ namespace MileDor
 				else
 				{
 					PosDB posDB = new PosDB();
-					List<CustomerInfo> list = new List<CustomerInfo>();
+					List<CustomerInfo> blankPage = new List<CustomerInfo>();
 					// GetPageList receives ten blank CustomerInfo entries, matching the page size
 					// of 10 passed below.
 					for (int i = 0; i < 10; i++)
 					{
-						list.Add(new CustomerInfo());
+						blankPage.Add(new CustomerInfo());
 					}
 					// Single quotes are doubled so the typed code stays inside the SQL string
 					// literal.
-					string text = "customer_number like '%" + txt.Trim().Replace("'", "''") + "%'";
-					List<CustomerInfo> pageList = posDB.GetPageList(list, "customers", text, 10, 1);
+					string condition = "customer_number like '%" + txt.Trim().Replace("'", "''") + "%'";
+					List<CustomerInfo> pageList = posDB.GetPageList(blankPage, "customers", condition, 10, 1);
 					showCustomer(pageList);
 				}
 			}
@@ -437,57 +437,57 @@ namespace MileDor
 		/// </summary>
 		public List<CustomerInfo> getCustomer(string name, string shopcode)
 		{
-			Hashtable hashtable = new Hashtable();
-			hashtable.Add("userId", HongData.LoginID);
-			hashtable.Add("sessionId", HongData.SessionId);
-			hashtable.Add("sessionType", "1");
-			List<FormItemModel> list = new List<FormItemModel>();
-			FormItemModel formItemModel = new FormItemModel();
-			formItemModel.Key = "shopId";
-			formItemModel.Value = HongData.ShopId.ToString();
-			list.Add(formItemModel);
-			bool flag = !string.IsNullOrEmpty(name);
-			if (flag)
+			Hashtable headers = new Hashtable();
+			headers.Add("userId", HongData.LoginID);
+			headers.Add("sessionId", HongData.SessionId);
+			headers.Add("sessionType", "1");
+			List<FormItemModel> forms = new List<FormItemModel>();
+			FormItemModel shopItem = new FormItemModel();
+			shopItem.Key = "shopId";
+			shopItem.Value = HongData.ShopId.ToString();
+			forms.Add(shopItem);
+			bool hasName = !string.IsNullOrEmpty(name);
+			if (hasName)
 			{
-				FormItemModel formItemModel2 = new FormItemModel();
-				formItemModel2.Key = "customerName";
-				formItemModel2.Value = name;
-				list.Add(formItemModel2);
+				FormItemModel nameItem = new FormItemModel();
+				nameItem.Key = "customerName";
+				nameItem.Value = name;
+				forms.Add(nameItem);
 			}
-			bool flag2 = !string.IsNullOrEmpty(shopcode);
-			if (flag2)
+			bool hasCode = !string.IsNullOrEmpty(shopcode);
+			if (hasCode)
 			{
-				FormItemModel formItemModel3 = new FormItemModel();
-				formItemModel3.Key = "customerSn";
-				formItemModel3.Value = shopcode;
-				list.Add(formItemModel3);
+				FormItemModel snItem = new FormItemModel();
+				snItem.Key = "customerSn";
+				snItem.Value = shopcode;
+				forms.Add(snItem);
 			}
-			FormItemModel formItemModel4 = new FormItemModel();
-			formItemModel4.Key = "customerStatus";
-			formItemModel4.Value = "1";
-			list.Add(formItemModel4);
-			string text = HongData.Http(HongData.RootURL + "/api/customer/listShopCustomer", list, "GET", hashtable);
-			dynamic obj = JsonConvert.DeserializeObject<object>(text);
-			int num = (int)obj.code;
-			List<CustomerInfo> list2 = new List<CustomerInfo>();
-			bool flag3 = num != 10000;
+			FormItemModel statusItem = new FormItemModel();
+			statusItem.Key = "customerStatus";
+			statusItem.Value = "1";
+			forms.Add(statusItem);
+			string replyText = HongData.Http(HongData.RootURL + "/api/customer/listShopCustomer", forms, "GET", headers);
+			dynamic reply = JsonConvert.DeserializeObject<object>(replyText);
+			int code = (int)reply.code;
+			List<CustomerInfo> customers = new List<CustomerInfo>();
+			bool failed = code != 10000;
 			List<CustomerInfo> result;
-			if (flag3)
+			if (failed)
 			{
 				result = null;
 			}
 			else
 			{
-				int num2 = (int)obj.data.Count;
-				for (int i = 0; i < num2; i++)
+				int count = (int)reply.data.Count;
+				for (int i = 0; i < count; i++)
 				{
 					CustomerInfo customerInfo = new CustomerInfo();
-					customerInfo.Id = (int)obj.data[i].customerId;
-					customerInfo.Customer_name = (string)obj.data[i].customerName;
-					customerInfo.Customer_number = (string)obj.data[i].customerSn;
-					list2.Add(customerInfo);
+					customerInfo.Id = (int)reply.data[i].customerId;
+					customerInfo.Customer_name = (string)reply.data[i].customerName;
+					customerInfo.Customer_number = (string)reply.data[i].customerSn;
+					customers.Add(customerInfo);
 				}
-				result = list2;
+				result = customers;
 			}
 			return result;
 		}
@@ -499,8 +499,8 @@ namespace MileDor
 			{
 				// Entries without a name are skipped, which also drops any blank placeholders from
 				// the local page.
-				bool flag = !string.IsNullOrEmpty(_list[i].Customer_name);
-				if (flag)
+				bool hasName = !string.IsNullOrEmpty(_list[i].Customer_name);
+				if (hasName)
 				{
 					dataTable.Rows.Add(QTool.EntityTable(dataTable, _list[i]));
 				}
@@ -510,41 +510,41 @@ namespace MileDor
 
 		private void customerTips1_OnItemSelect(string id, string name)
 		{
-			bool flag = HongData.LoginMode == 1;
-			if (flag)
+			bool online = HongData.LoginMode == 1;
+			if (online)
 			{
-				Hashtable hashtable = new Hashtable();
-				hashtable.Add("userId", HongData.LoginID);
-				hashtable.Add("sessionId", HongData.SessionId);
-				hashtable.Add("sessionType", "1");
-				List<FormItemModel> list = new List<FormItemModel>();
-				FormItemModel formItemModel = new FormItemModel();
-				formItemModel.Key = "shopId";
-				formItemModel.Value = HongData.ShopId.ToString();
-				list.Add(formItemModel);
-				FormItemModel formItemModel2 = new FormItemModel();
-				formItemModel2.Key = "customerId";
-				formItemModel2.Value = id;
-				list.Add(formItemModel2);
-				string text = HongData.Http(HongData.RootURL + "/api/customer/getShopCustomer", list, "GET", hashtable);
-				dynamic obj = JsonConvert.DeserializeObject<object>(text);
-				int num = (int)obj.code;
-				bool flag2 = num != 10000;
-				if (flag2)
+				Hashtable headers = new Hashtable();
+				headers.Add("userId", HongData.LoginID);
+				headers.Add("sessionId", HongData.SessionId);
+				headers.Add("sessionType", "1");
+				List<FormItemModel> forms = new List<FormItemModel>();
+				FormItemModel shopItem = new FormItemModel();
+				shopItem.Key = "shopId";
+				shopItem.Value = HongData.ShopId.ToString();
+				forms.Add(shopItem);
+				FormItemModel idItem = new FormItemModel();
+				idItem.Key = "customerId";
+				idItem.Value = id;
+				forms.Add(idItem);
+				string replyText = HongData.Http(HongData.RootURL + "/api/customer/getShopCustomer", forms, "GET", headers);
+				dynamic reply = JsonConvert.DeserializeObject<object>(replyText);
+				int code = (int)reply.code;
+				bool failed = code != 10000;
+				if (failed)
 				{
 					customerTips1.Hide();
 				}
 				else
 				{
-					sTextBox_customername.HTxt = (string)obj.data.customerName;
-					sTextBox_customercode.HTxt = (string)obj.data.customerSn;
-					customer_id = (int)obj.data.customerId;
-					sTextBox_pre_owe.HTxt = (string)obj.data.totalArrears.ToString();
+					sTextBox_customername.HTxt = (string)reply.data.customerName;
+					sTextBox_customercode.HTxt = (string)reply.data.customerSn;
+					customer_id = (int)reply.data.customerId;
+					sTextBox_pre_owe.HTxt = (string)reply.data.totalArrears.ToString();
 					// Credit left is the limit minus the current arrears, for example 5000 - 1200
 					// = 3800.
-					sTextBox_able.HTxt = (string)(obj.data.creditLimit - obj.data.totalArrears).ToString();
-					sTextBox_mobile.HTxt = (string)obj.data.contactsTel.ToString();
-					sTextBox_contact.HTxt = (string)obj.data.contactsName.ToString();
+					sTextBox_able.HTxt = (string)(reply.data.creditLimit - reply.data.totalArrears).ToString();
+					sTextBox_mobile.HTxt = (string)reply.data.contactsTel.ToString();
+					sTextBox_contact.HTxt = (string)reply.data.contactsName.ToString();
 					customerTips1.Hide();
 					sTextBox_money.Focus();
 				}
@@ -566,8 +566,8 @@ namespace MileDor
 		{
 			// Arrow keys are marked as input keys so they reach the list instead of moving focus
 			// between controls.
-			bool flag = e.KeyCode >= Keys.Left && e.KeyCode <= Keys.Down;
-			if (flag)
+			bool isArrow = e.KeyCode >= Keys.Left && e.KeyCode <= Keys.Down;
+			if (isArrow)
 			{
 				e.IsInputKey = true;
 			}
@@ -575,16 +575,16 @@ namespace MileDor
 
 		private void sTextBox_customercode_doKeyUp(KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Up && customerTips1.Visible;
-			if (flag)
+			bool upInList = e.KeyCode == Keys.Up && customerTips1.Visible;
+			if (upInList)
 			{
 				// Focus goes back to the code box after moving the selection, so typing can
 				// continue.
 				customerTips1.doUp();
 				sTextBox_customercode.doFoucs();
 			}
-			bool flag2 = e.KeyCode == Keys.Down && customerTips1.Visible;
-			if (flag2)
+			bool downInList = e.KeyCode == Keys.Down && customerTips1.Visible;
+			if (downInList)
 			{
 				customerTips1.doDown();
 				sTextBox_customercode.doFoucs();
@@ -593,8 +593,8 @@ namespace MileDor
 
 		private void label17_Click(object sender, EventArgs e)
 		{
-			bool flag = HongData.LoginMode == 1;
-			if (flag)
+			bool online = HongData.LoginMode == 1;
+			if (online)
 			{
 				WebLoadInfo webLoadInfo = new WebLoadInfo();
 				webLoadInfo.customerId = customer_id;
@@ -605,18 +605,18 @@ namespace MileDor
 				webLoadInfo.loanAmount = (float)toInt(sTextBox_money.HTxt);
 				webLoadInfo.remark = sTextBox_reason.HTxt;
 				webLoadInfo.repayTime = long.Parse(HongData.GetTimeStamp(dateTimePicker1.Value)) / 1000L;
-				Hashtable hashtable = new Hashtable();
-				hashtable.Add("userId", HongData.LoginID);
-				hashtable.Add("sessionId", HongData.SessionId);
-				hashtable.Add("sessionType", "1");
+				Hashtable headers = new Hashtable();
+				headers.Add("userId", HongData.LoginID);
+				headers.Add("sessionId", HongData.SessionId);
+				headers.Add("sessionType", "1");
 				List<FormItemModel> postdata = HongData.transData(webLoadInfo);
-				string s = QTool.PostForm(HongData.RootURL + "/api/shopFinance/saveLoan", postdata, hashtable, "POST", null, null, null, 20000);
-				dynamic obj = JsonConvert.DeserializeObject<object>(s);
-				bool flag2 = (int)obj.code == 10000;
-				if (flag2)
+				string replyText = QTool.PostForm(HongData.RootURL + "/api/shopFinance/saveLoan", postdata, headers, "POST", null, null, null, 20000);
+				dynamic reply = JsonConvert.DeserializeObject<object>(replyText);
+				bool saved = (int)reply.code == 10000;
+				if (saved)
 				{
 					// The loan number is stored before printing because the slip reads billsn.
-					billsn = (string)obj.data.loanSn;
+					billsn = (string)reply.data.loanSn;
 					// Printing errors are swallowed, so a saved loan is still reported as saved
 					// when the printer fails.
 					try
@@ -633,7 +633,7 @@ namespace MileDor
 				}
 				else
 				{
-					HongData.ShowBox("记账失败" + obj.msg);
+					HongData.ShowBox("记账失败" + reply.msg);
 				}
 			}
 		}
@@ -669,43 +669,43 @@ namespace MileDor
 			float width = (float)print_outbill.DefaultPageSettings.PaperSize.Width;
 			float height = (float)print_outbill.DefaultPageSettings.PaperSize.Height;
 			Brush black = Brushes.Black;
-			Pen pen = new Pen(black);
-			pen.DashStyle = DashStyle.Dash;
-			Pen pen2 = new Pen(black);
+			Pen dashPen = new Pen(black);
+			dashPen.DashStyle = DashStyle.Dash;
+			Pen solidPen = new Pen(black);
 			StringFormat stringFormat = new StringFormat();
-			Font font = new Font("微软雅黑", 14f, FontStyle.Bold);
-			Font font2 = new Font("微软雅黑", 12f, FontStyle.Bold);
-			Font font3 = new Font("微软雅黑", 10f, FontStyle.Bold);
-			Font font4 = new Font("微软雅黑", 8f, FontStyle.Bold);
-			Font font5 = new Font("微软雅黑", 6f, FontStyle.Bold);
+			Font titleFont = new Font("微软雅黑", 14f, FontStyle.Bold);
+			Font headingFont = new Font("微软雅黑", 12f, FontStyle.Bold);
+			Font textFont = new Font("微软雅黑", 10f, FontStyle.Bold);
+			Font smallFont = new Font("微软雅黑", 8f, FontStyle.Bold);
+			Font tinyFont = new Font("微软雅黑", 6f, FontStyle.Bold);
 			string coName = HongData._SHOPBILL_.coName;
-			float num = e.Graphics.MeasureString(coName, font).Width;
+			float nameWidth = e.Graphics.MeasureString(coName, titleFont).Width;
 			// Centres the logo (40 wide plus a 10 gap, 50 in all) together with the company name.
-			float num2 = (width - (num + 50f)) / 2f;
+			float logoLeft = (width - (nameWidth + 50f)) / 2f;
 			if (pictureBox4.Image != null)
 			{
-				e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)num2 + marginLeft, 5, 40, 40));
+				e.Graphics.DrawImage(pictureBox4.Image, new Rectangle((int)logoLeft + marginLeft, 5, 40, 40));
 			}
-			e.Graphics.DrawString(coName, font, black, new PointF(num2 + (float)marginLeft + 50f, 10f), stringFormat);
-			string text = "借款单";
-			float num3 = e.Graphics.MeasureString(text, font2).Width;
-			e.Graphics.DrawString(text, font2, black, new PointF(width / 2f - num3 / 2f + (float)marginLeft, 45f), stringFormat);
-			int num4 = 70;
-			string text2 = "日期：" + _info.OutTime;
-			e.Graphics.DrawString(text2, font3, black, (float)(1 + marginLeft), (float)(num4 + 12), stringFormat);
-			string text3 = "单号：" + billsn;
-			e.Graphics.DrawString(text3, font3, black, (float)(1 + marginLeft + (int)(width * 0.4f)), (float)(num4 + 12), stringFormat);
+			e.Graphics.DrawString(coName, titleFont, black, new PointF(logoLeft + (float)marginLeft + 50f, 10f), stringFormat);
+			string title = "借款单";
+			float titleWidth = e.Graphics.MeasureString(title, headingFont).Width;
+			e.Graphics.DrawString(title, headingFont, black, new PointF(width / 2f - titleWidth / 2f + (float)marginLeft, 45f), stringFormat);
+			int tableTop = 70;
+			string dateLine = "日期：" + _info.OutTime;
+			e.Graphics.DrawString(dateLine, textFont, black, (float)(1 + marginLeft), (float)(tableTop + 12), stringFormat);
+			string billLine = "单号：" + billsn;
+			e.Graphics.DrawString(billLine, textFont, black, (float)(1 + marginLeft + (int)(width * 0.4f)), (float)(tableTop + 12), stringFormat);
 			for (int i = 0; i < 9; i++)
 			{
-				e.Graphics.DrawLine(pen2, new Point(2 + marginLeft, num4 + 45 + i * 34), new Point((int)width - 14 + marginLeft, num4 + 45 + i * 34));
+				e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, tableTop + 45 + i * 34), new Point((int)width - 14 + marginLeft, tableTop + 45 + i * 34));
 			}
-			e.Graphics.DrawLine(pen2, new Point(2 + marginLeft, num4 + 45), new Point(2 + marginLeft, num4 + 45 + 272));
-			e.Graphics.DrawLine(pen2, new Point((int)width - 14 + marginLeft, num4 + 45), new Point((int)width - 14 + marginLeft, num4 + 45 + 272));
-			e.Graphics.DrawLine(pen2, new Point((int)(width * 0.2f) + marginLeft, num4 + 45), new Point((int)(width * 0.2f) + marginLeft, num4 + 45 + 272));
+			e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, tableTop + 45), new Point(2 + marginLeft, tableTop + 45 + 272));
+			e.Graphics.DrawLine(solidPen, new Point((int)width - 14 + marginLeft, tableTop + 45), new Point((int)width - 14 + marginLeft, tableTop + 45 + 272));
+			e.Graphics.DrawLine(solidPen, new Point((int)(width * 0.2f) + marginLeft, tableTop + 45), new Point((int)(width * 0.2f) + marginLeft, tableTop + 45 + 272));
 			// The 0.5 and 0.7 dividers span only the top two rows (68 = 2 × 34), which hold the
 			// loan date and the phone number.
-			e.Graphics.DrawLine(pen2, new Point((int)(width * 0.5f) + marginLeft, num4 + 45), new Point((int)(width * 0.5f) + marginLeft, num4 + 45 + 68));
-			e.Graphics.DrawLine(pen2, new Point((int)(width * 0.7f) + marginLeft, num4 + 45), new Point((int)(width * 0.7f) + marginLeft, num4 + 45 + 68));
+			e.Graphics.DrawLine(solidPen, new Point((int)(width * 0.5f) + marginLeft, tableTop + 45), new Point((int)(width * 0.5f) + marginLeft, tableTop + 45 + 68));
+			e.Graphics.DrawLine(solidPen, new Point((int)(width * 0.7f) + marginLeft, tableTop + 45), new Point((int)(width * 0.7f) + marginLeft, tableTop + 45 + 68));
 			writeTxt(e, "客户名称", 2, 1, (int)(width * 0.2f));
 			writeTxt(e, "借款人", 2, 2, (int)(width * 0.2f));
 			writeTxt(e, "身份证号", 2, 3, (int)(width * 0.2f));
@@ -727,27 +727,27 @@ namespace MileDor
 			writeTxt_c(e, _info.InTime, (int)(width * 0.2f), 8, (int)(width * 0.2f));
 			writeTxt_c(e, _info.OutTime, (int)(width * 0.7f), 1, (int)(width * 0.7f));
 			writeTxt_c(e, _info.Mobile, (int)(width * 0.7f), 2, (int)(width * 0.7f));
-			e.Graphics.DrawLine(pen2, new Point(2 + marginLeft, (int)height - 80), new Point((int)width - 2 + marginLeft, (int)height - 80));
+			e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, (int)height - 80), new Point((int)width - 2 + marginLeft, (int)height - 80));
 			e.Graphics.DrawImage(pictureBox5.Image, new Rectangle(5 + marginLeft, (int)height - 67, 55, 55));
-			string text4 = "扫一扫关";
-			e.Graphics.DrawString(text4, font3, black, (float)(70 + marginLeft), (float)((int)height - 56), stringFormat);
-			string text5 = "注公众号";
-			e.Graphics.DrawString(text5, font3, black, (float)(70 + marginLeft), (float)((int)height - 41), stringFormat);
+			string scanLine = "扫一扫关";
+			e.Graphics.DrawString(scanLine, textFont, black, (float)(70 + marginLeft), (float)((int)height - 56), stringFormat);
+			string followLine = "注公众号";
+			e.Graphics.DrawString(followLine, textFont, black, (float)(70 + marginLeft), (float)((int)height - 41), stringFormat);
 			// Addresses longer than 14 characters wrap onto a second line at the 14th character.
 			if (HongData._SHOPBILL_.shopAddress.Length > 14)
 			{
-				string text6 = "销售地址：" + HongData._SHOPBILL_.shopAddress.Substring(0, 14);
-				e.Graphics.DrawString(text6, font3, black, (float)(135 + marginLeft), (float)((int)height - 66), stringFormat);
-				string text7 = HongData._SHOPBILL_.shopAddress.Substring(14, HongData._SHOPBILL_.shopAddress.Length - 14);
-				e.Graphics.DrawString(text7, font3, black, (float)(135 + marginLeft), (float)((int)height - 48), stringFormat);
+				string addressFirstLine = "销售地址：" + HongData._SHOPBILL_.shopAddress.Substring(0, 14);
+				e.Graphics.DrawString(addressFirstLine, textFont, black, (float)(135 + marginLeft), (float)((int)height - 66), stringFormat);
+				string addressRest = HongData._SHOPBILL_.shopAddress.Substring(14, HongData._SHOPBILL_.shopAddress.Length - 14);
+				e.Graphics.DrawString(addressRest, textFont, black, (float)(135 + marginLeft), (float)((int)height - 48), stringFormat);
 			}
 			else
 			{
-				string text8 = "销售地址：" + HongData._SHOPBILL_.shopAddress;
-				e.Graphics.DrawString(text8, font3, black, (float)(135 + marginLeft), (float)((int)height - 66), stringFormat);
+				string addressLine = "销售地址：" + HongData._SHOPBILL_.shopAddress;
+				e.Graphics.DrawString(addressLine, textFont, black, (float)(135 + marginLeft), (float)((int)height - 66), stringFormat);
 			}
-			string text9 = "服务热线：" + HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;
-			e.Graphics.DrawString(text9, font3, black, (float)(135 + marginLeft), (float)((int)height - 30), stringFormat);
+			string hotline = "服务热线：" + HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;
+			e.Graphics.DrawString(hotline, textFont, black, (float)(135 + marginLeft), (float)((int)height - 30), stringFormat);
 		}
 
 		/// <summary>
@@ -756,14 +756,14 @@ namespace MileDor
 		/// </summary>
 		private void writeTxt(PrintPageEventArgs e, string txt, int x, int y, int boxwidth)
 		{
-			int num = 70;
+			int tableTop = 70;
 			Brush black = Brushes.Black;
 			Pen pen = new Pen(black);
 			pen.DashStyle = DashStyle.Dash;
 			StringFormat stringFormat = new StringFormat();
 			Font font = new Font("微软雅黑", 12f, FontStyle.Bold);
-			float num2 = e.Graphics.MeasureString(txt, font).Width;
-			e.Graphics.DrawString(txt, font, black, (float)x + (float)(boxwidth / 2) - num2 / 2f + (float)marginLeft, (float)(num + 17 + y * 34), stringFormat);
+			float textWidth = e.Graphics.MeasureString(txt, font).Width;
+			e.Graphics.DrawString(txt, font, black, (float)x + (float)(boxwidth / 2) - textWidth / 2f + (float)marginLeft, (float)(tableTop + 17 + y * 34), stringFormat);
 		}
 
 		/// <summary>
@@ -772,13 +772,13 @@ namespace MileDor
 		/// </summary>
 		private void writeTxt_c(PrintPageEventArgs e, string txt, int x, int y, int boxwidth)
 		{
-			int num = 70;
+			int tableTop = 70;
 			Brush black = Brushes.Black;
 			Pen pen = new Pen(black);
 			pen.DashStyle = DashStyle.Dash;
 			StringFormat stringFormat = new StringFormat();
 			Font font = new Font("微软雅黑", 10.5f, FontStyle.Bold);
-			e.Graphics.DrawString(txt, font, black, (float)(x + marginLeft + 2), (float)(num + 17 + y * 34), stringFormat);
+			e.Graphics.DrawString(txt, font, black, (float)(x + marginLeft + 2), (float)(tableTop + 17 + y * 34), stringFormat);
 		}
 
 		private void dateTimePicker1_ValueChanged(object sender, EventArgs e)
@@ -788,14 +788,14 @@ namespace MileDor
 
 		private void sTextBox_customername_doKeyUp(KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Up && customerTips1.Visible;
-			if (flag)
+			bool upInList = e.KeyCode == Keys.Up && customerTips1.Visible;
+			if (upInList)
 			{
 				customerTips1.doUp();
 				sTextBox_customername.doFoucs();
 			}
-			bool flag2 = e.KeyCode == Keys.Down && customerTips1.Visible;
-			if (flag2)
+			bool downInList = e.KeyCode == Keys.Down && customerTips1.Visible;
+			if (downInList)
 			{
 				customerTips1.doDown();
 				sTextBox_customername.doFoucs();
@@ -804,8 +804,8 @@ namespace MileDor
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && components != null;
-			if (flag)
+			bool hasComponents = disposing && components != null;
+			if (hasComponents)
 			{
 				components.Dispose();
 			}

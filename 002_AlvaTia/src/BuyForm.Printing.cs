@@ -26,7 +26,7 @@ namespace AlvaTia
             {
                 // The goods are copied into the web service field names and sent as one JSON
                 // string in the goodsList form field.
-                List<BuyGoodsInfo> list = new List<BuyGoodsInfo>();
+                List<BuyGoodsInfo> goodsList = new List<BuyGoodsInfo>();
                 for (int i = 0; i < this._list.Count; i++)
                 {
                     BuyGoodsInfo buyGoodsInfo = new BuyGoodsInfo();
@@ -36,39 +36,39 @@ namespace AlvaTia
                     buyGoodsInfo.goodsPrice = this._list[i].Price;
                     buyGoodsInfo.goodsWeight = this._list[i].Weight;
                     buyGoodsInfo.cityId = this._list[i].Origin_id;
-                    list.Add(buyGoodsInfo);
+                    goodsList.Add(buyGoodsInfo);
                 }
-                Hashtable hashtable = new Hashtable();
-                hashtable.Add("userId", TorvaniaData.LoginID);
-                hashtable.Add("sessionId", TorvaniaData.SessionId);
-                hashtable.Add("sessionType", "1");
-                List<FormItemModel> list2 = new List<FormItemModel>();
-                FormItemModel formItemModel = new FormItemModel();
-                formItemModel.Key = "shopId";
-                formItemModel.Value = TorvaniaData.ShopId.ToString();
-                list2.Add(formItemModel);
-                FormItemModel formItemModel2 = new FormItemModel();
-                formItemModel2.Key = "supplierId";
-                formItemModel2.Value = this.supplier_id.ToString();
-                list2.Add(formItemModel2);
-                FormItemModel formItemModel3 = new FormItemModel();
-                formItemModel3.Key = "goodsList";
-                formItemModel3.Value = JsonConvert.SerializeObject(list);
-                list2.Add(formItemModel3);
-                FormItemModel formItemModel4 = new FormItemModel();
-                formItemModel4.Key = "imgList";
-                formItemModel4.Value = this.imagestr;
-                list2.Add(formItemModel4);
+                Hashtable headers = new Hashtable();
+                headers.Add("userId", TorvaniaData.LoginID);
+                headers.Add("sessionId", TorvaniaData.SessionId);
+                headers.Add("sessionType", "1");
+                List<FormItemModel> formItems = new List<FormItemModel>();
+                FormItemModel shopItem = new FormItemModel();
+                shopItem.Key = "shopId";
+                shopItem.Value = TorvaniaData.ShopId.ToString();
+                formItems.Add(shopItem);
+                FormItemModel supplierItem = new FormItemModel();
+                supplierItem.Key = "supplierId";
+                supplierItem.Value = this.supplier_id.ToString();
+                formItems.Add(supplierItem);
+                FormItemModel goodsItem = new FormItemModel();
+                goodsItem.Key = "goodsList";
+                goodsItem.Value = JsonConvert.SerializeObject(goodsList);
+                formItems.Add(goodsItem);
+                FormItemModel imagesItem = new FormItemModel();
+                imagesItem.Key = "imgList";
+                imagesItem.Value = this.imagestr;
+                formItems.Add(imagesItem);
                 // The call waits up to 20000 ms on the UI thread.
-                string text = QTool.PostForm(TorvaniaData.RootURL + "/api/shop/saveConsign", list2, hashtable, "POST", null, null, null, 20000);
+                string replyText = QTool.PostForm(TorvaniaData.RootURL + "/api/shop/saveConsign", formItems, headers, "POST", null, null, null, 20000);
                 // The reply is read dynamically, so a body without code, data or consignSn throws
                 // here instead of reaching the failure message.
-                dynamic o = JsonConvert.DeserializeObject<object>(text);
+                dynamic reply = JsonConvert.DeserializeObject<object>(replyText);
                 // Only code 10000 counts as success. The order number must be stored before
                 // PrintBill, because the note prints it in its header.
-                if (Convert.ToInt32(o.code) == 10000)
+                if (Convert.ToInt32(reply.code) == 10000)
                 {
-                    this.orderNumber = o.data.consignSn.ToString();
+                    this.orderNumber = reply.data.consignSn.ToString();
                     // Printing comes before GoodsClear because the note reads _list, buyBox1
                     // totals and the supplier box, and clearing them first would print an empty
                     // note.
@@ -148,136 +148,136 @@ namespace AlvaTia
             // hundredths of an inch.
             print_re.DefaultPageSettings.PaperSize = new PaperSize("A4", 413, 582);
             print_re.DefaultPageSettings.Margins.Left=200;
-            float width = (float)this.print_re.DefaultPageSettings.PaperSize.Width;
-            float height = (float)this.print_re.DefaultPageSettings.PaperSize.Height;
+            float pageWidth = (float)this.print_re.DefaultPageSettings.PaperSize.Width;
+            float pageHeight = (float)this.print_re.DefaultPageSettings.PaperSize.Height;
             Brush black = Brushes.Black;
-            Pen pen = new Pen(black);
-            pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-            Pen pen2 = new Pen(black);
+            Pen dashPen = new Pen(black);
+            dashPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+            Pen solidPen = new Pen(black);
             StringFormat stringFormat = new StringFormat();
-            Font font = new Font("微软雅黑", 14f, FontStyle.Bold);
-            Font font2 = new Font("微软雅黑", 12f, FontStyle.Bold);
-            Font font3 = new Font("微软雅黑", 10f, FontStyle.Bold);
-            Font font4 = new Font("微软雅黑", 8f, FontStyle.Bold);
-            Font font5 = new Font("微软雅黑", 6f, FontStyle.Bold);
-            string text = TorvaniaData._SHOPBILL_.coName;
-            float width2 = e.Graphics.MeasureString(text, font).Width;
+            Font shopNameFont = new Font("微软雅黑", 14f, FontStyle.Bold);
+            Font titleFont = new Font("微软雅黑", 12f, FontStyle.Bold);
+            Font bodyFont = new Font("微软雅黑", 10f, FontStyle.Bold);
+            Font smallFont = new Font("微软雅黑", 8f, FontStyle.Bold);
+            Font tinyFont = new Font("微软雅黑", 6f, FontStyle.Bold);
+            string shopName = TorvaniaData._SHOPBILL_.coName;
+            float shopNameWidth = e.Graphics.MeasureString(shopName, shopNameFont).Width;
             // This centres the logo and the shop name as one block: a 40-wide logo plus a 10 gap
             // makes the 50. For example, a page 413 wide and a name 200 wide give (413 - 250) / 2
             // = 81.5.
-            float num = (width - (width2 + 50f)) / 2f;
-            e.Graphics.DrawImage(this.pictureBox4.Image, new Rectangle((int)num + this.marginLeft, 5, 40, 40));
-            e.Graphics.DrawString(text, font, black, new PointF(num + (float)this.marginLeft + 50f, 10f), stringFormat);
-            int num2 = 70;
-            string s = "供应商：" + this.sTextBox_suppliername.HTxt;
-            e.Graphics.DrawString(s, font4, black, new PointF((float)(1 + this.marginLeft), (float)(num2 + 2)), stringFormat);
-            string s2 = "单号：" + this.orderNumber;
-            e.Graphics.DrawString(s2, font4, black, new PointF((float)(105 + this.marginLeft), (float)(num2 + 2)), stringFormat);
+            float logoLeft = (pageWidth - (shopNameWidth + 50f)) / 2f;
+            e.Graphics.DrawImage(this.pictureBox4.Image, new Rectangle((int)logoLeft + this.marginLeft, 5, 40, 40));
+            e.Graphics.DrawString(shopName, shopNameFont, black, new PointF(logoLeft + (float)this.marginLeft + 50f, 10f), stringFormat);
+            int headerTop = 70;
+            string supplierText = "供应商：" + this.sTextBox_suppliername.HTxt;
+            e.Graphics.DrawString(supplierText, smallFont, black, new PointF((float)(1 + this.marginLeft), (float)(headerTop + 2)), stringFormat);
+            string orderText = "单号：" + this.orderNumber;
+            e.Graphics.DrawString(orderText, smallFont, black, new PointF((float)(105 + this.marginLeft), (float)(headerTop + 2)), stringFormat);
             // Substring(0, 10) keeps only the date part of label_time and throws if the text is
             // shorter than 10 characters.
-            string s3 = "日期：" + this.label_time.Text.Substring(0, 10);
-            e.Graphics.DrawString(s3, font4, black, new PointF((float)(290 + this.marginLeft), (float)(num2 + 2)), stringFormat);
-            string s4 = "商品名称";
-            e.Graphics.DrawString(s4, font3, black, new PointF((float)(5 + this.marginLeft), (float)(num2 + 22)), stringFormat);
-            string text2 = "件数";
-            e.Graphics.DrawString(text2, font3, black, new PointF((float)(100 + this.marginLeft), (float)(num2 + 22)), stringFormat);
+            string dateText = "日期：" + this.label_time.Text.Substring(0, 10);
+            e.Graphics.DrawString(dateText, smallFont, black, new PointF((float)(290 + this.marginLeft), (float)(headerTop + 2)), stringFormat);
+            string nameHeader = "商品名称";
+            e.Graphics.DrawString(nameHeader, bodyFont, black, new PointF((float)(5 + this.marginLeft), (float)(headerTop + 22)), stringFormat);
+            string countHeader = "件数";
+            e.Graphics.DrawString(countHeader, bodyFont, black, new PointF((float)(100 + this.marginLeft), (float)(headerTop + 22)), stringFormat);
             // The header widths are kept so that the numbers in each column end at the same x as
             // the header's right edge. The value's x is the header x plus the header width minus
             // the value width.
-            int num3 = (int)e.Graphics.MeasureString(text2, font3).Width;
-            string text3 = "重量";
-            e.Graphics.DrawString(text3, font3, black, new PointF((float)(150 + this.marginLeft), (float)(num2 + 22)), stringFormat);
-            int num4 = (int)e.Graphics.MeasureString(text3, font3).Width;
-            string text4 = "单价/单位";
-            e.Graphics.DrawString(text4, font3, black, new PointF((float)(200 + this.marginLeft), (float)(num2 + 22)), stringFormat);
-            int num5 = (int)e.Graphics.MeasureString(text4, font3).Width;
-            string text5 = "金额";
-            e.Graphics.DrawString(text5, font3, black, new PointF((float)(300 + this.marginLeft), (float)(num2 + 22)), stringFormat);
-            int num6 = (int)e.Graphics.MeasureString(text5, font3).Width;
-            string text6 = "产地";
-            e.Graphics.DrawString(text6, font3, black, new PointF((float)(350 + this.marginLeft), (float)(num2 + 22)), stringFormat);
-            int num7 = (int)e.Graphics.MeasureString(text6, font3).Width;
-            e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, num2 + 45), new Point((int)width - 2 + this.marginLeft, num2 + 45));
-            int num8 = 27;
+            int countHeaderWidth = (int)e.Graphics.MeasureString(countHeader, bodyFont).Width;
+            string weightHeader = "重量";
+            e.Graphics.DrawString(weightHeader, bodyFont, black, new PointF((float)(150 + this.marginLeft), (float)(headerTop + 22)), stringFormat);
+            int weightHeaderWidth = (int)e.Graphics.MeasureString(weightHeader, bodyFont).Width;
+            string priceHeader = "单价/单位";
+            e.Graphics.DrawString(priceHeader, bodyFont, black, new PointF((float)(200 + this.marginLeft), (float)(headerTop + 22)), stringFormat);
+            int priceHeaderWidth = (int)e.Graphics.MeasureString(priceHeader, bodyFont).Width;
+            string amountHeader = "金额";
+            e.Graphics.DrawString(amountHeader, bodyFont, black, new PointF((float)(300 + this.marginLeft), (float)(headerTop + 22)), stringFormat);
+            int amountHeaderWidth = (int)e.Graphics.MeasureString(amountHeader, bodyFont).Width;
+            string originHeader = "产地";
+            e.Graphics.DrawString(originHeader, bodyFont, black, new PointF((float)(350 + this.marginLeft), (float)(headerTop + 22)), stringFormat);
+            int originHeaderWidth = (int)e.Graphics.MeasureString(originHeader, bodyFont).Width;
+            e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, headerTop + 45), new Point((int)pageWidth - 2 + this.marginLeft, headerTop + 45));
+            int rowHeight = 27;
             // These give the slice of items for the current page. Page 2 with pagesize 5 covers
             // indexes 5 to 9, and the end is capped at the list size on the last page.
-            int num9 = (this.pageindex - 1) * this.pagesize;
-            int num10 = this.pageindex * this.pagesize;
-            if (num10 > _itemlist.Count)
+            int firstRow = (this.pageindex - 1) * this.pagesize;
+            int endRow = this.pageindex * this.pagesize;
+            if (endRow > _itemlist.Count)
             {
-                num10 = _itemlist.Count;
+                endRow = _itemlist.Count;
             }
-            int num11 = 0;
-            for (int i = num9; i < num10; i++)
+            int rowIndex = 0;
+            for (int i = firstRow; i < endRow; i++)
             {
                 string name = _itemlist[i].Name;
-                e.Graphics.DrawString(name, font3, black, new PointF((float)(5 + this.marginLeft), (float)(num2 + 47 + num8 * num11)), stringFormat);
-                string text7 = _itemlist[i].Buy_count.ToString();
-                int num12 = (int)e.Graphics.MeasureString(text7, font3).Width;
-                e.Graphics.DrawString(text7, font3, black, new PointF((float)(100 + this.marginLeft + num3 - num12), (float)(num2 + 47 + num8 * num11)), stringFormat);
-                string text8 = _itemlist[i].Weight.ToString();
-                int num13 = (int)e.Graphics.MeasureString(text8, font3).Width;
-                e.Graphics.DrawString(text8, font3, black, new PointF((float)(150 + this.marginLeft + num4 - num13), (float)(num2 + 47 + num8 * num11)), stringFormat);
-                string text9 = _itemlist[i].Price.ToString() + "元/" + _itemlist[i].Unit;
-                int num14 = (int)e.Graphics.MeasureString(text9, font3).Width;
-                e.Graphics.DrawString(text9, font3, black, new PointF((float)(200 + this.marginLeft + num5 - num14), (float)(num2 + 47 + num8 * num11)), stringFormat);
-                string text10 = _itemlist[i].Sub_total.ToString();
-                int num15 = (int)e.Graphics.MeasureString(text10, font3).Width;
-                e.Graphics.DrawString(text10, font3, black, new PointF((float)(300 + this.marginLeft + num6 - num15), (float)(num2 + 47 + num8 * num11)), stringFormat);
+                e.Graphics.DrawString(name, bodyFont, black, new PointF((float)(5 + this.marginLeft), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
+                string countText = _itemlist[i].Buy_count.ToString();
+                int countWidth = (int)e.Graphics.MeasureString(countText, bodyFont).Width;
+                e.Graphics.DrawString(countText, bodyFont, black, new PointF((float)(100 + this.marginLeft + countHeaderWidth - countWidth), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
+                string weightText = _itemlist[i].Weight.ToString();
+                int weightWidth = (int)e.Graphics.MeasureString(weightText, bodyFont).Width;
+                e.Graphics.DrawString(weightText, bodyFont, black, new PointF((float)(150 + this.marginLeft + weightHeaderWidth - weightWidth), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
+                string priceText = _itemlist[i].Price.ToString() + "元/" + _itemlist[i].Unit;
+                int priceWidth = (int)e.Graphics.MeasureString(priceText, bodyFont).Width;
+                e.Graphics.DrawString(priceText, bodyFont, black, new PointF((float)(200 + this.marginLeft + priceHeaderWidth - priceWidth), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
+                string amountText = _itemlist[i].Sub_total.ToString();
+                int amountWidth = (int)e.Graphics.MeasureString(amountText, bodyFont).Width;
+                e.Graphics.DrawString(amountText, bodyFont, black, new PointF((float)(300 + this.marginLeft + amountHeaderWidth - amountWidth), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
                 string origin = _itemlist[i].Origin;
-                e.Graphics.DrawString(origin, font3, black, new PointF((float)(340 + this.marginLeft), (float)(num2 + 47 + num8 * num11)), stringFormat);
+                e.Graphics.DrawString(origin, bodyFont, black, new PointF((float)(340 + this.marginLeft), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
                 // The dashed line goes under each row, 27 units below the previous one, starting
-                // from the solid header rule at num2 + 45.
-                e.Graphics.DrawLine(pen, new Point(2 + this.marginLeft, num2 + 45 + num8 * (num11 + 1)), new Point((int)width - 2 + this.marginLeft, num2 + 45 + num8 * (num11 + 1)));
-                num11++;
+                // from the solid header rule at headerTop + 45.
+                e.Graphics.DrawLine(dashPen, new Point(2 + this.marginLeft, headerTop + 45 + rowHeight * (rowIndex + 1)), new Point((int)pageWidth - 2 + this.marginLeft, headerTop + 45 + rowHeight * (rowIndex + 1)));
+                rowIndex++;
             }
-            string text11 = "进货单";
-            float width3 = e.Graphics.MeasureString(text11, font2).Width;
+            string titleText = "进货单";
+            float titleWidth = e.Graphics.MeasureString(titleText, titleFont).Width;
             // The title is drawn after the rows, but at a fixed y of 45, so it still sits above
             // the header line.
-            e.Graphics.DrawString(text11, font2, black, new PointF(width / 2f - width3 / 2f + (float)this.marginLeft, 45f), stringFormat);
+            e.Graphics.DrawString(titleText, titleFont, black, new PointF(pageWidth / 2f - titleWidth / 2f + (float)this.marginLeft, 45f), stringFormat);
             // The totals row appears only on the last page. It goes in the next free row slot and
             // is framed by solid lines above and below. It uses buyBox1 totals rather than sums
             // over _itemlist.
             if (this.pagecount == this.pageindex)
             {
-                e.Graphics.DrawString("合计", font3, black, new PointF((float)(5 + this.marginLeft), (float)(num2 + 47 + num8 * num11)), stringFormat);
-                string s5 = this.buyBox1.allCount.ToString();
-                int num16 = (int)e.Graphics.MeasureString(s5, font3).Width;
-                e.Graphics.DrawString(s5, font3, black, new PointF((float)(100 + this.marginLeft + num3 - num16), (float)(num2 + 47 + num8 * num11)), stringFormat);
-                string s6 = this.buyBox1.allMoney.ToString();
-                int num17 = (int)e.Graphics.MeasureString(s6, font3).Width;
-                e.Graphics.DrawString(s6, font3, black, new PointF((float)(300 + this.marginLeft + num6 - num17), (float)(num2 + 47 + num8 * num11)), stringFormat);
-                e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, num2 + 45 + num8 * num11), new Point((int)width - 2 + this.marginLeft, num2 + 45 + num8 * num11));
-                e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, num2 + 45 + num8 * (num11 + 1)), new Point((int)width - 2 + this.marginLeft, num2 + 45 + num8 * (num11 + 1)));
+                e.Graphics.DrawString("合计", bodyFont, black, new PointF((float)(5 + this.marginLeft), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
+                string totalCountText = this.buyBox1.allCount.ToString();
+                int totalCountWidth = (int)e.Graphics.MeasureString(totalCountText, bodyFont).Width;
+                e.Graphics.DrawString(totalCountText, bodyFont, black, new PointF((float)(100 + this.marginLeft + countHeaderWidth - totalCountWidth), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
+                string totalAmountText = this.buyBox1.allMoney.ToString();
+                int totalAmountWidth = (int)e.Graphics.MeasureString(totalAmountText, bodyFont).Width;
+                e.Graphics.DrawString(totalAmountText, bodyFont, black, new PointF((float)(300 + this.marginLeft + amountHeaderWidth - totalAmountWidth), (float)(headerTop + 47 + rowHeight * rowIndex)), stringFormat);
+                e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, headerTop + 45 + rowHeight * rowIndex), new Point((int)pageWidth - 2 + this.marginLeft, headerTop + 45 + rowHeight * rowIndex));
+                e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, headerTop + 45 + rowHeight * (rowIndex + 1)), new Point((int)pageWidth - 2 + this.marginLeft, headerTop + 45 + rowHeight * (rowIndex + 1)));
             }
-            e.Graphics.DrawImage(this.pictureBox5.Image, new Rectangle(5 + this.marginLeft, (int)height - 67, 55, 55));
-            string s7 = "扫一扫关";
-            e.Graphics.DrawString(s7, font3, black, new PointF((float)(70 + this.marginLeft), (float)((int)height - 56)), stringFormat);
-            string s8 = "注公众号";
-            e.Graphics.DrawString(s8, font3, black, new PointF((float)(70 + this.marginLeft), (float)((int)height - 41)), stringFormat);
+            e.Graphics.DrawImage(this.pictureBox5.Image, new Rectangle(5 + this.marginLeft, (int)pageHeight - 67, 55, 55));
+            string scanText1 = "扫一扫关";
+            e.Graphics.DrawString(scanText1, bodyFont, black, new PointF((float)(70 + this.marginLeft), (float)((int)pageHeight - 56)), stringFormat);
+            string scanText2 = "注公众号";
+            e.Graphics.DrawString(scanText2, bodyFont, black, new PointF((float)(70 + this.marginLeft), (float)((int)pageHeight - 41)), stringFormat);
             // Addresses longer than 14 characters are split across two lines at character 14.
             // Shorter ones use one line.
             if (TorvaniaData._SHOPBILL_.shopAddress.Length > 14)
             {
-                string s9 = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress.Substring(0, 14);
-                e.Graphics.DrawString(s9, font3, black, new PointF((float)(135 + this.marginLeft), (float)((int)height - 66)), stringFormat);
-                string s10 = TorvaniaData._SHOPBILL_.shopAddress.Substring(14, TorvaniaData._SHOPBILL_.shopAddress.Length - 14);
-                e.Graphics.DrawString(s10, font3, black, new PointF((float)(135 + this.marginLeft), (float)((int)height - 48)), stringFormat);
+                string addressLine1 = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress.Substring(0, 14);
+                e.Graphics.DrawString(addressLine1, bodyFont, black, new PointF((float)(135 + this.marginLeft), (float)((int)pageHeight - 66)), stringFormat);
+                string addressLine2 = TorvaniaData._SHOPBILL_.shopAddress.Substring(14, TorvaniaData._SHOPBILL_.shopAddress.Length - 14);
+                e.Graphics.DrawString(addressLine2, bodyFont, black, new PointF((float)(135 + this.marginLeft), (float)((int)pageHeight - 48)), stringFormat);
             }
             else
             {
-                string s11 = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress;
-                e.Graphics.DrawString(s11, font3, black, new PointF((float)(135 + this.marginLeft), (float)((int)height - 66)), stringFormat);
+                string addressText = "销售地址：" + TorvaniaData._SHOPBILL_.shopAddress;
+                e.Graphics.DrawString(addressText, bodyFont, black, new PointF((float)(135 + this.marginLeft), (float)((int)pageHeight - 66)), stringFormat);
             }
-            string s12 = "服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel;
-            e.Graphics.DrawString(s12, font3, black, new PointF((float)(135 + this.marginLeft), (float)((int)height - 30)), stringFormat);
+            string hotlineText = "服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel;
+            e.Graphics.DrawString(hotlineText, bodyFont, black, new PointF((float)(135 + this.marginLeft), (float)((int)pageHeight - 30)), stringFormat);
             // The page number is right-aligned so that it ends at x = 390.
             if (this.pagecount > 0)
             {
-                string text12 = this.pageindex.ToString() + "/" + this.pagecount.ToString();
-                int num18 = (int)e.Graphics.MeasureString(text12, font4).Width;
-                e.Graphics.DrawString(text12, font4, black, new PointF((float)(390 - num18 + this.marginLeft), (float)((int)height - 25)), stringFormat);
+                string pageText = this.pageindex.ToString() + "/" + this.pagecount.ToString();
+                int pageTextWidth = (int)e.Graphics.MeasureString(pageText, smallFont).Width;
+                e.Graphics.DrawString(pageText, smallFont, black, new PointF((float)(390 - pageTextWidth + this.marginLeft), (float)((int)pageHeight - 25)), stringFormat);
             }
             // Advancing here, and setting HasMorePages only while pages remain, is what makes the
             // print loop call this method again for the next page.
@@ -352,29 +352,29 @@ namespace AlvaTia
                 {
                     this.boxlist[i].Hide();
                 }
-                string[] array = this.imagestr.Split(new char[]
+                string[] photos = this.imagestr.Split(new char[]
 				{
 					','
 				});
-                List<string> list = new List<string>();
-                for (int j = 0; j < array.Length; j++)
+                List<string> keptPhotos = new List<string>();
+                for (int j = 0; j < photos.Length; j++)
                 {
                     if (j != 0)
                     {
                         if (j == 1)
                         {
-                            this.imagestr = array[j];
+                            this.imagestr = photos[j];
                         }
                         else
                         {
-                            this.imagestr = this.imagestr + "," + array[j];
+                            this.imagestr = this.imagestr + "," + photos[j];
                         }
-                        list.Add(array[j]);
+                        keptPhotos.Add(photos[j]);
                     }
                 }
-                for (int k = 0; k < list.Count; k++)
+                for (int k = 0; k < keptPhotos.Count; k++)
                 {
-                    this.boxlist[k].ImageLocation = list[k];
+                    this.boxlist[k].ImageLocation = keptPhotos[k];
                     this.boxlist[k].Show();
                     // setbox is given the right edge of each refilled box plus 70, so after the
                     // loop it holds the position just past the last shown photo.
@@ -402,29 +402,29 @@ namespace AlvaTia
                 {
                     this.boxlist[i].Hide();
                 }
-                string[] array = this.imagestr.Split(new char[]
+                string[] photos = this.imagestr.Split(new char[]
 				{
 					','
 				});
-                List<string> list = new List<string>();
-                for (int j = 0; j < array.Length; j++)
+                List<string> keptPhotos = new List<string>();
+                for (int j = 0; j < photos.Length; j++)
                 {
                     if (j != 1)
                     {
                         if (j == 0)
                         {
-                            this.imagestr = array[j];
+                            this.imagestr = photos[j];
                         }
                         else
                         {
-                            this.imagestr = this.imagestr + "," + array[j];
+                            this.imagestr = this.imagestr + "," + photos[j];
                         }
-                        list.Add(array[j]);
+                        keptPhotos.Add(photos[j]);
                     }
                 }
-                for (int k = 0; k < list.Count; k++)
+                for (int k = 0; k < keptPhotos.Count; k++)
                 {
-                    this.boxlist[k].ImageLocation = list[k];
+                    this.boxlist[k].ImageLocation = keptPhotos[k];
                     this.boxlist[k].Show();
                     this.setbox(this.boxlist[k].Location.X + 70);
                 }
@@ -448,29 +448,29 @@ namespace AlvaTia
                 {
                     this.boxlist[i].Hide();
                 }
-                string[] array = this.imagestr.Split(new char[]
+                string[] photos = this.imagestr.Split(new char[]
 				{
 					','
 				});
-                List<string> list = new List<string>();
-                for (int j = 0; j < array.Length; j++)
+                List<string> keptPhotos = new List<string>();
+                for (int j = 0; j < photos.Length; j++)
                 {
                     if (j != 2)
                     {
                         if (j == 0)
                         {
-                            this.imagestr = array[j];
+                            this.imagestr = photos[j];
                         }
                         else
                         {
-                            this.imagestr = this.imagestr + "," + array[j];
+                            this.imagestr = this.imagestr + "," + photos[j];
                         }
-                        list.Add(array[j]);
+                        keptPhotos.Add(photos[j]);
                     }
                 }
-                for (int k = 0; k < list.Count; k++)
+                for (int k = 0; k < keptPhotos.Count; k++)
                 {
-                    this.boxlist[k].ImageLocation = list[k];
+                    this.boxlist[k].ImageLocation = keptPhotos[k];
                     this.boxlist[k].Show();
                     this.setbox(this.boxlist[k].Location.X + 70);
                 }
@@ -494,12 +494,12 @@ namespace AlvaTia
                 {
                     this.boxlist[i].Hide();
                 }
-                string[] array = this.imagestr.Split(new char[]
+                string[] photos = this.imagestr.Split(new char[]
 				{
 					','
 				});
-                List<string> list = new List<string>();
-                for (int j = 0; j < array.Length; j++)
+                List<string> keptPhotos = new List<string>();
+                for (int j = 0; j < photos.Length; j++)
                 {
                     // If imagestr has fewer than four entries, nothing is skipped, so every photo
                     // is shown again and imageindex still goes down by one.
@@ -507,18 +507,18 @@ namespace AlvaTia
                     {
                         if (j == 0)
                         {
-                            this.imagestr = array[j];
+                            this.imagestr = photos[j];
                         }
                         else
                         {
-                            this.imagestr = this.imagestr + "," + array[j];
+                            this.imagestr = this.imagestr + "," + photos[j];
                         }
-                        list.Add(array[j]);
+                        keptPhotos.Add(photos[j]);
                     }
                 }
-                for (int k = 0; k < list.Count; k++)
+                for (int k = 0; k < keptPhotos.Count; k++)
                 {
-                    this.boxlist[k].ImageLocation = list[k];
+                    this.boxlist[k].ImageLocation = keptPhotos[k];
                     this.boxlist[k].Show();
                     this.setbox(this.boxlist[k].Location.X + 70);
                 }

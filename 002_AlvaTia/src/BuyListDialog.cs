@@ -69,45 +69,45 @@ namespace AlvaTia
         WebBuyList webdata = null;
         private void getWebData(string beginstr, string endstr)
         {
-            Hashtable table1 = new Hashtable();
-            table1.Add("userId", HongData.LoginID);
-            table1.Add("sessionId", HongData.SessionId);
-            table1.Add("sessionType", "1");
-            List<FormItemModel> _data = new List<FormItemModel>();
+            Hashtable headers = new Hashtable();
+            headers.Add("userId", HongData.LoginID);
+            headers.Add("sessionId", HongData.SessionId);
+            headers.Add("sessionType", "1");
+            List<FormItemModel> formItems = new List<FormItemModel>();
 
-            FormItemModel item1 = new FormItemModel();
-            item1.Key = "shopId";
-            item1.Value = HongData.ShopId.ToString();
-            _data.Add(item1);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = HongData.ShopId.ToString();
+            formItems.Add(shopItem);
 
-            FormItemModel item2 = new FormItemModel();
-            item2.Key = "timeBegin";
-            item2.Value = beginstr;
-            _data.Add(item2);
+            FormItemModel beginItem = new FormItemModel();
+            beginItem.Key = "timeBegin";
+            beginItem.Value = beginstr;
+            formItems.Add(beginItem);
 
-            FormItemModel item3 = new FormItemModel();
-            item3.Key = "timeEnd";
-            item3.Value = endstr;
-            _data.Add(item3);
+            FormItemModel endItem = new FormItemModel();
+            endItem.Key = "timeEnd";
+            endItem.Value = endstr;
+            formItems.Add(endItem);
 
 
             // Runs synchronously on the UI thread from the Load handler, so the dialog stays
             // blocked until the service replies.
-            string returnstr = HongData.Http(HongData.RootURL + "/api/shop/getConsignExport", _data, "GET", table1);
-            dynamic _obj = JsonConvert.DeserializeObject<dynamic>(returnstr);
+            string returnstr = HongData.Http(HongData.RootURL + "/api/shop/getConsignExport", formItems, "GET", headers);
+            dynamic reply = JsonConvert.DeserializeObject<dynamic>(returnstr);
 
             //解析
-            if ((int)_obj.code == 10000)
+            if ((int)reply.code == 10000)
             {
-                string datastr = JsonConvert.SerializeObject(_obj.data);
+                string datastr = JsonConvert.SerializeObject(reply.data);
                 // Every backslash is stripped from the re-serialized data before it is parsed into
                 // WebBuyList, so any escaped character inside string values loses its escape too.
                 datastr = datastr.Replace("\\", "");
-                WebBuyList tempList = JsonConvert.DeserializeObject<WebBuyList>(datastr);
-                int d = tempList.goodsList.Count;
-                this.inComeSheet1.setData(tempList);
-                this.inComeBar1.setNumber(tempList.totalNumber.ToString(), tempList.totalWeight.ToString(), tempList.totalMoney.ToString());
-                webdata = tempList;
+                WebBuyList buyList = JsonConvert.DeserializeObject<WebBuyList>(datastr);
+                int dayCount = buyList.goodsList.Count;
+                this.inComeSheet1.setData(buyList);
+                this.inComeBar1.setNumber(buyList.totalNumber.ToString(), buyList.totalWeight.ToString(), buyList.totalMoney.ToString());
+                webdata = buyList;
             }
         }
 
@@ -151,21 +151,21 @@ namespace AlvaTia
                     goodsList.Add(webdata.goodsList[i].goodsList[n]);
                 }
 
-                WebBuyGoodsInfo temp = new WebBuyGoodsInfo();
-                temp.period = webdata.goodsList[i].summation.consignDate;
-                temp.goodsName = "合计：";
-                temp.goodsNumber = webdata.goodsList[i].summation.totalNumber;
-                temp.goodsWeight = webdata.goodsList[i].summation.totalWeight;
-                temp.goodsMoney = webdata.goodsList[i].summation.totalMoney;
-                goodsList.Add(temp);
+                WebBuyGoodsInfo subtotalRow = new WebBuyGoodsInfo();
+                subtotalRow.period = webdata.goodsList[i].summation.consignDate;
+                subtotalRow.goodsName = "合计：";
+                subtotalRow.goodsNumber = webdata.goodsList[i].summation.totalNumber;
+                subtotalRow.goodsWeight = webdata.goodsList[i].summation.totalWeight;
+                subtotalRow.goodsMoney = webdata.goodsList[i].summation.totalMoney;
+                goodsList.Add(subtotalRow);
             }
-            WebBuyGoodsInfo temp1 = new WebBuyGoodsInfo();
-            temp1.period = "";
-            temp1.goodsName = "总合计：";
-            temp1.goodsNumber = webdata.totalNumber;
-            temp1.goodsWeight = webdata.totalWeight;
-            temp1.goodsMoney = webdata.totalMoney;
-            goodsList.Add(temp1);
+            WebBuyGoodsInfo grandTotalRow = new WebBuyGoodsInfo();
+            grandTotalRow.period = "";
+            grandTotalRow.goodsName = "总合计：";
+            grandTotalRow.goodsNumber = webdata.totalNumber;
+            grandTotalRow.goodsWeight = webdata.totalWeight;
+            grandTotalRow.goodsMoney = webdata.totalMoney;
+            goodsList.Add(grandTotalRow);
         }
 
 
@@ -202,10 +202,10 @@ namespace AlvaTia
         {
             if (m_isMouseDown)
             {
-                Point temp = Cursor.Position;
+                Point cursorPos = Cursor.Position;
                 // Drags the borderless window by the cursor's screen delta. The saved position is
                 // updated after each move so the offsets do not add up.
-                this.Location = new Point(this.Location.X + (temp.X - m_mousePos.X), this.Location.Y + (temp.Y - m_mousePos.Y));
+                this.Location = new Point(this.Location.X + (cursorPos.X - m_mousePos.X), this.Location.Y + (cursorPos.Y - m_mousePos.Y));
                 m_mousePos = Cursor.Position;
             }
         }
@@ -240,36 +240,36 @@ namespace AlvaTia
             //A4大小的尺寸是：Width=827 Height=1169
             print_rebill.DefaultPageSettings.PaperSize = new PaperSize("A4", 826, 1164);
             print_rebill.DefaultPageSettings.Margins.Left = 2;
-            float _w = print_rebill.DefaultPageSettings.PaperSize.Width;
-            float _h = print_rebill.DefaultPageSettings.PaperSize.Height;
+            float pageWidth = print_rebill.DefaultPageSettings.PaperSize.Width;
+            float pageHeight = print_rebill.DefaultPageSettings.PaperSize.Height;
             Brush blackbrush = Brushes.Black;
-            Pen pen1 = new Pen(blackbrush);
-            pen1.DashStyle = DashStyle.Dash;
-            Pen pen2 = new Pen(blackbrush);
+            Pen dashPen = new Pen(blackbrush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Pen solidPen = new Pen(blackbrush);
             StringFormat format = new StringFormat();
 
 
 
             //定义5种合适的大小
-            Font f1 = new Font("微软雅黑", 14, FontStyle.Bold);
-            Font f2 = new Font("微软雅黑", 12, FontStyle.Bold);
-            Font f3 = new Font("微软雅黑", 10, FontStyle.Bold);
-            Font f4 = new Font("微软雅黑", 8, FontStyle.Bold);
-            Font f5 = new Font("微软雅黑", 6, FontStyle.Bold);
+            Font titleFont = new Font("微软雅黑", 14, FontStyle.Bold);
+            Font mediumFont = new Font("微软雅黑", 12, FontStyle.Bold);
+            Font bodyFont = new Font("微软雅黑", 10, FontStyle.Bold);
+            Font smallFont = new Font("微软雅黑", 8, FontStyle.Bold);
+            Font tinyFont = new Font("微软雅黑", 6, FontStyle.Bold);
 
-            e.Graphics.DrawLine(pen2, marginLeft + 3, 10, (int)_w - 24 - marginLeft, 10);
-
-
-            string str = mtitle;
-            float lenstr = e.Graphics.MeasureString(str, f1).Width;
-            float x = (_w - lenstr) / 2f; //居中 
-            e.Graphics.DrawString(str, f1, blackbrush, new PointF(x + marginLeft, 10), format);
+            e.Graphics.DrawLine(solidPen, marginLeft + 3, 10, (int)pageWidth - 24 - marginLeft, 10);
 
 
-            str = msubtitle;
-            lenstr = e.Graphics.MeasureString(str, f3).Width;
-            x = (_w - lenstr) / 2f; //居中 
-            e.Graphics.DrawString(str, f3, blackbrush, new PointF(x + marginLeft, 50), format);
+            string headingText = mtitle;
+            float headingWidth = e.Graphics.MeasureString(headingText, titleFont).Width;
+            float headingLeft = (pageWidth - headingWidth) / 2f; //居中 
+            e.Graphics.DrawString(headingText, titleFont, blackbrush, new PointF(headingLeft + marginLeft, 10), format);
+
+
+            headingText = msubtitle;
+            headingWidth = e.Graphics.MeasureString(headingText, bodyFont).Width;
+            headingLeft = (pageWidth - headingWidth) / 2f; //居中 
+            e.Graphics.DrawString(headingText, bodyFont, blackbrush, new PointF(headingLeft + marginLeft, 50), format);
 
 
             //表头
@@ -287,16 +287,16 @@ namespace AlvaTia
             drawTxt(e, 0, 0.1f, "产地", 0, 0);
 
             int rowheight = 27;
-            // Rows shown on this page form the half-open range [index1, index2) of goodsList.
-            // Example: pagesize 29, itemcount 70, page 3 gives 58..70, so only 12 rows; index2 is
+            // Rows shown on this page form the half-open range [firstRow, endRow) of goodsList.
+            // Example: pagesize 29, itemcount 70, page 3 gives 58..70, so only 12 rows; endRow is
             // clamped so the last page never reads past the list.
-            int index1 = (pageindex - 1) * pagesize;
-            int index2 = pageindex * pagesize;
-            if (index2 > itemcount)
-                index2 = itemcount;
+            int firstRow = (pageindex - 1) * pagesize;
+            int endRow = pageindex * pagesize;
+            if (endRow > itemcount)
+                endRow = itemcount;
             int rows = 1;
             float totalmoney = 0;
-            for (int i = index1; i < index2; i++)
+            for (int i = firstRow; i < endRow; i++)
             {
                 x_begin = 0;
 
@@ -348,30 +348,30 @@ namespace AlvaTia
                 // Side borders run from the top rule down to row bottom, 34 per row plus the 75
                 // header offset used by drawTxt. Because rows starts at 1 and ends one past the
                 // last row, the lines reach one row below the content.
-                e.Graphics.DrawLine(pen2, 2 + marginLeft, 10, 2 + marginLeft, rows * 34 + 28 + 47);
-                e.Graphics.DrawLine(pen2, (int)_w - 24 - marginLeft, 10, (int)_w - 24 - marginLeft, rows * 34 + 28 + 47);
+                e.Graphics.DrawLine(solidPen, 2 + marginLeft, 10, 2 + marginLeft, rows * 34 + 28 + 47);
+                e.Graphics.DrawLine(solidPen, (int)pageWidth - 24 - marginLeft, 10, (int)pageWidth - 24 - marginLeft, rows * 34 + 28 + 47);
             }
             else
             {
-                e.Graphics.DrawLine(pen2, 2 + marginLeft, 10, 2 + marginLeft, rows * 34 + 28 + 47);
-                e.Graphics.DrawLine(pen2, (int)_w - 24 - marginLeft, 10, (int)_w - 24 - marginLeft, rows * 34 + 28 + 47);
+                e.Graphics.DrawLine(solidPen, 2 + marginLeft, 10, 2 + marginLeft, rows * 34 + 28 + 47);
+                e.Graphics.DrawLine(solidPen, (int)pageWidth - 24 - marginLeft, 10, (int)pageWidth - 24 - marginLeft, rows * 34 + 28 + 47);
             }
 
-            e.Graphics.DrawLine(pen2, 2 + marginLeft, (int)_h - 65, (int)_w - 24 - marginLeft, (int)_h - 65);
+            e.Graphics.DrawLine(solidPen, 2 + marginLeft, (int)pageHeight - 65, (int)pageWidth - 24 - marginLeft, (int)pageHeight - 65);
 
 
-            string text1 = HongData._SHOPBILL_.shopAddress;
+            string addressText = HongData._SHOPBILL_.shopAddress;
 
-            e.Graphics.DrawString(text1, f3, blackbrush, new PointF(35 + marginLeft, (int)_h - 60), format);
-            string text2 = "服务热线：" + HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;
+            e.Graphics.DrawString(addressText, bodyFont, blackbrush, new PointF(35 + marginLeft, (int)pageHeight - 60), format);
+            string hotlineText = "服务热线：" + HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;
 
-            e.Graphics.DrawString(text2, f3, blackbrush, new PointF(435 + marginLeft, (int)_h - 60), format);
+            e.Graphics.DrawString(hotlineText, bodyFont, blackbrush, new PointF(435 + marginLeft, (int)pageHeight - 60), format);
 
             if (pagecount > 0)
             {
                 string pagestr = pageindex.ToString() + "/" + pagecount.ToString();
-                int i = (int)e.Graphics.MeasureString(pagestr, f4).Width;
-                e.Graphics.DrawString(pagestr, f4, blackbrush, new PointF(780 - i + marginLeft, (int)_h - 55), format);
+                int pageNumberWidth = (int)e.Graphics.MeasureString(pagestr, smallFont).Width;
+                e.Graphics.DrawString(pagestr, smallFont, blackbrush, new PointF(780 - pageNumberWidth + marginLeft, (int)pageHeight - 55), format);
             }
 
             // Advance before deciding HasMorePages, so the next PrintPage call draws the following
@@ -395,34 +395,34 @@ namespace AlvaTia
             int paddivtop = 28;
 
             Color txtcolor = Color.Black;
-            Pen pen3 = new Pen(txtcolor, 0.3f);
-            Font f7 = new Font("微软雅黑", 10, FontStyle.Bold, GraphicsUnit.Point, ((byte)(224)));
-            float lenstr = e.Graphics.MeasureString(txt, f7).Width;
-            float lenstrheight = e.Graphics.MeasureString(txt, f7).Height;
+            Pen thinPen = new Pen(txtcolor, 0.3f);
+            Font textFont = new Font("微软雅黑", 10, FontStyle.Bold, GraphicsUnit.Point, ((byte)(224)));
+            float textWidth = e.Graphics.MeasureString(txt, textFont).Width;
+            float textHeight = e.Graphics.MeasureString(txt, textFont).Height;
 
             // Page width is fixed at 826, matching the paper width set in A4Bill. Column x =
             // x_begin·826, so width fraction 0.1 is about 82 units.
             int area_width = 826;
-            int rigth = (int)(area_width * widthp);
+            int columnWidth = (int)(area_width * widthp);
             // For centring, left is (column width − text width) and half of it is added, so
             // 100-wide text in a 0.1 column (82) starts 9 units before the column start. That is
             // not the true centre.
-            int left = rigth - (int)lenstr;
+            int left = columnWidth - (int)textWidth;
 
             // Text is placed with marginLeft at 0, and it is set back to 10 for the rule lines and
             // for later A4Bill drawing. Keep this pair if you reorder the code.
             marginLeft = 0;
             if (zside == -1) //左对齐
             {
-                e.Graphics.DrawString(txt, f7, new SolidBrush(txtcolor), new PointF(marginLeft + x_begin * area_width + 2, paddivtop + 47 + 34 * _index + (34 - lenstrheight) / 2f));
+                e.Graphics.DrawString(txt, textFont, new SolidBrush(txtcolor), new PointF(marginLeft + x_begin * area_width + 2, paddivtop + 47 + 34 * _index + (34 - textHeight) / 2f));
             }
             if (zside == 0) //居中
             {
-                e.Graphics.DrawString(txt, f7, new SolidBrush(txtcolor), new PointF(marginLeft + left / 2 + x_begin * area_width, paddivtop + 47 + 34 * _index + (34 - lenstrheight) / 2f));
+                e.Graphics.DrawString(txt, textFont, new SolidBrush(txtcolor), new PointF(marginLeft + left / 2 + x_begin * area_width, paddivtop + 47 + 34 * _index + (34 - textHeight) / 2f));
             }
             if (zside == 1) //右对齐
             {
-                e.Graphics.DrawString(txt, f7, new SolidBrush(txtcolor), new PointF(marginLeft + ((x_begin + widthp) * area_width) - lenstr, paddivtop + 47 + 34 * _index + (34 - lenstrheight) / 2f));
+                e.Graphics.DrawString(txt, textFont, new SolidBrush(txtcolor), new PointF(marginLeft + ((x_begin + widthp) * area_width) - textWidth, paddivtop + 47 + 34 * _index + (34 - textHeight) / 2f));
             }
             marginLeft = 10;
             // Shared state with the caller: each call moves the next cell right by its width
@@ -431,20 +431,20 @@ namespace AlvaTia
 
 
             Brush blackbrush = Brushes.Black;
-            Pen pen1 = new Pen(blackbrush);
-            pen1.DashStyle = DashStyle.Dash;
-            Brush blackbrush1 = Brushes.Black;
-            Pen pen2 = new Pen(blackbrush1);
+            Pen dashPen = new Pen(blackbrush);
+            dashPen.DashStyle = DashStyle.Dash;
+            Brush lineBrush = Brushes.Black;
+            Pen solidPen = new Pen(lineBrush);
 
             if (isline == 1)
             {
                 //底部单号线
-                e.Graphics.DrawLine(pen2, marginLeft + 2, paddivtop + 47 + ((_index + 1) * 34), area_width - marginLeft - 24, paddivtop + 47 + ((_index + 1) * 34));
+                e.Graphics.DrawLine(solidPen, marginLeft + 2, paddivtop + 47 + ((_index + 1) * 34), area_width - marginLeft - 24, paddivtop + 47 + ((_index + 1) * 34));
             }
             if (isline == 2)
             {
                 //底部单号线
-                e.Graphics.DrawLine(pen2, this.Width / 10, paddivtop + 47 + ((_index + 1) * 34), area_width - marginLeft - 24, paddivtop + 47 + ((_index + 1) * 34));
+                e.Graphics.DrawLine(solidPen, this.Width / 10, paddivtop + 47 + ((_index + 1) * 34), area_width - marginLeft - 24, paddivtop + 47 + ((_index + 1) * 34));
             }
         }
 
@@ -514,16 +514,16 @@ namespace AlvaTia
         /// </summary>
         private int getRows(WebBuyList _data)
         {
-            int num=0;
+            int rowCount=0;
             for (int i = 0; i < _data.goodsList.Count; i++)
             {
                 for (int y = 0; y < _data.goodsList[i].goodsList.Count; y++)
                 {
-                    num++;
+                    rowCount++;
                 }
-                num++;
+                rowCount++;
             }
-            return num;
+            return rowCount;
         }
         private void pButton2_Click(object sender, EventArgs e)
         {

@@ -71,10 +71,10 @@ namespace AlvaTia
 
         private void pictureBox1_Click(object sender, EventArgs e)
         {
-            Hashtable hashtable = new Hashtable();
-            hashtable.Add((object)"userId", (object)TorvaniaData.LoginID);
-            hashtable.Add((object)"sessionId", (object)TorvaniaData.SessionId);
-            hashtable.Add((object)"sessionType", (object)"1");
+            Hashtable headers = new Hashtable();
+            headers.Add("userId", TorvaniaData.LoginID);
+            headers.Add("sessionId", TorvaniaData.SessionId);
+            headers.Add("sessionType", "1");
             List<FormItemModel> formItemModelList = new List<FormItemModel>
             {
                 new FormItemModel() {
@@ -102,18 +102,18 @@ namespace AlvaTia
                 formItemModelList.Add(new FormItemModel() { Key = "supplierId", Value = "0" });
             }
             formItemModelList.Add(new FormItemModel() { Key = "consignStatus", Value = "1" });
-            string str = "";
+            string savePath = "";
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Excel文件(*.xls)|*.xls";
             saveFileDialog.FileName = "进货单";
             saveFileDialog.AddExtension = true;
             if (saveFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            str = saveFileDialog.FileName;
+            savePath = saveFileDialog.FileName;
             // The download runs before "完成" is shown, so the message appears only after
             // HttpDownload returns, and only when the file was saved.
-            bool flag = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shop/getConsignExcel", formItemModelList, str, "GET", hashtable);
-            TorvaniaData.ShowBox(flag ? "完成" : "导出失败");
+            bool saved = TorvaniaData.HttpDownload(TorvaniaData.RootURL + "/api/shop/getConsignExcel", formItemModelList, savePath, "GET", headers);
+            TorvaniaData.ShowBox(saved ? "完成" : "导出失败");
         }
 
         private void pictureBox3_Click(object sender, EventArgs e)
@@ -123,8 +123,8 @@ namespace AlvaTia
             string strDateTimeEnd = this.dateTimePickerenddate.Value.ToString("yyyyMMdd");
             // Dates go to the dialog as yyyyMMdd, plus a yyyy-MM-dd period label, e.g.
             // 2024-01-01至2024-01-31.
-            string str3 = this.dateTimePickerbegindate.Value.ToString("yyyy-MM-dd") + "至" + this.dateTimePickerenddate.Value.ToString("yyyy-MM-dd");
-            buyListDialog.setTime(strDateTimeBegin, strDateTimeEnd, str3);
+            string periodText = this.dateTimePickerbegindate.Value.ToString("yyyy-MM-dd") + "至" + this.dateTimePickerenddate.Value.ToString("yyyy-MM-dd");
+            buyListDialog.setTime(strDateTimeBegin, strDateTimeEnd, periodText);
             buyListDialog.ShowDialog();
         }
 

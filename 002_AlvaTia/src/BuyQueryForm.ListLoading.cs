@@ -15,19 +15,19 @@ namespace AlvaTia
             {
                 // Online mode appends each batch to weblist and advances listindex by the batch
                 // size, so the next call asks the server for the rows after those already held.
-                List<BuyOrderInfo> list = getBuyOrderList(this.sTextBox_keyword.HTxt.Trim(), this.listindex);
+                List<BuyOrderInfo> batch = getBuyOrderList(this.sTextBox_keyword.HTxt.Trim(), this.listindex);
                 // A null batch changes nothing: the rows already loaded are shown again and
                 // listindex stays put.
-                if (list == null)
+                if (batch == null)
                 {
                     showList(this.weblist);
                 }
                 else
                 {
-                    int num = 0;
+                    int loadedCount = 0;
                     if (this.weblist != null)
                     {
-                        num = this.weblist.Count;
+                        loadedCount = this.weblist.Count;
                     }
                     else
                     {
@@ -35,8 +35,8 @@ namespace AlvaTia
                     }
                     // Inserting at the current count is the same as appending, so earlier batches
                     // keep their order.
-                    this.weblist.InsertRange(num, list);
-                    this.listindex += list.Count;
+                    this.weblist.InsertRange(loadedCount, batch);
+                    this.listindex += batch.Count;
                     showList(this.weblist);
                 }
             }
@@ -71,16 +71,16 @@ namespace AlvaTia
                 maxindex++;
             }
 
-            List<BuyOrderInfo> list4 = new List<BuyOrderInfo>();
+            List<BuyOrderInfo> blankRows = new List<BuyOrderInfo>();
             // GetPageList is handed one empty entity per row of the page.
             for (int i = 0; i < _pagesize; i++)
             {
-                list4.Add(new BuyOrderInfo());
+                blankRows.Add(new BuyOrderInfo());
             }
 
-            List<BuyOrderInfo> ramlist = sqldb.GetPageList(list4, "buy_orders", querystring, _pagesize, _pageindex);
+            List<BuyOrderInfo> pageRows = sqldb.GetPageList(blankRows, "buy_orders", querystring, _pagesize, _pageindex);
 
-            showList(ramlist);
+            showList(pageRows);
         }
 
         void queryString(string _keyword)
@@ -102,24 +102,24 @@ namespace AlvaTia
             {
                 return;
             }
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int countSum = 0;
+            int weightSum = 0;
+            int moneySum = 0;
             DataTable dataTable = QTool.MakeTable(new BuyOrderInfo());
             for (int i = 0; i < _list.Count; i++)
             {
                 // Rows without an order number are left out of both the grid and the totals.
                 if (!string.IsNullOrEmpty(_list[i].Order_number))
                 {
-                    num += _list[i].All_count;
-                    num2 += _list[i].All_weight;
+                    countSum += _list[i].All_count;
+                    weightSum += _list[i].All_weight;
                     // Money is cast to int per row, so fractional parts are dropped before
                     // summing.
-                    num3 += (int)_list[i].All_money;
+                    moneySum += (int)_list[i].All_money;
                     dataTable.Rows.Add(QTool.EntityTable(dataTable, _list[i]));
                 }
             }
-            this.buyBar1.setNumber(num3, num2, num);
+            this.buyBar1.setNumber(moneySum, weightSum, countSum);
             this.buyList1.setData(dataTable);
         }
         private void BuyQueryForm_Load(object sender, EventArgs e)
@@ -134,19 +134,19 @@ namespace AlvaTia
             {
                 PosDB sqldb = new PosDB();
 
-                List<BuyOrderInfo> list4 = new List<BuyOrderInfo>();
+                List<BuyOrderInfo> blankRows = new List<BuyOrderInfo>();
                 // The offline first screen always loads page 1 with 30 rows, whatever pagesize
                 // holds.
                 for (int i = 0; i < 30; i++)
                 {
-                    list4.Add(new BuyOrderInfo());
+                    blankRows.Add(new BuyOrderInfo());
                 }
 
                 string newquerystring = "id>0 order by id desc ";
 
-                List<BuyOrderInfo> ramlist = sqldb.GetPageList(list4, "buy_orders", newquerystring, 30, 1);
+                List<BuyOrderInfo> pageRows = sqldb.GetPageList(blankRows, "buy_orders", newquerystring, 30, 1);
 
-                showList(ramlist);
+                showList(pageRows);
 
             }
 

@@ -78,21 +78,21 @@ namespace SelbeBex
 			paidHead1.setTitle(title, subtitle);
 			_mlist = _list;
 			showList(_list);
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
+			int wxSum = 0;
+			int zfbSum = 0;
+			int cashSum = 0;
+			int receiptSum = 0;
 			for (int i = 0; i < _mlist.Count; i++)
 			{
-				num += TorvaniaData.toInt(_mlist[i].wx);
-				num2 += TorvaniaData.toInt(_mlist[i].zfb);
-				num3 += TorvaniaData.toInt(_mlist[i].cash);
-				num4 += TorvaniaData.toInt(_mlist[i].receiptMoney);
+				wxSum += TorvaniaData.toInt(_mlist[i].wx);
+				zfbSum += TorvaniaData.toInt(_mlist[i].zfb);
+				cashSum += TorvaniaData.toInt(_mlist[i].cash);
+				receiptSum += TorvaniaData.toInt(_mlist[i].receiptMoney);
 			}
-			totalMoney = num4.ToString();
-			totalcash = num3.ToString();
-			totalwx = num.ToString();
-			totalzfb = num2.ToString();
+			totalMoney = receiptSum.ToString();
+			totalcash = cashSum.ToString();
+			totalwx = wxSum.ToString();
+			totalzfb = zfbSum.ToString();
 			paidBar1.setNumber(totalwx, totalzfb, totalcash, totalMoney);
 		}
 
@@ -183,21 +183,21 @@ namespace SelbeBex
 
 		private void pButton2_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
+			int wxSum = 0;
+			int zfbSum = 0;
+			int cashSum = 0;
+			int receiptSum = 0;
 			for (int i = 0; i < _mlist.Count; i++)
 			{
-				num += TorvaniaData.toInt(_mlist[i].wx);
-				num2 += TorvaniaData.toInt(_mlist[i].zfb);
-				num3 += TorvaniaData.toInt(_mlist[i].cash);
-				num4 += TorvaniaData.toInt(_mlist[i].receiptMoney);
+				wxSum += TorvaniaData.toInt(_mlist[i].wx);
+				zfbSum += TorvaniaData.toInt(_mlist[i].zfb);
+				cashSum += TorvaniaData.toInt(_mlist[i].cash);
+				receiptSum += TorvaniaData.toInt(_mlist[i].receiptMoney);
 			}
-			totalMoney = num4.ToString();
-			totalcash = num3.ToString();
-			totalwx = num.ToString();
-			totalzfb = num2.ToString();
+			totalMoney = receiptSum.ToString();
+			totalcash = cashSum.ToString();
+			totalwx = wxSum.ToString();
+			totalzfb = zfbSum.ToString();
 			pagecount = (int)Math.Ceiling((float)_mlist.Count / (float)pagesize);
 			pageindex = 1;
 			print_rebill.Print();
@@ -216,28 +216,28 @@ namespace SelbeBex
 			}
 			print_rebill.DefaultPageSettings.PaperSize = new PaperSize("A4", 826, 1164);
 			print_rebill.DefaultPageSettings.Margins.Left = 2;
-			float width = print_rebill.DefaultPageSettings.PaperSize.Width;
-			float height = print_rebill.DefaultPageSettings.PaperSize.Height;
+			float pageWidth = print_rebill.DefaultPageSettings.PaperSize.Width;
+			float pageHeight = print_rebill.DefaultPageSettings.PaperSize.Height;
 			Brush black = Brushes.Black;
-			Pen pen = new Pen(black);
-			pen.DashStyle = DashStyle.Dash;
-			Pen pen2 = new Pen(black);
+			Pen dashPen = new Pen(black);
+			dashPen.DashStyle = DashStyle.Dash;
+			Pen solidPen = new Pen(black);
 			StringFormat format = new StringFormat();
-			Font font = new Font("微软雅黑", 14f, FontStyle.Bold);
-			Font font2 = new Font("微软雅黑", 12f, FontStyle.Bold);
-			Font font3 = new Font("微软雅黑", 10f, FontStyle.Bold);
-			Font font4 = new Font("微软雅黑", 8f, FontStyle.Bold);
-			Font font5 = new Font("微软雅黑", 6f, FontStyle.Bold);
-			e.Graphics.DrawLine(pen2, new Point(3 + marginLeft, 10), new Point((int)width - 24 - marginLeft, 10));
-			string s = mtitle;
-			float width2 = e.Graphics.MeasureString(s, font).Width;
-			float num = (width - width2) / 2f;
-			e.Graphics.DrawString(s, font, black, new PointF(num + (float)marginLeft, 10f), format);
-			string s2 = msubtitle;
-			float width3 = e.Graphics.MeasureString(s2, font3).Width;
-			float num2 = (width - width3) / 2f;
-			e.Graphics.DrawString(s2, font3, black, new PointF(num2 + (float)marginLeft, 50f), format);
-			int num3 = 70;
+			Font titleFont = new Font("微软雅黑", 14f, FontStyle.Bold);
+			Font mediumFont = new Font("微软雅黑", 12f, FontStyle.Bold);
+			Font bodyFont = new Font("微软雅黑", 10f, FontStyle.Bold);
+			Font smallFont = new Font("微软雅黑", 8f, FontStyle.Bold);
+			Font tinyFont = new Font("微软雅黑", 6f, FontStyle.Bold);
+			e.Graphics.DrawLine(solidPen, new Point(3 + marginLeft, 10), new Point((int)pageWidth - 24 - marginLeft, 10));
+			string titleText = mtitle;
+			float titleWidth = e.Graphics.MeasureString(titleText, titleFont).Width;
+			float titleLeft = (pageWidth - titleWidth) / 2f;
+			e.Graphics.DrawString(titleText, titleFont, black, new PointF(titleLeft + (float)marginLeft, 10f), format);
+			string subtitleText = msubtitle;
+			float subtitleWidth = e.Graphics.MeasureString(subtitleText, bodyFont).Width;
+			float subtitleLeft = (pageWidth - subtitleWidth) / 2f;
+			e.Graphics.DrawString(subtitleText, bodyFont, black, new PointF(subtitleLeft + (float)marginLeft, 50f), format);
+			int headerTop = 70;
 			x_begin = 0f;
 			drawTxt(e, 0, 0.1f, "序号", 0, 0);
 			drawTxt(e, 0, 0.2f, "客户名称", 0, -1);
@@ -246,54 +246,54 @@ namespace SelbeBex
 			drawTxt(e, 0, 0.13f, "微信", 0, 1);
 			drawTxt(e, 0, 0.13f, "实收金额", 0, 1);
 			drawTxt(e, 0, 0.18f, "收款日期", 0, 0);
-			e.Graphics.DrawLine(pen2, new Point(2 + marginLeft, num3 + 45), new Point((int)width - 24 - marginLeft, num3 + 45));
-			int num4 = 27;
-			int num5 = (pageindex - 1) * pagesize;
-			int num6 = pageindex * pagesize;
-			if (num6 > _itemlist.Count)
+			e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, headerTop + 45), new Point((int)pageWidth - 24 - marginLeft, headerTop + 45));
+			int rowHeight = 27;
+			int firstRow = (pageindex - 1) * pagesize;
+			int endRow = pageindex * pagesize;
+			if (endRow > _itemlist.Count)
 			{
-				num6 = _itemlist.Count;
+				endRow = _itemlist.Count;
 			}
-			int num7 = 1;
-			float num8 = 0f;
-			for (int i = num5; i < num6; i++)
+			int rowIndex = 1;
+			float unused = 0f;
+			for (int i = firstRow; i < endRow; i++)
 			{
 				x_begin = 0f;
-				drawTxt(e, num7, 0.1f, (i + 1).ToString(), 0, 0);
-				drawTxt(e, num7, 0.2f, _itemlist[i].customerName, 0, -1);
-				drawTxt(e, num7, 0.13f, _itemlist[i].cash, 0, 1);
-				drawTxt(e, num7, 0.13f, _itemlist[i].zfb, 0, 1);
-				drawTxt(e, num7, 0.13f, _itemlist[i].wx.ToString(), 0, 1);
-				drawTxt(e, num7, 0.13f, _itemlist[i].receiptMoney.ToString(), 0, 1);
-				drawTxt(e, num7, 0.16f, _itemlist[i].createTimestr, 1, 0);
-				num7++;
+				drawTxt(e, rowIndex, 0.1f, (i + 1).ToString(), 0, 0);
+				drawTxt(e, rowIndex, 0.2f, _itemlist[i].customerName, 0, -1);
+				drawTxt(e, rowIndex, 0.13f, _itemlist[i].cash, 0, 1);
+				drawTxt(e, rowIndex, 0.13f, _itemlist[i].zfb, 0, 1);
+				drawTxt(e, rowIndex, 0.13f, _itemlist[i].wx.ToString(), 0, 1);
+				drawTxt(e, rowIndex, 0.13f, _itemlist[i].receiptMoney.ToString(), 0, 1);
+				drawTxt(e, rowIndex, 0.16f, _itemlist[i].createTimestr, 1, 0);
+				rowIndex++;
 			}
 			if (pagecount == pageindex)
 			{
-				e.Graphics.DrawLine(pen2, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, (num7 + 1) * 34 + 28 + 47));
-				e.Graphics.DrawLine(pen2, new Point((int)width - 24 - marginLeft, 10), new Point((int)width - 24 - marginLeft, (num7 + 1) * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, (rowIndex + 1) * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point((int)pageWidth - 24 - marginLeft, 10), new Point((int)pageWidth - 24 - marginLeft, (rowIndex + 1) * 34 + 28 + 47));
 				x_begin = 0f;
-				drawTxt(e, num7, 0.1f, "", 0, 0);
-				drawTxt(e, num7, 0.2f, "总合计：", 0, -1);
-				drawTxt(e, num7, 0.13f, totalcash, 0, 1);
-				drawTxt(e, num7, 0.13f, totalzfb, 0, 1);
-				drawTxt(e, num7, 0.13f, totalwx, 0, 1);
-				drawTxt(e, num7, 0.13f, totalMoney, 2, 1);
+				drawTxt(e, rowIndex, 0.1f, "", 0, 0);
+				drawTxt(e, rowIndex, 0.2f, "总合计：", 0, -1);
+				drawTxt(e, rowIndex, 0.13f, totalcash, 0, 1);
+				drawTxt(e, rowIndex, 0.13f, totalzfb, 0, 1);
+				drawTxt(e, rowIndex, 0.13f, totalwx, 0, 1);
+				drawTxt(e, rowIndex, 0.13f, totalMoney, 2, 1);
 			}
 			else
 			{
-				e.Graphics.DrawLine(pen2, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, num7 * 34 + 28 + 47));
-				e.Graphics.DrawLine(pen2, new Point((int)width - 24 - marginLeft, 10), new Point((int)width - 24 - marginLeft, num7 * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, rowIndex * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point((int)pageWidth - 24 - marginLeft, 10), new Point((int)pageWidth - 24 - marginLeft, rowIndex * 34 + 28 + 47));
 			}
-			e.Graphics.DrawLine(pen2, new Point(2 + marginLeft, (int)height - 65), new Point((int)width - 24 - marginLeft, (int)height - 65));
+			e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, (int)pageHeight - 65), new Point((int)pageWidth - 24 - marginLeft, (int)pageHeight - 65));
 			string shopAddress = TorvaniaData._SHOPBILL_.shopAddress;
-			e.Graphics.DrawString(shopAddress, font3, black, new PointF(35 + marginLeft, (int)height - 60), format);
-			e.Graphics.DrawString("服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel, font3, black, new PointF(435 + marginLeft, (int)height - 60), format);
+			e.Graphics.DrawString(shopAddress, bodyFont, black, new PointF(35 + marginLeft, (int)pageHeight - 60), format);
+			e.Graphics.DrawString("服务热线：" + TorvaniaData._SHOPBILL_.complaintName + " " + TorvaniaData._SHOPBILL_.complaintTel, bodyFont, black, new PointF(435 + marginLeft, (int)pageHeight - 60), format);
 			if (pagecount > 0)
 			{
-				string text = pageindex + "/" + pagecount;
-				int num9 = (int)e.Graphics.MeasureString(text, font4).Width;
-				e.Graphics.DrawString(text, font4, black, new PointF(780 - num9 + marginLeft, (int)height - 55), format);
+				string pageText = pageindex + "/" + pagecount;
+				int pageTextWidth = (int)e.Graphics.MeasureString(pageText, smallFont).Width;
+				e.Graphics.DrawString(pageText, smallFont, black, new PointF(780 - pageTextWidth + marginLeft, (int)pageHeight - 55), format);
 			}
 			pageindex++;
 			if (pageindex <= pagecount)
@@ -304,40 +304,40 @@ namespace SelbeBex
 
 		private void drawTxt(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
 		{
-			int num = 28;
+			int topPadding = 28;
 			Color color = Color.Black;
-			Pen pen = new Pen(color, 0.3f);
+			Pen thinPen = new Pen(color, 0.3f);
 			Font font = new Font("微软雅黑", 10f, FontStyle.Bold, GraphicsUnit.Point, 224);
-			float width = e.Graphics.MeasureString(txt, font).Width;
-			float height = e.Graphics.MeasureString(txt, font).Height;
-			int num2 = 826;
+			float textWidth = e.Graphics.MeasureString(txt, font).Width;
+			float textHeight = e.Graphics.MeasureString(txt, font).Height;
+			int pageWidth = 826;
 			if (zside == -1)
 			{
-				e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(x_begin * (float)num2, (float)(num + 47) + 34f * (float)_index + (34f - height) / 2f));
+				e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(x_begin * (float)pageWidth, (float)(topPadding + 47) + 34f * (float)_index + (34f - textHeight) / 2f));
 			}
 			if (zside == 0)
 			{
-				int num3 = (int)((float)num2 * widthp);
-				int num4 = num3 - (int)width;
-				e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)(num4 / 2) + x_begin * (float)num2, (float)(num + 47) + 34f * (float)_index + (34f - height) / 2f));
+				int columnWidth = (int)((float)pageWidth * widthp);
+				int freeWidth = columnWidth - (int)textWidth;
+				e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float)(freeWidth / 2) + x_begin * (float)pageWidth, (float)(topPadding + 47) + 34f * (float)_index + (34f - textHeight) / 2f));
 			}
 			if (zside == 1)
 			{
-				e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((x_begin + widthp) * (float)num2 - width, (float)(num + 47) + 34f * (float)_index + (34f - height) / 2f));
+				e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((x_begin + widthp) * (float)pageWidth - textWidth, (float)(topPadding + 47) + 34f * (float)_index + (34f - textHeight) / 2f));
 			}
 			x_begin += widthp;
 			Brush black = Brushes.Black;
-			Pen pen2 = new Pen(black);
-			pen2.DashStyle = DashStyle.Dash;
+			Pen dashPen = new Pen(black);
+			dashPen.DashStyle = DashStyle.Dash;
 			if (isline == 1)
 			{
-				e.Graphics.DrawLine(pen2, marginLeft + 2, (float)num + 47f + (float)((_index + 1) * 34), num2 - marginLeft - 24, (float)num + 47f + (float)((_index + 1) * 34));
+				e.Graphics.DrawLine(dashPen, marginLeft + 2, (float)topPadding + 47f + (float)((_index + 1) * 34), pageWidth - marginLeft - 24, (float)topPadding + 47f + (float)((_index + 1) * 34));
 			}
 			if (isline == 2)
 			{
-				Brush black2 = Brushes.Black;
-				Pen pen3 = new Pen(black2);
-				e.Graphics.DrawLine(pen3, marginLeft + 2, (float)num + 47f + (float)((_index + 1) * 34), num2 - marginLeft - 24, (float)num + 47f + (float)((_index + 1) * 34));
+				Brush solidBlack = Brushes.Black;
+				Pen solidPen = new Pen(solidBlack);
+				e.Graphics.DrawLine(solidPen, marginLeft + 2, (float)topPadding + 47f + (float)((_index + 1) * 34), pageWidth - marginLeft - 24, (float)topPadding + 47f + (float)((_index + 1) * 34));
 			}
 		}
 

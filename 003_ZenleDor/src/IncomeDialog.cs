@@ -62,12 +62,12 @@ namespace ZenleDor
             this._mlist = _list;
             this.showList(_list);
             // The footer total counts every item, including those hidden from the sheet above.
-            int num = 0;
+            int outlayTotal = 0;
             for (int i = 0; i < this._mlist.Count; i++)
             {
-                num += this._mlist[i].outlayMoney;
+                outlayTotal += this._mlist[i].outlayMoney;
             }
-            this.inComeBar1.setNumber(num.ToString());
+            this.inComeBar1.setNumber(outlayTotal.ToString());
         }
 
         private void showList(List<WebFeeInfo> _list)
@@ -127,26 +127,26 @@ namespace ZenleDor
             this.print_rebill.DefaultPageSettings.PaperSize = new PaperSize("A4", 0x33a, 0x48c);
             this.print_rebill.DefaultPageSettings.Margins.Left = 2;
             float width = this.print_rebill.DefaultPageSettings.PaperSize.Width;
-            float num2 = this.print_rebill.DefaultPageSettings.PaperSize.Height;
+            float height = this.print_rebill.DefaultPageSettings.PaperSize.Height;
             Brush black = Brushes.Black;
-            Pen pen = new Pen(black);
-            pen.DashStyle = DashStyle.Dash;
-            Pen pen2 = new Pen(black);
+            Pen dashPen = new Pen(black);
+            dashPen.DashStyle = DashStyle.Dash;
+            Pen solidPen = new Pen(black);
             StringFormat format = new StringFormat();
-            Font font = new Font("微软雅黑", 14f, FontStyle.Bold);
-            Font font2 = new Font("微软雅黑", 12f, FontStyle.Bold);
-            Font font3 = new Font("微软雅黑", 10f, FontStyle.Bold);
-            Font font4 = new Font("微软雅黑", 8f, FontStyle.Bold);
-            Font font5 = new Font("微软雅黑", 6f, FontStyle.Bold);
-            e.Graphics.DrawLine(pen2, new Point(3 + this.marginLeft, 10), new Point(((int)width) - 24 - this.marginLeft, 10));
+            Font titleFont = new Font("微软雅黑", 14f, FontStyle.Bold);
+            Font headingFont = new Font("微软雅黑", 12f, FontStyle.Bold);
+            Font bodyFont = new Font("微软雅黑", 10f, FontStyle.Bold);
+            Font smallFont = new Font("微软雅黑", 8f, FontStyle.Bold);
+            Font tinyFont = new Font("微软雅黑", 6f, FontStyle.Bold);
+            e.Graphics.DrawLine(solidPen, new Point(3 + this.marginLeft, 10), new Point(((int)width) - 24 - this.marginLeft, 10));
             string mtitle = this.mtitle;
-            float num3 = e.Graphics.MeasureString(mtitle, font).Width;
-            float num4 = (width - num3) / 2f;
-            e.Graphics.DrawString(mtitle, font, black, new PointF(num4 + this.marginLeft, 10f), format);
+            float titleWidth = e.Graphics.MeasureString(mtitle, titleFont).Width;
+            float titleX = (width - titleWidth) / 2f;
+            e.Graphics.DrawString(mtitle, titleFont, black, new PointF(titleX + this.marginLeft, 10f), format);
             string msubtitle = this.msubtitle;
-            float num5 = e.Graphics.MeasureString(msubtitle, font3).Width;
-            float num6 = (width - num5) / 2f;
-            e.Graphics.DrawString(msubtitle, font3, black, new PointF(num6 + this.marginLeft, 50f), format);
+            float subtitleWidth = e.Graphics.MeasureString(msubtitle, bodyFont).Width;
+            float subtitleX = (width - subtitleWidth) / 2f;
+            e.Graphics.DrawString(msubtitle, bodyFont, black, new PointF(subtitleX + this.marginLeft, 50f), format);
             int y = 70;
             // x_begin is the running horizontal offset, as a fraction of page width, that drawTxt
             // advances. It must be reset to 0 before each row so that columns restart at the left
@@ -158,20 +158,20 @@ namespace ZenleDor
             this.drawTxt(e, 0, 0.14f, "单据类别", 0);
             this.drawTxt(e, 0, 0.14f, "金额", 0);
             this.drawTxt(e, 0, 0.16f, "日期", 0);
-            e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, y + 0x2d), new Point(((int)width) - 24 - this.marginLeft, y + 0x2d));
-            int num11 = 0x1b;
+            e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, y + 0x2d), new Point(((int)width) - 24 - this.marginLeft, y + 0x2d));
+            int unusedRowHeight = 0x1b;
             // Item range for the current page: with 30 per page, page 2 covers list indexes 30 to
             // 59, and the end is clamped to the list length so the last page can be short.
-            int num12 = (this.pageindex - 1) * this.pagesize;
-            int num13 = this.pageindex * this.pagesize;
-            if (num13 > _itemlist.Count)
+            int firstRow = (this.pageindex - 1) * this.pagesize;
+            int endRow = this.pageindex * this.pagesize;
+            if (endRow > _itemlist.Count)
             {
-                num13 = _itemlist.Count;
+                endRow = _itemlist.Count;
             }
             // index starts at 1 because row 0 is the column header row.
             int index = 1;
-            float num16 = 0f;
-            for (int i = num12; i < num13; i++)
+            float unusedTotal = 0f;
+            for (int i = firstRow; i < endRow; i++)
             {
                 // Row numbering in the first column uses the absolute list index plus one, so
                 // numbering continues across pages.
@@ -188,8 +188,8 @@ namespace ZenleDor
             // enclose that row.
             if (this.pagecount == this.pageindex)
             {
-                e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, 10), new Point(2 + this.marginLeft, (((index + 1) * 0x22) + 28) + 0x2f));
-                e.Graphics.DrawLine(pen2, new Point(((int)width) - 24 - this.marginLeft, 10), new Point(((int)width) - 24 - this.marginLeft, (((index + 1) * 0x22) + 28) + 0x2f));
+                e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, 10), new Point(2 + this.marginLeft, (((index + 1) * 0x22) + 28) + 0x2f));
+                e.Graphics.DrawLine(solidPen, new Point(((int)width) - 24 - this.marginLeft, 10), new Point(((int)width) - 24 - this.marginLeft, (((index + 1) * 0x22) + 28) + 0x2f));
                 this.x_begin = 0f;
                 this.drawTxt(e, index, 0.1f, "合计", 0);
                 // The empty cell spans the 0.55 width of the middle columns so that the total
@@ -199,19 +199,19 @@ namespace ZenleDor
             }
             else
             {
-                e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, 10), new Point(2 + this.marginLeft, (index * 0x22) + 28 + 0x2f));
-                e.Graphics.DrawLine(pen2, new Point(((int)width) - 24 - this.marginLeft, 10), new Point(((int)width) - 24 - this.marginLeft, (index * 0x22) + 28 + 0x2f));
+                e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, 10), new Point(2 + this.marginLeft, (index * 0x22) + 28 + 0x2f));
+                e.Graphics.DrawLine(solidPen, new Point(((int)width) - 24 - this.marginLeft, 10), new Point(((int)width) - 24 - this.marginLeft, (index * 0x22) + 28 + 0x2f));
             }
-            e.Graphics.DrawLine(pen2, new Point(2 + this.marginLeft, ((int)num2) - 0x41), new Point(((int)width) - 24 - this.marginLeft, ((int)num2) - 0x41));
+            e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, ((int)height) - 0x41), new Point(((int)width) - 24 - this.marginLeft, ((int)height) - 0x41));
             string shopAddress = HongData._SHOPBILL_.shopAddress;
-            e.Graphics.DrawString(shopAddress, font3, black, new PointF((float)(0x23 + this.marginLeft), (float)(((int)num2) - 60)), format);
-            string str2 = "服务热线：" + HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;
-            e.Graphics.DrawString(str2, font3, black, new PointF((float)(0x1b3 + this.marginLeft), (float)(((int)num2) - 60)), format);
+            e.Graphics.DrawString(shopAddress, bodyFont, black, new PointF((float)(0x23 + this.marginLeft), (float)(((int)height) - 60)), format);
+            string hotline = "服务热线：" + HongData._SHOPBILL_.complaintName + " " + HongData._SHOPBILL_.complaintTel;
+            e.Graphics.DrawString(hotline, bodyFont, black, new PointF((float)(0x1b3 + this.marginLeft), (float)(((int)height) - 60)), format);
             if (this.pagecount > 0)
             {
-                string str4 = this.pageindex.ToString() + "/" + this.pagecount.ToString();
-                int num2026 = (int)e.Graphics.MeasureString(str4, font4).Width;
-                e.Graphics.DrawString(str4, font4, black, new PointF((float)((780 - num2026) + this.marginLeft), (float)(((int)num2) - 0x37)), format);
+                string pageMarker = this.pageindex.ToString() + "/" + this.pagecount.ToString();
+                int pageMarkerWidth = (int)e.Graphics.MeasureString(pageMarker, smallFont).Width;
+                e.Graphics.DrawString(pageMarker, smallFont, black, new PointF((float)((780 - pageMarkerWidth) + this.marginLeft), (float)(((int)height) - 0x37)), format);
             }
             // Advancing here and comparing against pagecount is what ends the print job. For
             // example, 61 items gives 3 pages, and HasMorePages stays set until the third page is
@@ -230,32 +230,32 @@ namespace ZenleDor
         /// </summary>
         private void drawTxt(PrintPageEventArgs e, int _index, float widthp, string txt, int isline)
         {
-            int num = 0x1c;
+            int topOffset = 0x1c;
             Color black = Color.Black;
-            Pen pen = new Pen(black, 0.3f);
+            Pen thinPen = new Pen(black, 0.3f);
             Font font = new Font("微软雅黑", 10f, FontStyle.Bold, GraphicsUnit.Point, 0xe0);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num3 = 0x33a;
-            int num4 = (int)(num3 * widthp);
-            int num5 = num4 - ((int)width);
+            int pageWidth = 0x33a;
+            int columnWidth = (int)(pageWidth * widthp);
+            int spareWidth = columnWidth - ((int)width);
             // Horizontal position is half the spare cell width plus the column start. A column of
             // 0.2 width with text 100 wide sits 32 units into the column when the page width is
             // 826.
-            e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)((num5 / 2) + (this.x_begin * num3)), (float)(((num + 0x2f) + (0x22 * _index)) + ((34f - height) / 2f))));
+            e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)((spareWidth / 2) + (this.x_begin * pageWidth)), (float)(((topOffset + 0x2f) + (0x22 * _index)) + ((34f - height) / 2f))));
             this.x_begin += widthp;
-            Brush brush2 = Brushes.Black;
-            Pen pen2 = new Pen(brush2);
-            pen2.DashStyle = DashStyle.Dash;
+            Brush dashBrush = Brushes.Black;
+            Pen dashPen = new Pen(dashBrush);
+            dashPen.DashStyle = DashStyle.Dash;
             if (isline == 1)
             {
-                e.Graphics.DrawLine(pen2, (float)(this.marginLeft + 2), (float)((num + 0x2f) + ((_index + 1) * 0x22)), (float)((num3 - this.marginLeft) - 0x18), (float)((num + 0x2f) + ((_index + 1) * 0x22)));
+                e.Graphics.DrawLine(dashPen, (float)(this.marginLeft + 2), (float)((topOffset + 0x2f) + ((_index + 1) * 0x22)), (float)((pageWidth - this.marginLeft) - 0x18), (float)((topOffset + 0x2f) + ((_index + 1) * 0x22)));
             }
             if (isline == 2)
             {
-                Brush brush3 = Brushes.Black;
-                Pen pen3 = new Pen(brush3);
-                e.Graphics.DrawLine(pen3, (float)(this.marginLeft + 2), (float)((num + 0x2f) + ((_index + 1) * 0x22)), (float)((num3 - this.marginLeft) - 0x18), (float)((num + 0x2f) + ((_index + 1) * 0x22)));
+                Brush lineBrush = Brushes.Black;
+                Pen solidPen = new Pen(lineBrush);
+                e.Graphics.DrawLine(solidPen, (float)(this.marginLeft + 2), (float)((topOffset + 0x2f) + ((_index + 1) * 0x22)), (float)((pageWidth - this.marginLeft) - 0x18), (float)((topOffset + 0x2f) + ((_index + 1) * 0x22)));
             }
         }
 
@@ -322,12 +322,12 @@ namespace ZenleDor
         {
             // The total is summed again from the whole list rather than only the rows shown in the
             // sheet, so rows with an empty outlaySn still count toward the printed total.
-            int num = 0;
+            int outlayTotal = 0;
             for (int i = 0; i < this._mlist.Count; i++)
             {
-                num += this._mlist[i].outlayMoney;
+                outlayTotal += this._mlist[i].outlayMoney;
             }
-            this.totalMoney = num.ToString();
+            this.totalMoney = outlayTotal.ToString();
             // Page count rounds up, so 61 items at 30 a page gives 3. pageindex must be reset to 1
             // before Print, because A4Bill reads both values for every page.
             this.pagecount = (int)Math.Ceiling((double)(((float)this._mlist.Count) / ((float)this.pagesize)));

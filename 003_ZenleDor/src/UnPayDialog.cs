@@ -77,78 +77,78 @@ namespace ZenleDor
 		{
 			timestr=_timestr;
 			label3.Text = timestr;
-			Hashtable hashtable = new Hashtable();
-			hashtable.Add("userId", HongData.LoginID);
-			hashtable.Add("sessionId", HongData.SessionId);
-			hashtable.Add("sessionType", "1");
+			Hashtable headers = new Hashtable();
+			headers.Add("userId", HongData.LoginID);
+			headers.Add("sessionId", HongData.SessionId);
+			headers.Add("sessionType", "1");
 			List<FormItemModel> formItemModels = new List<FormItemModel>();
-			FormItemModel formItemModel = new FormItemModel()
+			FormItemModel shopIdParam = new FormItemModel()
 			{
 				Key = "shopId",
 				Value = HongData.ShopId.ToString()
 			};
-			formItemModels.Add(formItemModel);
-			FormItemModel formItemModel1 = new FormItemModel()
+			formItemModels.Add(shopIdParam);
+			FormItemModel timeBeginParam = new FormItemModel()
 			{
 				Key = "timeBegin",
 				Value = begin
 			};
-			formItemModels.Add(formItemModel1);
-			FormItemModel formItemModel2 = new FormItemModel()
+			formItemModels.Add(timeBeginParam);
+			FormItemModel timeEndParam = new FormItemModel()
 			{
 				Key = "timeEnd",
 				Value = end
 			};
-			formItemModels.Add(formItemModel2);
-			FormItemModel formItemModel3 = new FormItemModel()
+			formItemModels.Add(timeEndParam);
+			FormItemModel keywordsParam = new FormItemModel()
 			{
 				Key = "keywords",
 				Value = keywords
 			};
-			formItemModels.Add(formItemModel3);
-			string str = HongData.Http((string)(HongData.RootURL + "/api/shopFinance/getCustomerArrearsPrint"), formItemModels, "GET", hashtable);
-			dynamic obj = JsonConvert.DeserializeObject<object>(str);
+			formItemModels.Add(keywordsParam);
+			string response = HongData.Http(HongData.RootURL + "/api/shopFinance/getCustomerArrearsPrint", formItemModels, "GET", headers);
+			dynamic reply = JsonConvert.DeserializeObject<object>(response);
 			// Any code other than 10000 is treated as a failure. The previous list and the sheet
 			// are left unchanged.
-			if ((int)obj.code != 10000)
+			if ((int)reply.code != 10000)
 			{ 
-                HongData.ShowBox("查询异常" + obj.msg.ToString());
+                HongData.ShowBox("查询异常" + reply.msg.ToString());
 				return;
 			}
 			List<WebUnpayInfo> webUnpayInfos = new List<WebUnpayInfo>();
 			// The response must contain data.list. A missing list makes the dynamic access throw
 			// at runtime.
-			int count =obj.data.list.Count;
-            WebUnpayInfo webUnpayInfo1 = new WebUnpayInfo();
+			int count =reply.data.list.Count;
+            WebUnpayInfo totalRow = new WebUnpayInfo();
 			for (int i = 0; i < count; i++)
 			{
-                    WebUnpayInfo webUnpayInfo = new WebUnpayInfo();
-				webUnpayInfo.coId = obj.data.list[i].coId;
-                    webUnpayInfo.shopId = obj.data.list[i].shopId;
-                    webUnpayInfo.receiptMoney =obj.data.list[i].receiptMoney;
-                    webUnpayInfo.preArrears = obj.data.list[i].preArrears;
-                    webUnpayInfo.mantissaMoney = obj.data.list[i].mantissaMoney;
-                    webUnpayInfo.totalArrears = obj.data.list[i].totalArrears;
-                    webUnpayInfo.arrearsBeginTime =obj.data.list[i].arrearsBeginTime;
-                    webUnpayInfo.arrearsEndTime =obj.data.list[i].arrearsEndTime;
-                    webUnpayInfo.arrearsNumber =obj.data.list[i].arrearsNumber;
-                    webUnpayInfo.customerId = obj.data.list[i].customerId;
-                    webUnpayInfo.customerName = obj.data.list[i].customerName;
-                    webUnpayInfo.currentArrears = obj.data.list[i].currentArrears;
-                    webUnpayInfos.Add(webUnpayInfo);
+                    WebUnpayInfo customerRow = new WebUnpayInfo();
+				customerRow.coId = reply.data.list[i].coId;
+                    customerRow.shopId = reply.data.list[i].shopId;
+                    customerRow.receiptMoney =reply.data.list[i].receiptMoney;
+                    customerRow.preArrears = reply.data.list[i].preArrears;
+                    customerRow.mantissaMoney = reply.data.list[i].mantissaMoney;
+                    customerRow.totalArrears = reply.data.list[i].totalArrears;
+                    customerRow.arrearsBeginTime =reply.data.list[i].arrearsBeginTime;
+                    customerRow.arrearsEndTime =reply.data.list[i].arrearsEndTime;
+                    customerRow.arrearsNumber =reply.data.list[i].arrearsNumber;
+                    customerRow.customerId = reply.data.list[i].customerId;
+                    customerRow.customerName = reply.data.list[i].customerName;
+                    customerRow.currentArrears = reply.data.list[i].currentArrears;
+                    webUnpayInfos.Add(customerRow);
                     // The grand-total row is built alongside the customer rows and added only
                     // after the loop, so it is always the last row. If the list is empty, it keeps
                     // its default values and no name, and showList then skips it.
-                    webUnpayInfo1.customerName = "总合计";
-				webUnpayInfo1.preArrears = webUnpayInfo1.preArrears + webUnpayInfo.preArrears;
-				webUnpayInfo1.currentArrears = webUnpayInfo1.currentArrears + webUnpayInfo.currentArrears;
-				webUnpayInfo1.totalArrears = webUnpayInfo1.totalArrears + webUnpayInfo.totalArrears;
-				webUnpayInfo1.mantissaMoney = webUnpayInfo1.mantissaMoney + webUnpayInfo.mantissaMoney;
-				webUnpayInfo1.receiptMoney = webUnpayInfo1.receiptMoney + webUnpayInfo.receiptMoney;
-				webUnpayInfo1.arrearsBeginTime = "";
-				webUnpayInfo1.arrearsEndTime = "";
+                    totalRow.customerName = "总合计";
+				totalRow.preArrears = totalRow.preArrears + customerRow.preArrears;
+				totalRow.currentArrears = totalRow.currentArrears + customerRow.currentArrears;
+				totalRow.totalArrears = totalRow.totalArrears + customerRow.totalArrears;
+				totalRow.mantissaMoney = totalRow.mantissaMoney + customerRow.mantissaMoney;
+				totalRow.receiptMoney = totalRow.receiptMoney + customerRow.receiptMoney;
+				totalRow.arrearsBeginTime = "";
+				totalRow.arrearsEndTime = "";
 			}
-			webUnpayInfos.Add(webUnpayInfo1);
+			webUnpayInfos.Add(totalRow);
 			ulist = webUnpayInfos;
 			showList(webUnpayInfos);
 		}
@@ -269,8 +269,8 @@ namespace ZenleDor
 
 		private void A4Bill(PrintPageEventArgs e, List<WebUnpayInfo> _itemlist)
 		{
-			string str;
-			string str1;
+			string hotline;
+			string pageMarker;
 			// Guards against being called again after the final page has already been printed.
 			if (pagecount < pageindex)
 			{
@@ -282,28 +282,28 @@ namespace ZenleDor
 			print_rebill.DefaultPageSettings.Margins.Left = 2;
 			float width = (float)print_rebill.DefaultPageSettings.PaperSize.Width;
 			float height = (float)print_rebill.DefaultPageSettings.PaperSize.Height;
-			Pen pen = new Pen(Brushes.Black);
-			pen.DashStyle = DashStyle.Dash;
-			Pen pen1 = new Pen(Brushes.Black);
+			Pen dashPen = new Pen(Brushes.Black);
+			dashPen.DashStyle = DashStyle.Dash;
+			Pen solidPen = new Pen(Brushes.Black);
 			StringFormat stringFormat = new StringFormat();
-			Font font = new Font("微软雅黑", 14f, FontStyle.Bold);
-			Font font1 = new Font("微软雅黑", 12f, FontStyle.Bold);
-			Font font2 = new Font("微软雅黑", 10f, FontStyle.Bold);
-			Font font3 = new Font("微软雅黑", 8f, FontStyle.Bold);
-			Font font4 = new Font("微软雅黑", 6f, FontStyle.Bold);
-			e.Graphics.DrawLine(pen1, new Point(3 + marginLeft, 10), new Point((int)width - 24 - marginLeft, 10));
-			string str4 = mtitle;
-			float single = e.Graphics.MeasureString(str4, font).Width;
-			float single1 = 15f;
-			e.Graphics.DrawString(str4, font, Brushes.Black, new PointF(single1 + (float)marginLeft, 10f), stringFormat);
-			float width1 = e.Graphics.MeasureString(timestr, font).Width;
-			float single2 = width - width1 - 40f;
-			e.Graphics.DrawString(timestr, font, Brushes.Black, new PointF(single2 + (float)marginLeft, 10f), stringFormat);
-			string str5 = msubtitle;
-			float single3 = e.Graphics.MeasureString(str5, font2).Width;
-			float single4 = 15f;
-			e.Graphics.DrawString(str5, font2, Brushes.Black, new PointF(single4 + (float)marginLeft, 50f), stringFormat);
-			int num = 70;
+			Font titleFont = new Font("微软雅黑", 14f, FontStyle.Bold);
+			Font headingFont = new Font("微软雅黑", 12f, FontStyle.Bold);
+			Font bodyFont = new Font("微软雅黑", 10f, FontStyle.Bold);
+			Font smallFont = new Font("微软雅黑", 8f, FontStyle.Bold);
+			Font tinyFont = new Font("微软雅黑", 6f, FontStyle.Bold);
+			e.Graphics.DrawLine(solidPen, new Point(3 + marginLeft, 10), new Point((int)width - 24 - marginLeft, 10));
+			string title = mtitle;
+			float titleWidth = e.Graphics.MeasureString(title, titleFont).Width;
+			float titleX = 15f;
+			e.Graphics.DrawString(title, titleFont, Brushes.Black, new PointF(titleX + (float)marginLeft, 10f), stringFormat);
+			float timeWidth = e.Graphics.MeasureString(timestr, titleFont).Width;
+			float timeX = width - timeWidth - 40f;
+			e.Graphics.DrawString(timestr, titleFont, Brushes.Black, new PointF(timeX + (float)marginLeft, 10f), stringFormat);
+			string subtitle = msubtitle;
+			float subtitleWidth = e.Graphics.MeasureString(subtitle, bodyFont).Width;
+			float subtitleX = 15f;
+			e.Graphics.DrawString(subtitle, bodyFont, Brushes.Black, new PointF(subtitleX + (float)marginLeft, 50f), stringFormat);
+			int headerTop = 70;
 			x_begin = 0f;
 			// Each drawTxt call adds its width fraction to x_begin. The column fractions sum to
 			// 0.96 of the 826-unit page, so changing one width shifts every column after it. The
@@ -317,20 +317,20 @@ namespace ZenleDor
 			drawTxt(e, 0, 0.1f, "实收金额", 0, 1);
 			drawTxt(e, 0, 0.11f, "单数", 0, 1);
 			drawTxt(e, 0, 0.12f, "交易时间", 0, 1);
-			e.Graphics.DrawLine(pen1, new Point(2 + marginLeft, num + 40), new Point((int)width - 24 - marginLeft, num + 40));
+			e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, headerTop + 40), new Point((int)width - 24 - marginLeft, headerTop + 40));
 			// pageindex is 1-based (the print button sets it to 1), so page p covers list rows
 			// (p-1)*29 up to p*29-1. For example, page 2 of 40 rows covers rows 29..39 after
 			// clamping.
-			int num2 = (pageindex - 1) * pagesize;
-			int num3 = pageindex * pagesize;
-			if (num3 > _itemlist.Count)
+			int firstRow = (pageindex - 1) * pagesize;
+			int endRow = pageindex * pagesize;
+			if (endRow > _itemlist.Count)
 			{
-				num3 = _itemlist.Count;
+				endRow = _itemlist.Count;
 			}
 			// Row 0 is the header drawn above, so data rows start at index 1 on every page, 34
 			// units apart.
-			int num4 = 1;
-			for (int i = num2; i < num3; i++)
+			int rowIndex = 1;
+			for (int i = firstRow; i < endRow; i++)
 			{
 				x_begin = 0f;
 				drawTxt(e, 0, 0.02f, "", 0, -1);
@@ -339,53 +339,53 @@ namespace ZenleDor
 				// columns blank.
 				if (_itemlist[i].customerName == "总合计")
 				{
-					drawTxt(e, num4, 0.13f, _itemlist[i].customerName, 0, -1);
-					drawTxt(e, num4, 0.13f, _itemlist[i].preArrears.ToString(), 0, 1);
-					drawTxt(e, num4, 0.13f, _itemlist[i].currentArrears.ToString(), 0, 1);
-					drawTxt(e, num4, 0.12f, _itemlist[i].totalArrears.ToString(), 0, 1);
-					drawTxt(e, num4, 0.1f, _itemlist[i].mantissaMoney.ToString(), 0, 1);
-					drawTxt(e, num4, 0.1f, _itemlist[i].receiptMoney.ToString(), 1, 1);
-					num4++;
+					drawTxt(e, rowIndex, 0.13f, _itemlist[i].customerName, 0, -1);
+					drawTxt(e, rowIndex, 0.13f, _itemlist[i].preArrears.ToString(), 0, 1);
+					drawTxt(e, rowIndex, 0.13f, _itemlist[i].currentArrears.ToString(), 0, 1);
+					drawTxt(e, rowIndex, 0.12f, _itemlist[i].totalArrears.ToString(), 0, 1);
+					drawTxt(e, rowIndex, 0.1f, _itemlist[i].mantissaMoney.ToString(), 0, 1);
+					drawTxt(e, rowIndex, 0.1f, _itemlist[i].receiptMoney.ToString(), 1, 1);
+					rowIndex++;
 				}
 				else
 				{
-					drawTxt(e, num4, 0.13f, _itemlist[i].customerName, 0, -1);
-					drawTxt(e, num4, 0.13f, _itemlist[i].preArrears.ToString(), 2, 1);
-					drawTxt(e, num4, 0.13f, _itemlist[i].currentArrears.ToString(), 2, 1);
-					drawTxt(e, num4, 0.12f, _itemlist[i].totalArrears.ToString(), 2, 1);
-					drawTxt(e, num4, 0.1f, _itemlist[i].mantissaMoney.ToString(), 2, 1);
-					drawTxt(e, num4, 0.1f, _itemlist[i].receiptMoney.ToString(), 1, 1);
-					drawTxt(e, num4, 0.11f, _itemlist[i].arrearsNumber.ToString(), 1, 1);
-					drawTxtSmall(e, num4, 0.12f, _itemlist[i].arrearsBeginTime.ToString(), 0, 1);
+					drawTxt(e, rowIndex, 0.13f, _itemlist[i].customerName, 0, -1);
+					drawTxt(e, rowIndex, 0.13f, _itemlist[i].preArrears.ToString(), 2, 1);
+					drawTxt(e, rowIndex, 0.13f, _itemlist[i].currentArrears.ToString(), 2, 1);
+					drawTxt(e, rowIndex, 0.12f, _itemlist[i].totalArrears.ToString(), 2, 1);
+					drawTxt(e, rowIndex, 0.1f, _itemlist[i].mantissaMoney.ToString(), 2, 1);
+					drawTxt(e, rowIndex, 0.1f, _itemlist[i].receiptMoney.ToString(), 1, 1);
+					drawTxt(e, rowIndex, 0.11f, _itemlist[i].arrearsNumber.ToString(), 1, 1);
+					drawTxtSmall(e, rowIndex, 0.12f, _itemlist[i].arrearsBeginTime.ToString(), 0, 1);
 					// Stepping x_begin back by the column width makes the end time share the begin
 					// time's column. drawTxtSmall puts the begin time in the upper half of the row
 					// (offset 3) and the end time in the lower half (offset 17).
 					x_begin = x_begin - 0.12f;
-					drawTxtSmall(e, num4, 0.12f, _itemlist[i].arrearsEndTime.ToString(), 1, 1);
-					num4++;
+					drawTxtSmall(e, rowIndex, 0.12f, _itemlist[i].arrearsEndTime.ToString(), 1, 1);
+					rowIndex++;
 				}
 			}
 			if (pagecount == pageindex)
 			{
-				// The side borders end below the last drawn row: num4*34 + 75. With 29 rows, num4
+				// The side borders end below the last drawn row: rowIndex*34 + 75. With 29 rows, rowIndex
 				// is 30, which gives 1095, just above the footer rule at height-65 = 1099.
-				e.Graphics.DrawLine(pen1, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, num4 * 34 + 28 + 47));
-				e.Graphics.DrawLine(pen1, new Point((int)width - 24 - marginLeft, 10), new Point((int)width - 24 - marginLeft, num4 * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, rowIndex * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point((int)width - 24 - marginLeft, 10), new Point((int)width - 24 - marginLeft, rowIndex * 34 + 28 + 47));
 			}
 			else
 			{
-				e.Graphics.DrawLine(pen1, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, num4 * 34 + 28 + 47));
-				e.Graphics.DrawLine(pen1, new Point((int)width - 24 - marginLeft, 10), new Point((int)width - 24 - marginLeft, num4 * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, 10), new Point(2 + marginLeft, rowIndex * 34 + 28 + 47));
+				e.Graphics.DrawLine(solidPen, new Point((int)width - 24 - marginLeft, 10), new Point((int)width - 24 - marginLeft, rowIndex * 34 + 28 + 47));
 			}
-			e.Graphics.DrawLine(pen1, new Point(2 + marginLeft, (int)height - 65), new Point((int)width - 24 - marginLeft, (int)height - 65));
-			e.Graphics.DrawString(HongData._SHOPBILL_.shopAddress, font2, Brushes.Black, new PointF((float)(35 + marginLeft), height - 60f), stringFormat);
-			str = string.Concat("服务热线：", HongData._SHOPBILL_.complaintName, " ", HongData._SHOPBILL_.complaintTel);
-			e.Graphics.DrawString(str, font2, Brushes.Black, new PointF((float)(435 + marginLeft), height - 60f), stringFormat);
+			e.Graphics.DrawLine(solidPen, new Point(2 + marginLeft, (int)height - 65), new Point((int)width - 24 - marginLeft, (int)height - 65));
+			e.Graphics.DrawString(HongData._SHOPBILL_.shopAddress, bodyFont, Brushes.Black, new PointF((float)(35 + marginLeft), height - 60f), stringFormat);
+			hotline = string.Concat("服务热线：", HongData._SHOPBILL_.complaintName, " ", HongData._SHOPBILL_.complaintTel);
+			e.Graphics.DrawString(hotline, bodyFont, Brushes.Black, new PointF((float)(435 + marginLeft), height - 60f), stringFormat);
 			if (pagecount > 0)
 			{
-				str1 = string.Concat(pageindex.ToString(), "/", pagecount.ToString());
-				int single6 = (int)e.Graphics.MeasureString(str1, font3).Width;
-				e.Graphics.DrawString(str1, font3, Brushes.Black, new PointF((float)(776 - single6 + marginLeft), height - 55f), stringFormat);
+				pageMarker = string.Concat(pageindex.ToString(), "/", pagecount.ToString());
+				int pageMarkerWidth = (int)e.Graphics.MeasureString(pageMarker, smallFont).Width;
+				e.Graphics.DrawString(pageMarker, smallFont, Brushes.Black, new PointF((float)(776 - pageMarkerWidth + marginLeft), height - 55f), stringFormat);
 			}
 			// pageindex advances before HasMorePages is set, so the print loop stops once it
 			// passes pagecount. A second PrintPage call beyond that returns early through the
@@ -399,85 +399,85 @@ namespace ZenleDor
 
 		private void drawTxt(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
 		{
-			int num = 28;
+			int topOffset = 28;
 			Color black = Color.Black;
-			Pen pen = new Pen(black, 0.3f);
+			Pen thinPen = new Pen(black, 0.3f);
 			Font font = new Font("微软雅黑", 10f, FontStyle.Bold, GraphicsUnit.Point, 224);
-			float single = e.Graphics.MeasureString(txt, font).Width;
-			float single1 = e.Graphics.MeasureString(txt, font).Height;
-			int num1 = 826;
+			float textWidth = e.Graphics.MeasureString(txt, font).Width;
+			float textHeight = e.Graphics.MeasureString(txt, font).Height;
+			int pageWidth = 826;
 			if (zside == -1)
 			{
 				// zside -1 draws text left-aligned at the column start, 0 centres it in the
 				// column, and 1 right-aligns it to the column end. The row top is 75 + 34*_index,
 				// and the text is vertically centred within the 34-unit row.
-				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF(x_begin * (float)num1, (float)(num + 47 + 34 * _index) + (34f - single1) / 2f));
+				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF(x_begin * (float)pageWidth, (float)(topOffset + 47 + 34 * _index) + (34f - textHeight) / 2f));
 			}
 			if (zside == 0)
 			{
-				int num2 = (int)((float)num1 * widthp);
-				int num3 = num2 - (int)single;
-				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)(num3 / 2) + x_begin * (float)num1, (float)(num + 47 + 34 * _index) + (34f - single1) / 2f));
+				int columnWidth = (int)((float)pageWidth * widthp);
+				int spareWidth = columnWidth - (int)textWidth;
+				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)(spareWidth / 2) + x_begin * (float)pageWidth, (float)(topOffset + 47 + 34 * _index) + (34f - textHeight) / 2f));
 			}
 			if (zside == 1)
 			{
-				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((x_begin + widthp) * (float)num1 - single, (float)(num + 47 + 34 * _index) + (34f - single1) / 2f));
+				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((x_begin + widthp) * (float)pageWidth - textWidth, (float)(topOffset + 47 + 34 * _index) + (34f - textHeight) / 2f));
 			}
 			x_begin = x_begin + widthp;
 			Brush brush = Brushes.Black;
-			Pen pen1 = new Pen(brush);
-			pen1.DashStyle = DashStyle.Dash;
+			Pen dashPen = new Pen(brush);
+			dashPen.DashStyle = DashStyle.Dash;
 			if (isline == 1)
 			{
 				// isline 1 draws a dashed rule under the whole row, and isline 2 draws a solid
 				// divider at the column's right edge. Because x_begin has already been advanced,
 				// the divider sits after the text.
-				e.Graphics.DrawLine(pen1, marginLeft + 2, num + 47 + (_index + 1) * 34, num1 - marginLeft - 24, num + 47 + (_index + 1) * 34);
+				e.Graphics.DrawLine(dashPen, marginLeft + 2, topOffset + 47 + (_index + 1) * 34, pageWidth - marginLeft - 24, topOffset + 47 + (_index + 1) * 34);
 			}
 			if (isline == 2)
 			{
-				Brush black1 = Brushes.Black;
-				Pen pen2 = new Pen(black1);
-				e.Graphics.DrawLine(pen2, (float)num1 * x_begin, (float)(num + 47 + _index * 34), (float)num1 * x_begin, (float)(num + 47 + (_index + 1) * 34));
+				Brush dividerBrush = Brushes.Black;
+				Pen dividerPen = new Pen(dividerBrush);
+				e.Graphics.DrawLine(dividerPen, (float)pageWidth * x_begin, (float)(topOffset + 47 + _index * 34), (float)pageWidth * x_begin, (float)(topOffset + 47 + (_index + 1) * 34));
 			}
 		}
 
 		private void drawTxtSmall(PrintPageEventArgs e, int _index, float widthp, string txt, int isline, int zside)
 		{
-			int num = 28;
+			int topOffset = 28;
 			Color black = Color.Black;
-			Pen pen = new Pen(black, 0.3f);
+			Pen thinPen = new Pen(black, 0.3f);
 			Font font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 224);
-			float single = e.Graphics.MeasureString(txt, font).Width;
-			float single1 = e.Graphics.MeasureString(txt, font).Height;
-			int num1 = 826;
-			int num2 = 0;
+			float textWidth = e.Graphics.MeasureString(txt, font).Width;
+			float textHeight = e.Graphics.MeasureString(txt, font).Height;
+			int pageWidth = 826;
+			int halfOffset = 0;
 			if (isline == 0)
 			{
-				num2 = 3;
+				halfOffset = 3;
 			}
 			else
 			{
-				num2 = 17;
+				halfOffset = 17;
 			}
 			if (zside == -1)
 			{
-				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF(x_begin * (float)num1, (float)(num + 40 + num2 + 34 * _index) + (34f - single1) / 2f));
+				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF(x_begin * (float)pageWidth, (float)(topOffset + 40 + halfOffset + 34 * _index) + (34f - textHeight) / 2f));
 			}
 			if (zside == 0)
 			{
-				int num3 = (int)((float)num1 * widthp);
-				int num4 = num3 - (int)single;
-				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)(num4 / 2) + x_begin * (float)num1, (float)(num + 40 + num2 + 34 * _index) + (34f - single1) / 2f));
+				int columnWidth = (int)((float)pageWidth * widthp);
+				int spareWidth = columnWidth - (int)textWidth;
+				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((float)(spareWidth / 2) + x_begin * (float)pageWidth, (float)(topOffset + 40 + halfOffset + 34 * _index) + (34f - textHeight) / 2f));
 			}
 			if (zside == 1)
 			{
-				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((x_begin + widthp) * (float)num1 - single, (float)(num + 40 + num2 + 34 * _index) + (34f - single1) / 2f));
+				e.Graphics.DrawString(txt, font, new SolidBrush(black), new PointF((x_begin + widthp) * (float)pageWidth - textWidth, (float)(topOffset + 40 + halfOffset + 34 * _index) + (34f - textHeight) / 2f));
 			}
 			x_begin = x_begin + widthp;
 			Brush brush = Brushes.Black;
-			Pen pen1 = new Pen(brush);
-			pen1.DashStyle = DashStyle.Dash;
+			Pen dashPen = new Pen(brush);
+			dashPen.DashStyle = DashStyle.Dash;
 		}
 
 		private void pButton_sale_Click(object sender, EventArgs e)

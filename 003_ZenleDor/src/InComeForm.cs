@@ -98,8 +98,8 @@ namespace ZenleDor
 		{
 			// listindex is a row offset into the server result, not a page number. After pages of
 			// 20 and 15 rows, the next request sends start=35.
-			List<WebFeeInfo> list = this.getFeeList("", this.listindex);
-			if (list == null)
+			List<WebFeeInfo> page = this.getFeeList("", this.listindex);
+			if (page == null)
 			{
 				this.showList(this.feelist);
 			}
@@ -110,8 +110,8 @@ namespace ZenleDor
 				{
 					startIndex = this.feelist.Count;
 				}
-				this.feelist.InsertRange(startIndex, list);
-				this.listindex += list.Count;
+				this.feelist.InsertRange(startIndex, page);
+				this.listindex += page.Count;
 				this.showList(this.feelist);
 			}
 		}
@@ -126,65 +126,65 @@ namespace ZenleDor
 			hashtable.Add("userId", HongData.LoginID);
 			hashtable.Add("sessionId", HongData.SessionId);
 			hashtable.Add("sessionType", "1");
-			List<FormItemModel> list = new List<FormItemModel>();
-			FormItemModel item = new FormItemModel
+			List<FormItemModel> formItems = new List<FormItemModel>();
+			FormItemModel shopItem = new FormItemModel
 			{
 				Key = "shopId",
 				Value = HongData.ShopId.ToString()
 			};
-			list.Add(item);
-			FormItemModel formItemModel = new FormItemModel();
-			formItemModel.Key = "timeBegin";
-			formItemModel.Value = this.dateTimePickerbegindate.Value.ToString("yyyyMMdd");
-			FormItemModel item2 = formItemModel;
-			list.Add(item2);
-			FormItemModel formItemModel2 = new FormItemModel();
-			formItemModel2.Key = "timeEnd";
-			formItemModel2.Value = this.dateTimePickerenddate.Value.ToString("yyyyMMdd");
-			FormItemModel item3 = formItemModel2;
-			list.Add(item3);
-			FormItemModel formItemModel3 = new FormItemModel();
-			formItemModel3.Key = "expenseType";
-			formItemModel3.Value = this.dTextBox1.ValueID.ToString();
-			FormItemModel item4 = formItemModel3;
-			list.Add(item4);
+			formItems.Add(shopItem);
+			FormItemModel beginModel = new FormItemModel();
+			beginModel.Key = "timeBegin";
+			beginModel.Value = this.dateTimePickerbegindate.Value.ToString("yyyyMMdd");
+			FormItemModel beginItem = beginModel;
+			formItems.Add(beginItem);
+			FormItemModel endModel = new FormItemModel();
+			endModel.Key = "timeEnd";
+			endModel.Value = this.dateTimePickerenddate.Value.ToString("yyyyMMdd");
+			FormItemModel endItem = endModel;
+			formItems.Add(endItem);
+			FormItemModel typeModel = new FormItemModel();
+			typeModel.Key = "expenseType";
+			typeModel.Value = this.dTextBox1.ValueID.ToString();
+			FormItemModel typeItem = typeModel;
+			formItems.Add(typeItem);
 			// This is set as a side effect of every fetch. The print dialog uses it as the
 			// report's period label, so it always reflects the range of the last query.
 			this.timestr = this.dateTimePickerbegindate.Value.ToString("yyyy-MM-dd") + " 至 " + this.dateTimePickerenddate.Value.ToString("yyyy-MM-dd");
-			FormItemModel formItemModel4 = new FormItemModel();
-			formItemModel4.Key = "start";
-			formItemModel4.Value = start.ToString();
-			FormItemModel item5 = formItemModel4;
-			list.Add(item5);
-			string responseFromWeb = HongData.Http(HongData.RootURL + "/api/shopFinance/listShopOutlay", list, "GET", hashtable);
-			dynamic val = JsonConvert.DeserializeObject<dynamic>(responseFromWeb);
-			if ((int)val.code != 10000)
+			FormItemModel startModel = new FormItemModel();
+			startModel.Key = "start";
+			startModel.Value = start.ToString();
+			FormItemModel startItem = startModel;
+			formItems.Add(startItem);
+			string responseFromWeb = HongData.Http(HongData.RootURL + "/api/shopFinance/listShopOutlay", formItems, "GET", hashtable);
+			dynamic reply = JsonConvert.DeserializeObject<dynamic>(responseFromWeb);
+			if ((int)reply.code != 10000)
 			{
 				return null;
 			}
-			List<WebFeeInfo> list2 = new List<WebFeeInfo>();
-			int num = (int)val.data.Count;
-			for (int i = 0; i < num; i++)
+			List<WebFeeInfo> fees = new List<WebFeeInfo>();
+			int rowCount = (int)reply.data.Count;
+			for (int i = 0; i < rowCount; i++)
 			{
 				WebFeeInfo webFeeInfo = new WebFeeInfo();
 				// id is numbered from 1 within each page and restarts with every page. It does not
 				// identify a record across the whole list.
 				webFeeInfo.id = i + 1;
-				webFeeInfo.outlayId = (int)val.data[i].outlayId;
-				webFeeInfo.outlayMoney = (int)val.data[i].outlayMoney;
-				webFeeInfo.outlaySn = (string)val.data[i].outlaySn;
-				webFeeInfo.outlayStatus = (int)val.data[i].outlayStatus;
-				webFeeInfo.expenseName = (string)val.data[i].expenseName;
-				webFeeInfo.expenseType = (int)val.data[i].expenseType;
+				webFeeInfo.outlayId = (int)reply.data[i].outlayId;
+				webFeeInfo.outlayMoney = (int)reply.data[i].outlayMoney;
+				webFeeInfo.outlaySn = (string)reply.data[i].outlaySn;
+				webFeeInfo.outlayStatus = (int)reply.data[i].outlayStatus;
+				webFeeInfo.expenseName = (string)reply.data[i].expenseName;
+				webFeeInfo.expenseType = (int)reply.data[i].expenseType;
 				webFeeInfo.expenseTypestr = HongData.IntToType(webFeeInfo.expenseType);
-				webFeeInfo.createTime = (int)val.data[i].createTime;
+				webFeeInfo.createTime = (int)reply.data[i].createTime;
 				// createTime arrives in seconds and is scaled to milliseconds for
 				// TimeStampToDateTime. For example, 1700000000 becomes 1700000000000.
-				long num2 = (long)(long.Parse(val.data[i].createTime.ToString()) * 1000);
-				webFeeInfo.createTimestr = HongData.TimeStampToDateTime(num2).ToString("yyyy-MM-dd HH:mm:ss");
-				list2.Add(webFeeInfo);
+				long createTimeMs = (long)(long.Parse(reply.data[i].createTime.ToString()) * 1000);
+				webFeeInfo.createTimestr = HongData.TimeStampToDateTime(createTimeMs).ToString("yyyy-MM-dd HH:mm:ss");
+				fees.Add(webFeeInfo);
 			}
-			return list2;
+			return fees;
 		}
 
 		/// <summary>
@@ -232,35 +232,35 @@ namespace ZenleDor
 			hashtable.Add("userId", HongData.LoginID);
 			hashtable.Add("sessionId", HongData.SessionId);
 			hashtable.Add("sessionType", "1");
-			List<FormItemModel> list = new List<FormItemModel>();
-			FormItemModel item = new FormItemModel
+			List<FormItemModel> formItems = new List<FormItemModel>();
+			FormItemModel shopItem = new FormItemModel
 			{
 				Key = "shopId",
 				Value = HongData.ShopId.ToString()
 			};
-			list.Add(item);
-			FormItemModel formItemModel = new FormItemModel();
-			formItemModel.Key = "timeBegin";
-			formItemModel.Value = this.dateTimePickerbegindate.Value.ToString("yyyyMMdd");
-			FormItemModel item2 = formItemModel;
-			list.Add(item2);
-			FormItemModel formItemModel2 = new FormItemModel();
-			formItemModel2.Key = "timeEnd";
-			formItemModel2.Value = this.dateTimePickerenddate.Value.ToString("yyyyMMdd");
-			FormItemModel item3 = formItemModel2;
-			list.Add(item3);
-			FormItemModel formItemModel3 = new FormItemModel();
-			formItemModel3.Key = "expenseType";
-			formItemModel3.Value = this.dTextBox1.ValueID.ToString();
-			FormItemModel item4 = formItemModel3;
-			list.Add(item4);
-			FormItemModel formItemModel4 = new FormItemModel();
-			formItemModel4.Key = "start";
+			formItems.Add(shopItem);
+			FormItemModel beginModel = new FormItemModel();
+			beginModel.Key = "timeBegin";
+			beginModel.Value = this.dateTimePickerbegindate.Value.ToString("yyyyMMdd");
+			FormItemModel beginItem = beginModel;
+			formItems.Add(beginItem);
+			FormItemModel endModel = new FormItemModel();
+			endModel.Key = "timeEnd";
+			endModel.Value = this.dateTimePickerenddate.Value.ToString("yyyyMMdd");
+			FormItemModel endItem = endModel;
+			formItems.Add(endItem);
+			FormItemModel typeModel = new FormItemModel();
+			typeModel.Key = "expenseType";
+			typeModel.Value = this.dTextBox1.ValueID.ToString();
+			FormItemModel typeItem = typeModel;
+			formItems.Add(typeItem);
+			FormItemModel startModel = new FormItemModel();
+			startModel.Key = "start";
 			// The export always sends start=0, whatever number of pages has been scrolled in on
 			// screen.
-			formItemModel4.Value = "0";
-			FormItemModel item5 = formItemModel4;
-			list.Add(item5);
+			startModel.Value = "0";
+			FormItemModel startItem = startModel;
+			formItems.Add(startItem);
 			string filename = "";
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			saveFileDialog.Filter = "Excel文件(*.xls)|*.xls";
@@ -269,8 +269,8 @@ namespace ZenleDor
 			if (saveFileDialog.ShowDialog()== DialogResult.OK)
 			{
 				filename = saveFileDialog.FileName;
-				bool flag = HongData.HttpDownload(HongData.RootURL + "/api/shopFinance/getShopOutlayExcel", list, filename, "GET", hashtable);
-				HongData.ShowBox(flag ? "完成" : "导出失败");
+				bool saved = HongData.HttpDownload(HongData.RootURL + "/api/shopFinance/getShopOutlayExcel", formItems, filename, "GET", hashtable);
+				HongData.ShowBox(saved ? "完成" : "导出失败");
 			}
 		}
 
@@ -339,20 +339,20 @@ namespace ZenleDor
 				}
 				return;
 			}
-			int num = int.Parse(ntype);
-			if (num == 0)
+			int billType = int.Parse(ntype);
+			if (billType == 0)
 			{
 				InComeBillDialog inComeBillDialog = new InComeBillDialog();
 				inComeBillDialog.setOrderInfo(id);
 				inComeBillDialog.ShowDialog();
 			}
-			if (num == 1)
+			if (billType == 1)
 			{
 				FeeBillDialog feeBillDialog = new FeeBillDialog();
 				feeBillDialog.setOrderInfo(id);
 				feeBillDialog.ShowDialog();
 			}
-			if (num == 2)
+			if (billType == 2)
 			{
 				SupplierFeeDialog supplierFeeDialog = new SupplierFeeDialog();
 				supplierFeeDialog.setOrderInfo(id);
@@ -369,18 +369,18 @@ namespace ZenleDor
 			hashtable.Add("userId", HongData.LoginID);
 			hashtable.Add("sessionId", HongData.SessionId);
 			hashtable.Add("sessionType", "1");
-			List<FormItemModel> list = new List<FormItemModel>();
-			FormItemModel item = new FormItemModel
+			List<FormItemModel> formItems = new List<FormItemModel>();
+			FormItemModel snItem = new FormItemModel
 			{
 				Key = "outlaySn",
 				Value = sn
 			};
-			list.Add(item);
-			string responseFromWeb = QTool.PostForm(HongData.RootURL + "/api/shopFinance/deleteShopOutlay", list, hashtable, "POST", null, null, null, 20000);
-			dynamic val = JsonConvert.DeserializeObject<dynamic>(responseFromWeb);
+			formItems.Add(snItem);
+			string responseFromWeb = QTool.PostForm(HongData.RootURL + "/api/shopFinance/deleteShopOutlay", formItems, hashtable, "POST", null, null, null, 20000);
+			dynamic reply = JsonConvert.DeserializeObject<dynamic>(responseFromWeb);
 			// On success, the record is removed from the local list and the list is redrawn, with
 			// no new request to the server.
-			if ((int)val.code == 10000)
+			if ((int)reply.code == 10000)
 			{
 				HongData.ShowBox("删除操作成功");
 				for (int i = 0; i < this.feelist.Count; i++)

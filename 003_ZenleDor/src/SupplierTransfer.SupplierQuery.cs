@@ -53,7 +53,7 @@ namespace ZenleDor
 
             dynamic jsonObj = JsonConvert.DeserializeObject(json);
             int code = jsonObj.code;
-            List<SelriLio.SupplierInfo> list = new List<SelriLio.SupplierInfo>();
+            List<SelriLio.SupplierInfo> suppliers = new List<SelriLio.SupplierInfo>();
             int pointer;
             // Only code 10000 is read as success. Any other code returns null, so callers must
             // check for null as well as for an empty list.
@@ -126,9 +126,9 @@ namespace ZenleDor
                     else {
                         supplierInfo.Status = jsonObj.data[i].supplierStatus;
                     }
-                    list.Add(supplierInfo);
+                    suppliers.Add(supplierInfo);
                 }
-                return list;
+                return suppliers;
             }
             else
             {

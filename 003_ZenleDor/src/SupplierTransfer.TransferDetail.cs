@@ -23,34 +23,34 @@ namespace ZenleDor
 			hashtable.Add("sessionId", TorvaniaData.SessionId);
 			hashtable.Add("sessionType", "1");
 
-			List<FormItemModel> list = new List<FormItemModel>();
-			FormItemModel formItemModel = new FormItemModel();
-			formItemModel.Key = "transferSn";
-			formItemModel.Value = sn;
-			list.Add(formItemModel);
-			string text3 = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shopFinance/getSupplierTransfer", list, "GET", hashtable);
-			dynamic val = JsonConvert.DeserializeObject<dynamic>(text3);
+			List<FormItemModel> formItems = new List<FormItemModel>();
+			FormItemModel snItem = new FormItemModel();
+			snItem.Key = "transferSn";
+			snItem.Value = sn;
+			formItems.Add(snItem);
+			string response = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shopFinance/getSupplierTransfer", formItems, "GET", hashtable);
+			dynamic reply = JsonConvert.DeserializeObject<dynamic>(response);
 			// Any code other than 10000 returns here, so the panel stays as it was and earlier
 			// values remain on screen.
-			if ((int)val.code != 10000)
+			if ((int)reply.code != 10000)
 			{
 				return;
 			}
 			panel6.Show();
 			panel6.BringToFront();
-			sTextBox3.HTxt = val.data.transferMoney.ToString();
-			sTextBox2.HTxt = val.data.applyMoney.ToString();
-			sTextBox1.HTxt = val.data.remark.ToString();
+			sTextBox3.HTxt = reply.data.transferMoney.ToString();
+			sTextBox2.HTxt = reply.data.applyMoney.ToString();
+			sTextBox1.HTxt = reply.data.remark.ToString();
 			// Cleared first so piclist holds only this transfer's image, never one left from a
 			// previous lookup.
 			piclist.Clear();
-			if (val.data.imgList.Count != 0)
+			if (reply.data.imgList.Count != 0)
 			{
-				PictureBox obj = pictureBox2;
-				dynamic data = val.data;
+				PictureBox imageBox = pictureBox2;
+				dynamic data = reply.data;
 				// Only the first image is shown and kept.
-				obj.ImageLocation = "" + data.imgList[0].ToString() + "";
-				piclist.Add(val.data.imgList[0].ToString());
+				imageBox.ImageLocation = "" + data.imgList[0].ToString() + "";
+				piclist.Add(reply.data.imgList[0].ToString());
 			}
 			else
 			{

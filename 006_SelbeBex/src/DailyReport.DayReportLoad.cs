@@ -26,22 +26,22 @@ namespace SelbeBex
             ht.Add("sessionId", TorvaniaData.SessionId);
             ht.Add("sessionType", "1");
             List<FormItemModel> ls = new List<FormItemModel>();
-            FormItemModel fm = new FormItemModel();
-            fm.Key = "shopId";
-            fm.Value = TorvaniaData.ShopId.ToString();
-            ls.Add(fm);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = TorvaniaData.ShopId.ToString();
+            ls.Add(shopItem);
 
-            FormItemModel fm1 = new FormItemModel();
-            fm1.Key = "timeBegin";
+            FormItemModel beginItem = new FormItemModel();
+            beginItem.Key = "timeBegin";
             // Both ends of the range go out as eight digits (year, month, day), and only the date
             // part of each picker is used.
-            fm1.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
-            ls.Add(fm1);
+            beginItem.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
+            ls.Add(beginItem);
 
-            FormItemModel fm2 = new FormItemModel();
-            fm2.Key = "timeEnd";
-            fm2.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
-            ls.Add(fm2);
+            FormItemModel endItem = new FormItemModel();
+            endItem.Key = "timeEnd";
+            endItem.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
+            ls.Add(endItem);
 
             // The session values travel in ht, separate from the shopId and date items in ls.
             string strJson = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shopReport/getDayReport", ls, "GET", ht);
@@ -200,22 +200,22 @@ namespace SelbeBex
                 wfdwei.money = result.data.reportShopInfo.mantissaMoney;
                 weilist.Add(wfdwei);
 
-                WebFeeDetail wfd2 = new WebFeeDetail();
-                wfd2.name = "三轮车";
-                wfd2.money = result.data.reportShopInfo.fareMoney;
-                sanlist.Add(wfd2);
+                WebFeeDetail wfdfare = new WebFeeDetail();
+                wfdfare.name = "三轮车";
+                wfdfare.money = result.data.reportShopInfo.fareMoney;
+                sanlist.Add(wfdfare);
 
-                WebFeeDetail wfd3 = new WebFeeDetail();
-                wfd3.name = "出场";
-                wfd3.money = result.data.reportShopInfo.admissionFee;
-                sanlist.Add(wfd3);
+                WebFeeDetail wfdadmission = new WebFeeDetail();
+                wfdadmission.name = "出场";
+                wfdadmission.money = result.data.reportShopInfo.admissionFee;
+                sanlist.Add(wfdadmission);
 
-                WebFeeDetail wfd4 = new WebFeeDetail();
-                wfd4.name = "费用";
+                WebFeeDetail wfdfee = new WebFeeDetail();
+                wfdfee.name = "费用";
                 // The fee row takes its amount from supplierStatistics.outlayMoney, not from
                 // reportShopInfo, so it matches the outlay shown in InitBox_2.
-                wfd4.money = supplierstatistics.outlayMoney;
-                feelist.Add(wfd4);
+                wfdfee.money = supplierstatistics.outlayMoney;
+                feelist.Add(wfdfee);
 
                 // Both bars are reset to 0 before the fee lists are shown, so a new load starts
                 // from the same state.

@@ -30,29 +30,29 @@ namespace SelbeBex
             par.Add("sessionType", "1");
 
             List<SelriLio.FormItemModel> paramList = new List<FormItemModel>();
-            SelriLio.FormItemModel itemModel = new SelriLio.FormItemModel();
-            itemModel.Key = "shopId";
-            itemModel.Value = TorvaniaDB.TorvaniaData.ShopId.ToString();
-            paramList.Add(itemModel);
+            SelriLio.FormItemModel shopItem = new SelriLio.FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = TorvaniaDB.TorvaniaData.ShopId.ToString();
+            paramList.Add(shopItem);
 
-            SelriLio.FormItemModel itemModel2 = new SelriLio.FormItemModel();
-            itemModel2.Key = "supplierId";
-            itemModel2.Value = i_gysid.ToString();
-            paramList.Add(itemModel2);
+            SelriLio.FormItemModel supplierItem = new SelriLio.FormItemModel();
+            supplierItem.Key = "supplierId";
+            supplierItem.Value = i_gysid.ToString();
+            paramList.Add(supplierItem);
 
             // The fields timebegin, timeend and timestr hold the range for the printed report; the
             // dates sent come from the same picker values, so both always show one range.
             timebegin = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
-            SelriLio.FormItemModel itemModel3 = new SelriLio.FormItemModel();
-            itemModel3.Key = "timeBegin";
-            itemModel3.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
-            paramList.Add(itemModel3);
+            SelriLio.FormItemModel beginItem = new SelriLio.FormItemModel();
+            beginItem.Key = "timeBegin";
+            beginItem.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
+            paramList.Add(beginItem);
 
             timeend = dateTimePickerenddate.Value.ToString("yyyyMMdd");
-            SelriLio.FormItemModel itemModel4 = new SelriLio.FormItemModel();
-            itemModel4.Key = "timeEnd";
-            itemModel4.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
-            paramList.Add(itemModel4);
+            SelriLio.FormItemModel endItem = new SelriLio.FormItemModel();
+            endItem.Key = "timeEnd";
+            endItem.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
+            paramList.Add(endItem);
 
             // Display text only, such as "2024年01月05日至2024年01月31日" for a start of January 5 and an
             // end of January 31.
@@ -60,63 +60,63 @@ namespace SelbeBex
 
             var json = TorvaniaData.Http(TorvaniaData.RootURL + "/api/shopReport/getSupplierBillPrint", paramList, "GET", par);
 
-            dynamic o = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
+            dynamic reply = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
             // Only code 10000 is taken as success; any other code shows the server's msg and
             // leaves the earlier stored results untouched.
-            int rt = o.code;//判断是否正确
-            if (rt != 10000)
+            int replyCode = reply.code;//判断是否正确
+            if (replyCode != 10000)
             {
-                TorvaniaData.ShowBox("提示：" + o.msg);
+                TorvaniaData.ShowBox("提示：" + reply.msg);
                 return 0;
             }
             // The header model takes its supplierId from the chosen id, while each goods line
             // keeps the supplierId the server returns.
             SelriLio.WebJieGoodsInfo model = new SelriLio.WebJieGoodsInfo();
             model.supplierId = i_gysid.ToString();
-            model.supplierName = o.data.supplierName;
-            model.supplierMoney = o.data.supplierMoney;
-            model.totalMoney = o.data.totalMoney;
-            model.commission = o.data.commission;
-            model.mantissaMoney = o.data.mantissaMoney;
-            model.outlayMoney = o.data.outlayMoney;
-            model.consignMoney = o.data.saleSummation.consignMoney;
-            model.consignNumber = o.data.saleSummation.consignNumber;
-            model.goodsPrice = o.data.saleSummation.goodsPrice;
-            model.numberDiff = o.data.saleSummation.numberDiff;
-            model.packMoney = o.data.saleSummation.packMoney;
-            model.lossNumber = o.data.saleSummation.lossNumber;
-            model.preStockNumber = o.data.saleSummation.preStockNumber;
-            model.saleNumber = o.data.saleSummation.saleNumber;
-            model.saleWeight = o.data.saleSummation.saleWeight;
-            model.stockNumber = o.data.saleSummation.stockNumber;
-            model.weightMoney = o.data.saleSummation.weightMoney;
+            model.supplierName = reply.data.supplierName;
+            model.supplierMoney = reply.data.supplierMoney;
+            model.totalMoney = reply.data.totalMoney;
+            model.commission = reply.data.commission;
+            model.mantissaMoney = reply.data.mantissaMoney;
+            model.outlayMoney = reply.data.outlayMoney;
+            model.consignMoney = reply.data.saleSummation.consignMoney;
+            model.consignNumber = reply.data.saleSummation.consignNumber;
+            model.goodsPrice = reply.data.saleSummation.goodsPrice;
+            model.numberDiff = reply.data.saleSummation.numberDiff;
+            model.packMoney = reply.data.saleSummation.packMoney;
+            model.lossNumber = reply.data.saleSummation.lossNumber;
+            model.preStockNumber = reply.data.saleSummation.preStockNumber;
+            model.saleNumber = reply.data.saleSummation.saleNumber;
+            model.saleWeight = reply.data.saleSummation.saleWeight;
+            model.stockNumber = reply.data.saleSummation.stockNumber;
+            model.weightMoney = reply.data.saleSummation.weightMoney;
 
             // Every field is read through dynamic access, so a missing or mistyped member fails at
             // runtime, not at compile time.
-            int vc = o.data.saleSummation.goodsList.Count;
+            int goodsCount = reply.data.saleSummation.goodsList.Count;
             List<WebJieGoodsInfo> listgoods = new List<WebJieGoodsInfo>();
-            dynamic l = o.data.saleSummation.goodsList;
-            for (int index = 0; index < vc; index++)
+            dynamic goodsRows = reply.data.saleSummation.goodsList;
+            for (int index = 0; index < goodsCount; index++)
             {
                 WebJieGoodsInfo modelTemp = new WebJieGoodsInfo();
-                modelTemp.supplierId = l[index].supplierId;
-                modelTemp.supplierName = l[index].supplierName;
-                modelTemp.commission = l[index].commission;
-                modelTemp.consignMoney = l[index].consignMoney;
-                modelTemp.consignNumber = l[index].consignNumber;
-                modelTemp.goodsId = l[index].goodsId;
-                modelTemp.goodsName = l[index].goodsName;
-                modelTemp.goodsPrice = l[index].goodsPrice;
-                modelTemp.numberDiff = l[index].numberDiff;
-                modelTemp.packMoney = l[index].packMoney;
-                modelTemp.lossNumber = l[index].lossNumber;
-                modelTemp.preStockNumber = l[index].preStockNumber;
-                modelTemp.saleNumber = l[index].saleNumber;
-                modelTemp.saleWeight = l[index].saleWeight;
-                modelTemp.stockNumber = l[index].stockNumber;
-                modelTemp.supplierMoney = l[index].supplierMoney;
-                modelTemp.totalMoney = l[index].totalMoney;
-                modelTemp.weightMoney = l[index].weightMoney;
+                modelTemp.supplierId = goodsRows[index].supplierId;
+                modelTemp.supplierName = goodsRows[index].supplierName;
+                modelTemp.commission = goodsRows[index].commission;
+                modelTemp.consignMoney = goodsRows[index].consignMoney;
+                modelTemp.consignNumber = goodsRows[index].consignNumber;
+                modelTemp.goodsId = goodsRows[index].goodsId;
+                modelTemp.goodsName = goodsRows[index].goodsName;
+                modelTemp.goodsPrice = goodsRows[index].goodsPrice;
+                modelTemp.numberDiff = goodsRows[index].numberDiff;
+                modelTemp.packMoney = goodsRows[index].packMoney;
+                modelTemp.lossNumber = goodsRows[index].lossNumber;
+                modelTemp.preStockNumber = goodsRows[index].preStockNumber;
+                modelTemp.saleNumber = goodsRows[index].saleNumber;
+                modelTemp.saleWeight = goodsRows[index].saleWeight;
+                modelTemp.stockNumber = goodsRows[index].stockNumber;
+                modelTemp.supplierMoney = goodsRows[index].supplierMoney;
+                modelTemp.totalMoney = goodsRows[index].totalMoney;
+                modelTemp.weightMoney = goodsRows[index].weightMoney;
                 listgoods.Add(modelTemp);
             }
 
@@ -126,21 +126,21 @@ namespace SelbeBex
             jieinfo = model;
             jielist = listgoods;
 
-            List<WebFeeDetail> list = new List<WebFeeDetail>();
-            dynamic l1 = o.data.outlaySummation.outlayList;
-            int c = l1.Count;
-            for (int index = 0; index < c; index++)
+            List<WebFeeDetail> feeRows = new List<WebFeeDetail>();
+            dynamic outlayRows = reply.data.outlaySummation.outlayList;
+            int outlayCount = outlayRows.Count;
+            for (int index = 0; index < outlayCount; index++)
             {
                 WebFeeDetail modelTemp = new WebFeeDetail();
                 modelTemp.title = "";
-                modelTemp.name = l1[index].expenseName;
-                modelTemp.money = l1[index].outlayMoney;
-                list.Add(modelTemp);
+                modelTemp.name = outlayRows[index].expenseName;
+                modelTemp.money = outlayRows[index].outlayMoney;
+                feeRows.Add(modelTemp);
             }
 
             // With no expense lines, no total row is added and _jie_array is cleared, so the
             // report prints no expense block.
-            if (list.Count == 0)
+            if (feeRows.Count == 0)
             {
                 _jie_array.Clear();
             }
@@ -148,13 +148,13 @@ namespace SelbeBex
             {
                 // The total row comes from the server's outlayMoney, not a sum of the lines, and
                 // it is always placed last in the list.
-                WebFeeDetail model2 = new WebFeeDetail();
-                model2.title = "";
-                model2.name = "合计";
-                model2.money = o.data.outlaySummation.outlayMoney;
-                list.Add(model2);
+                WebFeeDetail totalRow = new WebFeeDetail();
+                totalRow.title = "";
+                totalRow.name = "合计";
+                totalRow.money = reply.data.outlaySummation.outlayMoney;
+                feeRows.Add(totalRow);
                 _jie_array.Clear();
-                _jie_array.Add(list);
+                _jie_array.Add(feeRows);
             }
             return 1;
         }

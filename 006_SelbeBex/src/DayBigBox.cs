@@ -94,16 +94,16 @@ namespace SelbeBex
         /// </summary>
         private int getFeeListCount(List<List<WebFeeDetail>> _list)
         {
-            int zz = 0;
+            int rowCount = 0;
             for (int i = 0; i < _list.Count; i++)
             {
-                zz += 2;
+                rowCount += 2;
                 for (int j = 0; j < _list[i].Count; j++)
                 {
-                    zz += 1;
+                    rowCount += 1;
                 }
             }
-            return zz;
+            return rowCount;
         }
 
 
@@ -153,9 +153,9 @@ namespace SelbeBex
                 return;
             }
             // Fifteen groups per page, not fifteen rows, so page 1 covers groups 15 to 29.
-            int zz = 15;//15行页数
-            int pagebegin = _pageindex * zz;
-            int pageend = (_pageindex + 1) * zz;
+            int groupsPerPage = 15;//15行页数
+            int pagebegin = _pageindex * groupsPerPage;
+            int pageend = (_pageindex + 1) * groupsPerPage;
             if (pageend > _list.Count)
             {
                 pageend = _list.Count;
@@ -165,16 +165,16 @@ namespace SelbeBex
             DataTable[] tabls = new DataTable[_list.Count];
             for (int i = pagebegin; i < pageend; i++)
             {
-                DataTable table1 = QTool.MakeTable(new WebFeeDetail());
+                DataTable groupTable = QTool.MakeTable(new WebFeeDetail());
                 for (int j = 0; j < _list[i].Count; j++)
                 {
                     if (String.IsNullOrEmpty(_list[i][j].name))
                     {
                         continue;
                     }
-                    table1.Rows.Add(QTool.EntityTable(table1, _list[i][j]));
+                    groupTable.Rows.Add(QTool.EntityTable(groupTable, _list[i][j]));
                 }
-                tabls[i] = table1;
+                tabls[i] = groupTable;
             }
             _box.setData(tabls);
         }
@@ -188,15 +188,15 @@ namespace SelbeBex
             this._mlist.Clear();
             for (int i = 0; i < this._day_list.Count; i++)
             {
-                WebJieGoodsInfo item1 = new WebJieGoodsInfo();
+                WebJieGoodsInfo supplierRow = new WebJieGoodsInfo();
                 // Reads element 0, so every group must hold at least one item or this throws.
-                item1.supplierName = this._day_list[i][0].supplierName;
-                item1.supplierId = "-1";
-                this._mlist.Add(item1);
+                supplierRow.supplierName = this._day_list[i][0].supplierName;
+                supplierRow.supplierId = "-1";
+                this._mlist.Add(supplierRow);
 
-                WebJieGoodsInfo item2 = new WebJieGoodsInfo();
-                item2.supplierName = "_标题_";
-                this._mlist.Add(item2);
+                WebJieGoodsInfo headerRow = new WebJieGoodsInfo();
+                headerRow.supplierName = "_标题_";
+                this._mlist.Add(headerRow);
 
                 for (int j = 0; j < this._day_list[i].Count; j++)
                 {
@@ -218,16 +218,16 @@ namespace SelbeBex
             DataTable[] tabls = new DataTable[_list.Count];
             for (int i = 0; i < _list.Count; i++)
             {
-                DataTable table1 = QTool.MakeTable(new WebJieGoodsInfo());
+                DataTable groupTable = QTool.MakeTable(new WebJieGoodsInfo());
                 for (int j = 0; j < _list[i].Count; j++)
                 {
                     if (String.IsNullOrEmpty(_list[i][j].goodsName))
                     {
                         continue;
                     }
-                    table1.Rows.Add(QTool.EntityTable(table1, _list[i][j]));
+                    groupTable.Rows.Add(QTool.EntityTable(groupTable, _list[i][j]));
                 }
-                tabls[i] = table1;
+                tabls[i] = groupTable;
             }
         }
 

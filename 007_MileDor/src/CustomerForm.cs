@@ -174,8 +174,8 @@ namespace MileDor
            
             // A response code of 10000 means success; any other code is reported as a failure.
             string ret = QTool.PostForm(HongData.RootURL + "/api/customer/saveCoCustomer", paramList, headers, "POST");
-            dynamic o = JsonConvert.DeserializeObject(ret);
-            int code = o.code;
+            dynamic reply = JsonConvert.DeserializeObject(ret);
+            int code = reply.code;
             if (code == 10000)
             {
                 HongData.ShowBox("成功");
@@ -203,8 +203,8 @@ namespace MileDor
             fi3.Key = "creditLimit"; fi3.Value = this.sTextBox_shou.HTxt;
             paramList.Add(fi3);
             string ret = QTool.PostForm(HongData.RootURL + "/api/customer/updateCustomerCreditLimit", paramList, headers, "POST");
-            dynamic o = JsonConvert.DeserializeObject(ret);
-            int code = o.code;
+            dynamic reply = JsonConvert.DeserializeObject(ret);
+            int code = reply.code;
             if (code == 10000)
             {
                 HongData.ShowBox("成功");
@@ -282,8 +282,8 @@ namespace MileDor
             fi3.Key = "customerStatus"; fi3.Value = "-2";
             paramList.Add(fi3);
             string ret = HongData.Http(HongData.RootURL + "/api/customer/listShopCustomer", paramList, "GET", headers);
-            dynamic o = JsonConvert.DeserializeObject(ret);
-            int code = o.code;
+            dynamic reply = JsonConvert.DeserializeObject(ret);
+            int code = reply.code;
             List<CustomerInfo> ls = new List<CustomerInfo>();
             if (code != 10000)
             {
@@ -291,19 +291,19 @@ namespace MileDor
                 // empty result.
                 return null;
             }
-            int count = o.data.Count;
+            int count = reply.data.Count;
             for (int i = 0; i < count; i++)
             {
                 CustomerInfo ci = new CustomerInfo();
-                ci.Id = o.data[i].customerId;
-                ci.Customer_number = o.data[i].customerSn;
-                ci.Customer_name = o.data[i].customerName;
-                ci.Max_limit = o.data[i].creditLimit;
-                ci.Contact = o.data[i].contactsName;
-                ci.Mobile = o.data[i].contactsTel;
+                ci.Id = reply.data[i].customerId;
+                ci.Customer_number = reply.data[i].customerSn;
+                ci.Customer_name = reply.data[i].customerName;
+                ci.Max_limit = reply.data[i].creditLimit;
+                ci.Contact = reply.data[i].contactsName;
+                ci.Mobile = reply.data[i].contactsTel;
                 // Numeric status codes are turned into display text here.
-                ci.Status = HongData.IntToStatus(o.data[i].customerStatus);
-                ci.Unpay_money = o.data[i].totalArrears;
+                ci.Status = HongData.IntToStatus(reply.data[i].customerStatus);
+                ci.Unpay_money = reply.data[i].totalArrears;
                 ls.Add(ci);
             }
             return ls;
@@ -331,8 +331,8 @@ namespace MileDor
             fi3.Key = "customerId"; fi3.Value = id.ToString();
             paramList.Add(fi3);
             string ret = HongData.Http(HongData.RootURL + "/api/customer/getShopCustomer", paramList, "GET", headers);
-            dynamic o = JsonConvert.DeserializeObject(ret);
-            int code = o.code;
+            dynamic reply = JsonConvert.DeserializeObject(ret);
+            int code = reply.code;
             List<CustomerInfo> ls = new List<CustomerInfo>();
             if (code != 10000)
             {
@@ -341,13 +341,13 @@ namespace MileDor
             }
 
             CustomerInfo ci = new CustomerInfo();
-            ci.Id = o.data.customerId;
-            ci.Customer_number = o.data.customerSn;
-            ci.Customer_name = o.data.customerName;
-            ci.Max_limit = o.data.creditLimit;
-            ci.Contact = o.data.contactsName;
-            ci.Mobile = o.data.contactsTel;
-            ci.Status = o.data.customerStatus;
+            ci.Id = reply.data.customerId;
+            ci.Customer_number = reply.data.customerSn;
+            ci.Customer_name = reply.data.customerName;
+            ci.Max_limit = reply.data.creditLimit;
+            ci.Contact = reply.data.contactsName;
+            ci.Mobile = reply.data.contactsTel;
+            ci.Status = reply.data.customerStatus;
             return ci;
         }
 
@@ -589,21 +589,21 @@ namespace MileDor
                 paramList.Add(fi2);
             }
             string ret = HongData.Http(HongData.RootURL + "/api/customer/searchCustomer", paramList, "GET", headers);
-            dynamic o = JsonConvert.DeserializeObject(ret);
-            int code = o.code;
+            dynamic reply = JsonConvert.DeserializeObject(ret);
+            int code = reply.code;
             List<CustomerInfo> ls = new List<CustomerInfo>();
             if (code != 10000)
             {
                 return null;
             }
 
-            int count = o.data.Count;
+            int count = reply.data.Count;
             for (int i = 0; i < count; i++)
             {
                 CustomerInfo ci = new CustomerInfo();
-                ci.Id = o.data[i].customerId;
-                ci.Customer_number = o.data[i].customerSn;
-                ci.Customer_name = o.data[i].customerName;
+                ci.Id = reply.data[i].customerId;
+                ci.Customer_number = reply.data[i].customerSn;
+                ci.Customer_name = reply.data[i].customerName;
                 ls.Add(ci);
             }
             return ls;

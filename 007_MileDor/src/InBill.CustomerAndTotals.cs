@@ -24,34 +24,34 @@ namespace MileDor
                 ht.Add("userId", TorvaniaData.LoginID);
                 ht.Add("sessionId", TorvaniaData.SessionId);
                 ht.Add("sessionType", "1");
-                List<FormItemModel> list = new List<FormItemModel>();
-                FormItemModel fim = new FormItemModel();
-                fim.Key = "customerId";
-                fim.Value = id;
-                list.Add(fim);
-                FormItemModel fim2 = new FormItemModel();
-                fim2.Key = "shopId";
-                fim2.Value = TorvaniaData.ShopId + "";
-                list.Add(fim2);
-                string re = TorvaniaData.Http(TorvaniaData.RootURL + "/api/customer/getShopCustomer", list, "GET",
+                List<FormItemModel> formItems = new List<FormItemModel>();
+                FormItemModel customerItem = new FormItemModel();
+                customerItem.Key = "customerId";
+                customerItem.Value = id;
+                formItems.Add(customerItem);
+                FormItemModel shopItem = new FormItemModel();
+                shopItem.Key = "shopId";
+                shopItem.Value = TorvaniaData.ShopId + "";
+                formItems.Add(shopItem);
+                string response = TorvaniaData.Http(TorvaniaData.RootURL + "/api/customer/getShopCustomer", formItems, "GET",
                    ht);
-                dynamic obj = JsonConvert.DeserializeObject(re);
+                dynamic reply = JsonConvert.DeserializeObject(response);
                 // Only code 10000 counts as success. On any other code the suggestions close and
                 // the fields stay unchanged.
-                if (obj.code == 10000)
+                if (reply.code == 10000)
                 {
                     // The flag is raised while the fields are filled so that the text-changed
                     // handler for the customer name skips its suggestion lookup and does not
                     // reopen the list.
                     checking = 1;
                     //填充对应表格
-                    sTextBox_customername.HTxt = obj.data.customerName;
-                    sTextBox_customercode.HTxt = obj.data.customerSn;
-                    customer_id = obj.data.customerId;
-                    sTextBox_pre_owe.HTxt = obj.data.totalArrears.ToString();
+                    sTextBox_customername.HTxt = reply.data.customerName;
+                    sTextBox_customercode.HTxt = reply.data.customerSn;
+                    customer_id = reply.data.customerId;
+                    sTextBox_pre_owe.HTxt = reply.data.totalArrears.ToString();
                     // Available credit is the credit limit minus the current arrears, e.g. 1000 -
                     // 300 = 700. It is negative when arrears exceed the limit.
-                    sTextBox_able.HTxt = (obj.data.creditLimit - obj.data.totalArrears).ToString();
+                    sTextBox_able.HTxt = (reply.data.creditLimit - reply.data.totalArrears).ToString();
                     customerTips1.Hide();
                     sTextBox_wx.Focus();
                     checking = 0;

@@ -40,25 +40,25 @@ namespace MileDor
             header.Add("sessionType", "1");
             List<FormItemModel> models = new List<FormItemModel>();
          
-            FormItemModel model4 = new FormItemModel();
-            model4.Key = "shopId";
-            model4.Value = HongData.ShopId.ToString();
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = HongData.ShopId.ToString();
             // The shop id is always sent. Name and code are added only when non-empty, so passing
             // both empty requests the shop's full list.
-            models.Add(model4); if (!string.IsNullOrEmpty(name))
+            models.Add(shopItem); if (!string.IsNullOrEmpty(name))
             {
-                FormItemModel model = new FormItemModel();
-                model.Key = "goodsName";
-                model.Value = name;
-                models.Add(model);
+                FormItemModel nameItem = new FormItemModel();
+                nameItem.Key = "goodsName";
+                nameItem.Value = name;
+                models.Add(nameItem);
             }
           
             if (!string.IsNullOrEmpty(shopcode))
             {
-                FormItemModel model2 = new FormItemModel();
-                model2.Key = "goodsSn";
-                model2.Value = shopcode;
-                models.Add(model2);
+                FormItemModel snItem = new FormItemModel();
+                snItem.Key = "goodsSn";
+                snItem.Value = shopcode;
+                models.Add(snItem);
             }
             string strJson = HongData.Http(HongData.RootURL + "/api/goods/listSaleGoods", models, "GET", header);
             // The reply is read dynamically, so a missing or mistyped field fails only at runtime,

@@ -67,24 +67,24 @@ namespace MileDor
             if (TorvaniaData.LoginMode == 1)
             {
                 //商户版的处理方式
-                WebOrderInfo _o = new WebOrderInfo();
-                _o.shopId = TorvaniaData.ShopId;
-                _o.type = 0;
-                _o.salesmanId = dTextBox2.ValueID;
-                _o.customerId = customer_id;
-                _o.cash = _order.Cash;
-                _o.wx = _order.Wxpay;
-                _o.zfb = _order.Alipay;
+                WebOrderInfo _webOrder = new WebOrderInfo();
+                _webOrder.shopId = TorvaniaData.ShopId;
+                _webOrder.type = 0;
+                _webOrder.salesmanId = dTextBox2.ValueID;
+                _webOrder.customerId = customer_id;
+                _webOrder.cash = _order.Cash;
+                _webOrder.wx = _order.Wxpay;
+                _webOrder.zfb = _order.Alipay;
                 // This assumes the stall combo box has a selection and that its value is a
                 // SupplierInfo. loadSupplier only fills the box in LoginMode 1, and always puts
                 // the "档口尾数" entry with Id 0 first.
-                _o.mantissaSupplierId = ((SupplierInfo)pcoComBox_status.getValue()).Id;
+                _webOrder.mantissaSupplierId = ((SupplierInfo)pcoComBox_status.getValue()).Id;
                 // The sale number comes from the clock at one-second resolution, so two checkouts
                 // in the same second get the same saleSn.
-                _o.saleSn = DateTime.Now.ToString("yyyyMMddHHmmss");
-                _o.mantissaMoney = TorvaniaData.toInt(sTextBox_wei.HTxt);
-                _o.fareFee = _order.Sanlun;
-                _o.admissionFee = _order.Chuchang;
+                _webOrder.saleSn = DateTime.Now.ToString("yyyyMMddHHmmss");
+                _webOrder.mantissaMoney = TorvaniaData.toInt(sTextBox_wei.HTxt);
+                _webOrder.fareFee = _order.Sanlun;
+                _webOrder.admissionFee = _order.Chuchang;
                 List<WebGoodsInfo> _items = new List<WebGoodsInfo>();
 
                 for (int i = 0; i < _list.Count; i++)
@@ -126,7 +126,7 @@ namespace MileDor
                     _items.Add(_item);
                 }
                 BoxSaleDialog _dialog = new BoxSaleDialog();
-                _dialog.setOrderInfo(_order, _o, _list, _items);
+                _dialog.setOrderInfo(_order, _webOrder, _list, _items);
                 _dialog.ShowDialog();
                 // The form is cleared only when the dialog reports CheckResult 1. Any other result
                 // keeps the entries so the sale can be retried.
@@ -833,30 +833,30 @@ namespace MileDor
         private void loadSupplier()
         {
             pcoComBox_status.ClearItems();
-            List<SupplierInfo> _item = new List<SupplierInfo>();
+            List<SupplierInfo> _suppliers = new List<SupplierInfo>();
             if (TorvaniaData.LoginMode == 1)
             {
                 //商户版
-                _item = getSupplier("");
+                _suppliers = getSupplier("");
                 // Id 0 stands for the stall itself. It is always the first entry, and it is the
                 // only entry when the supplier lookup returns null.
                 SupplierInfo _sup = new SupplierInfo();
                 _sup.Id = 0;
                 _sup.Supplier_name = "档口尾数(档口)";
                 _sup.Supplier_code = "0";
-                if (_item == null)
+                if (_suppliers == null)
                 {
-                    _item = new List<SupplierInfo>();
-                    _item.Add(_sup);
+                    _suppliers = new List<SupplierInfo>();
+                    _suppliers.Add(_sup);
                 }
                 else
                 {
-                    _item.Insert(0, _sup);
+                    _suppliers.Insert(0, _sup);
                 }
 
                 pcoComBox_status.setDiaplayName("Supplier_name");
                 pcoComBox_status.setValueMember("Id");
-                pcoComBox_status.AddItem(_item.ToArray());
+                pcoComBox_status.AddItem(_suppliers.ToArray());
                 pcoComBox_status.setDo();
             }
         }

@@ -22,45 +22,45 @@ namespace MileDor
             hashtable.Add("userId", TorvaniaData.LoginID);
             hashtable.Add("sessionId", TorvaniaData.SessionId);
             hashtable.Add("sessionType", "1");
-            List<FormItemModel> list = new List<FormItemModel>();
-            list.Add(new FormItemModel
+            List<FormItemModel> formItems = new List<FormItemModel>();
+            formItems.Add(new FormItemModel
             {
                 Key = "coId",
                 Value = TorvaniaData.CompanyId.ToString()
             });
-            list.Add(new FormItemModel
+            formItems.Add(new FormItemModel
             {
                 Key = "keywords",
                 Value = name
             });
             // The session values travel in the hashtable and the query fields in the list; both go
             // to the same GET request.
-            string jsonstr = TorvaniaData.Http(TorvaniaData.RootURL + "/api/supplier/searchSupplier", list, "GET", hashtable);
-            dynamic obj = JsonConvert.DeserializeObject<object>(jsonstr);
+            string jsonstr = TorvaniaData.Http(TorvaniaData.RootURL + "/api/supplier/searchSupplier", formItems, "GET", hashtable);
+            dynamic reply = JsonConvert.DeserializeObject<object>(jsonstr);
             // The cast throws if the response has no code field or is not JSON.
-            int code = (int)obj.code;
-            List<SupplierInfo> list2 = new List<SupplierInfo>();
+            int code = (int)reply.code;
+            List<SupplierInfo> suppliers = new List<SupplierInfo>();
             if (code != 10000)
             {
                 return null;
             }
 
-            if (obj.data == null)
+            if (reply.data == null)
             {
                 return null;
             }
 
-            int num3 = (int)obj.data.Count;
-            for (int num = 0; num < num3; num++)
+            int rowCount = (int)reply.data.Count;
+            for (int i = 0; i < rowCount; i++)
             {
                 SupplierInfo supplierInfo = new SupplierInfo();
-                supplierInfo.Id = (int)obj.data[num].supplierId;
-                supplierInfo.Supplier_name = (string)obj.data[num].supplierName;
-                supplierInfo.Supplier_code = (string)obj.data[num].supplierSn;
-                list2.Add(supplierInfo);
+                supplierInfo.Id = (int)reply.data[i].supplierId;
+                supplierInfo.Supplier_name = (string)reply.data[i].supplierName;
+                supplierInfo.Supplier_code = (string)reply.data[i].supplierSn;
+                suppliers.Add(supplierInfo);
             }
 
-            return list2;
+            return suppliers;
         }
 
         private void torvaniaBar2_OnSetY(int y)

@@ -53,25 +53,25 @@ namespace MileDor
             // typing runs a search.
             if (this.checking == 1)
                 return;
-            List<GoodsInfo> list = new List<GoodsInfo>();
+            List<GoodsInfo> goods = new List<GoodsInfo>();
             if (HongData.LoginMode == 1)
             {
-                list = this.getWebGoods(txt.Trim(), "");
+                goods = this.getWebGoods(txt.Trim(), "");
             }
             else
             {
                 PosDB posDb = new PosDB();
-                List<GoodsInfo> _o = new List<GoodsInfo>();
+                List<GoodsInfo> _blankRows = new List<GoodsInfo>();
                 // GetPageList receives a list of 10 empty GoodsInfo entries together with a page
                 // size of 10. The two counts are kept the same.
                 for (int index = 0; index < 10; ++index)
-                    _o.Add(new GoodsInfo());
+                    _blankRows.Add(new GoodsInfo());
                 // Single quotes are doubled so typed text stays inside the SQL string literal. The
                 // match is a substring match, and at most 10 rows come back (page 1, size 10).
-                string str = "name like '%" + txt.Trim().Replace("'", "''") + "%'";
-                list = posDb.GetPageList<GoodsInfo>(_o, "goods", str, 10, 1);
+                string whereClause = "name like '%" + txt.Trim().Replace("'", "''") + "%'";
+                goods = posDb.GetPageList<GoodsInfo>(_blankRows, "goods", whereClause, 10, 1);
             }
-            this.showGoods(list);
+            this.showGoods(goods);
             // The goods list takes the place and size of the supplier list, so only one suggestion
             // list shows at a time.
             this.goodsTips1.Location = this.supplierTips1.Location;
@@ -126,15 +126,15 @@ namespace MileDor
         private void sTextBox_orgin_Enter(object sender, EventArgs e)
         {
             PosDB posDb = new PosDB();
-            List<CityInfo> _o = new List<CityInfo>();
+            List<CityInfo> _blankRows = new List<CityInfo>();
             // Thirty empty entries are passed in, matching the page size of 30 below, so a
             // province or city list shows at most 30 rows.
             for (int index = 0; index < 30; ++index)
-                _o.Add(new CityInfo());
+                _blankRows.Add(new CityInfo());
             // Rows with p_id 0 form the top level, the provinces. Their cities are fetched by
             // parent id in distTips1_OnItemSelect.
-            string str = "p_id=0";
-            List<CityInfo> _list = posDb.GetPageList<CityInfo>(_o, "hs_city_list", str, 30, 1);
+            string whereClause = "p_id=0";
+            List<CityInfo> _list = posDb.GetPageList<CityInfo>(_blankRows, "hs_city_list", whereClause, 30, 1);
             this.showProvinceList(_list, 0);
             this.panel_dist.Location = this.supplierTips1.Location;
             this.panel_dist.Show();
@@ -188,15 +188,15 @@ namespace MileDor
         private void distTips1_OnItemSelect(string id, int cityid = 0)
         {
             PosDB posDb = new PosDB();
-            List<CityInfo> _o = new List<CityInfo>();
+            List<CityInfo> _blankRows = new List<CityInfo>();
             for (int index = 0; index < 30; ++index)
-                _o.Add(new CityInfo());
+                _blankRows.Add(new CityInfo());
             long parentId;
             // If id does not parse, parentId stays 0 and the query returns the province list
             // again, not cities.
             long.TryParse(id, out parentId);
-            string str = "p_id=" + parentId;
-            List<CityInfo> _list = posDb.GetPageList<CityInfo>(_o, "hs_city_list", str, 30, 1);
+            string whereClause = "p_id=" + parentId;
+            List<CityInfo> _list = posDb.GetPageList<CityInfo>(_blankRows, "hs_city_list", whereClause, 30, 1);
             this.showProvinceList(_list, 1);
         }
 
@@ -260,14 +260,14 @@ namespace MileDor
             _ht.Add((object)"sessionId", (object)HongData.SessionId);
             _ht.Add((object)"sessionType", (object)"1");
             List<FormItemModel> _formItems = new List<FormItemModel>();
-            FormItemModel formItemModel1 = new FormItemModel();
-            formItemModel1.Key = "shopId";
-            formItemModel1.Value = HongData.ShopId.ToString();
-            _formItems.Add(formItemModel1);
-            FormItemModel formItemModel2 = new FormItemModel();
-            formItemModel2.Key = "supplierId";
-            formItemModel2.Value = this.supplier_id.ToString();
-            _formItems.Add(formItemModel2);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = HongData.ShopId.ToString();
+            _formItems.Add(shopItem);
+            FormItemModel supplierItem = new FormItemModel();
+            supplierItem.Key = "supplierId";
+            supplierItem.Value = this.supplier_id.ToString();
+            _formItems.Add(supplierItem);
             List<BuyGoodsInfo> buyGoodsInfoList = new List<BuyGoodsInfo>();
             for (int index = 0; index < this._panlist.Count; ++index)
             {
@@ -278,19 +278,19 @@ namespace MileDor
                 buyGoodsInfo.cityId = this._panlist[index].cityId;
                 buyGoodsInfoList.Add(buyGoodsInfo);
             }
-            FormItemModel formItemModel3 = new FormItemModel();
-            formItemModel3.Key = "goodsList";
-            formItemModel3.Value = JsonConvert.SerializeObject((object)buyGoodsInfoList);
-            _formItems.Add(formItemModel3);
+            FormItemModel goodsItem = new FormItemModel();
+            goodsItem.Key = "goodsList";
+            goodsItem.Value = JsonConvert.SerializeObject((object)buyGoodsInfoList);
+            _formItems.Add(goodsItem);
             // Both submit paths send the same request: session fields as headers, then shopId,
             // supplierId and the bill lines as a JSON array in the goodsList field. The timeout is
             // 20000 ms, that is 20 seconds.
-            string _s = QTool.PostForm(HongData.RootURL + "/api/shop/saveInventory", _formItems, _ht, "POST", (CookieContainer)null, (string)null, (Encoding)null, 20000);
-            dynamic _o = JsonConvert.DeserializeObject<dynamic>(_s);
-            int num = (int)_o.code;
+            string _response = QTool.PostForm(HongData.RootURL + "/api/shop/saveInventory", _formItems, _ht, "POST", (CookieContainer)null, (string)null, (Encoding)null, 20000);
+            dynamic _reply = JsonConvert.DeserializeObject<dynamic>(_response);
+            int replyCode = (int)_reply.code;
             // The service reports success with code 10000. Any other code shows its msg, and the
             // bill stays as it is so the user can try again.
-            if (num == 10000)
+            if (replyCode == 10000)
             {
                 HongData.ShowBox("提交成功");
                 // The form is cleared only after a successful submit, which stops the same bill
@@ -298,7 +298,7 @@ namespace MileDor
                 this.ClearOrder();
             }
             else
-                HongData.ShowBox("提交失败" + _o.msg);
+                HongData.ShowBox("提交失败" + _reply.msg);
         }
 
         private void ClearOrder()
@@ -321,14 +321,14 @@ namespace MileDor
             _ht.Add((object)"sessionId", (object)HongData.SessionId);
             _ht.Add((object)"sessionType", (object)"1");
             List<FormItemModel> _formItems = new List<FormItemModel>();
-            FormItemModel formItemModel1 = new FormItemModel();
-            formItemModel1.Key = "shopId";
-            formItemModel1.Value = HongData.ShopId.ToString();
-            _formItems.Add(formItemModel1);
-            FormItemModel formItemModel2 = new FormItemModel();
-            formItemModel2.Key = "supplierId";
-            formItemModel2.Value = this.supplier_id.ToString();
-            _formItems.Add(formItemModel2);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = HongData.ShopId.ToString();
+            _formItems.Add(shopItem);
+            FormItemModel supplierItem = new FormItemModel();
+            supplierItem.Key = "supplierId";
+            supplierItem.Value = this.supplier_id.ToString();
+            _formItems.Add(supplierItem);
             List<BuyGoodsInfo> buyGoodsInfoList = new List<BuyGoodsInfo>();
             for (int index = 0; index < this._panlist.Count; ++index)
             {
@@ -339,18 +339,18 @@ namespace MileDor
                 buyGoodsInfo.cityId = this._panlist[index].cityId;
                 buyGoodsInfoList.Add(buyGoodsInfo);
             }
-            FormItemModel formItemModel3 = new FormItemModel();
-            formItemModel3.Key = "goodsList";
-            formItemModel3.Value = JsonConvert.SerializeObject((object)buyGoodsInfoList);
-            _formItems.Add(formItemModel3);
-            string _s = QTool.PostForm(HongData.RootURL + "/api/shop/saveInventory", _formItems, _ht, "POST", (CookieContainer)null, (string)null, (Encoding)null, 20000);
-            dynamic _o = JsonConvert.DeserializeObject<dynamic>(_s);
-            int num = (int)_o.code;
-            if (num == 10000)
+            FormItemModel goodsItem = new FormItemModel();
+            goodsItem.Key = "goodsList";
+            goodsItem.Value = JsonConvert.SerializeObject((object)buyGoodsInfoList);
+            _formItems.Add(goodsItem);
+            string _response = QTool.PostForm(HongData.RootURL + "/api/shop/saveInventory", _formItems, _ht, "POST", (CookieContainer)null, (string)null, (Encoding)null, 20000);
+            dynamic _reply = JsonConvert.DeserializeObject<dynamic>(_response);
+            int replyCode = (int)_reply.code;
+            if (replyCode == 10000)
             {
                 // The inventory number returned by the service is stored before printing, so the
                 // printed bill carries it.
-                this.orderinfo.inventorySn = (string)_o.data.inventorySn;
+                this.orderinfo.inventorySn = (string)_reply.data.inventorySn;
                 // Number of 10-line print pages, rounded up: 23 lines gives ceil(2.3) = 3 pages,
                 // 20 lines gives 2. An empty list gives 0 pages.
                 this.pagecount = (int)Math.Ceiling((double)((float)this._panlist.Count / 10f));
@@ -372,7 +372,7 @@ namespace MileDor
                 }
             }
             else
-                HongData.ShowBox("提交失败" + _o.msg);
+                HongData.ShowBox("提交失败" + _reply.msg);
         }
     }
 }

@@ -81,8 +81,8 @@ namespace MileDor
 
 		private void PanBill_Load(object sender, EventArgs e)
 		{
-			string text = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-			this.label_time.Text = text;
+			string timeText = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
+			this.label_time.Text = timeText;
 			this.doFixedBox();
 			this.LoadInfo();
 			this.panel3.MouseWheel += new MouseEventHandler(this.doMouseWheel_2);
@@ -95,9 +95,9 @@ namespace MileDor
 			{
 				try
 				{
-					int num = int.Parse(HongDB.HongData.ReadDist("pan", 0));
+					int savedOriginId = int.Parse(HongDB.HongData.ReadDist("pan", 0));
 					this.sTextBox_orgin.HTxt = src;
-					this.originid = num;
+					this.originid = savedOriginId;
 				}
 				catch (Exception)
 				{
@@ -119,11 +119,11 @@ namespace MileDor
 		{
 			// The 200 keeps room to the right of the bill panel for the menu panel, which sits
 			// beside the bill with its bottom edge level with the bill's bottom.
-			int num = base.Width - this.panel_bill.Width - 200;
-			int num2 = base.Height - this.panel_bill.Height;
-			int num3 = base.Height - this.panel_menu.Height;
-			this.panel_bill.Location = new Point(num / 2, num2 / 2);
-			this.panel_menu.Location = new Point(num / 2 + this.panel_bill.Width, this.panel_bill.Location.Y + this.panel_bill.Height - this.panel_menu.Height);
+			int freeWidth = base.Width - this.panel_bill.Width - 200;
+			int freeHeight = base.Height - this.panel_bill.Height;
+			int menuFreeHeight = base.Height - this.panel_menu.Height;
+			this.panel_bill.Location = new Point(freeWidth / 2, freeHeight / 2);
+			this.panel_menu.Location = new Point(freeWidth / 2 + this.panel_bill.Width, this.panel_bill.Location.Y + this.panel_bill.Height - this.panel_menu.Height);
 		}
 
 		private void LoadInfo()
@@ -131,17 +131,17 @@ namespace MileDor
 			this.label18.Text = HongDB.HongData._SHOPBILL_.coName;
 			// Only the file name after the last "/" is used, so the logo must already be in the
 			// local webimage folder; if it is missing, the picture is left unchanged.
-			string text = HongDB.HongData._SHOPBILL_.coLogo.Substring(HongDB.HongData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
-			string text2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", text);
-			if (File.Exists(text2))
+			string logoFile = HongDB.HongData._SHOPBILL_.coLogo.Substring(HongDB.HongData._SHOPBILL_.coLogo.LastIndexOf("/") + 1);
+			string logoPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", logoFile);
+			if (File.Exists(logoPath))
 			{
-				this.pictureBox4.Image = Image.FromFile(text2);
+				this.pictureBox4.Image = Image.FromFile(logoPath);
 			}
-			string text3 = HongDB.HongData._SHOPBILL_.qrUrl.Substring(HongDB.HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
-			string text4 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", text3);
-			if (File.Exists(text4))
+			string qrFile = HongDB.HongData._SHOPBILL_.qrUrl.Substring(HongDB.HongData._SHOPBILL_.qrUrl.LastIndexOf("/") + 1);
+			string qrPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrFile);
+			if (File.Exists(qrPath))
 			{
-				this.pictureBox5.Image = Image.FromFile(text4);
+				this.pictureBox5.Image = Image.FromFile(qrPath);
 			}
 			this.aLabel1.Txt = HongDB.HongData._SHOPBILL_.shopAddress;
 			this.label33.Text = HongDB.HongData._SHOPBILL_.complaintName + " " + HongDB.HongData._SHOPBILL_.complaintTel;
@@ -222,27 +222,27 @@ namespace MileDor
 			{
 				return;
 			}
-			List<SupplierInfo> list = new List<SupplierInfo>();
+			List<SupplierInfo> suppliers = new List<SupplierInfo>();
 			if (HongDB.HongData.LoginMode == 1)
 			{
-				list = this.getWebSuppliers("", txt.Trim());
+				suppliers = this.getWebSuppliers("", txt.Trim());
 			}
 			else
 			{
 				PosDB posDB = new PosDB();
-				List<SupplierInfo> list2 = new List<SupplierInfo>();
+				List<SupplierInfo> blankRows = new List<SupplierInfo>();
 				// GetPageList is handed ten blank entries for a page size of 10; showSupplier
 				// later drops any entry whose Supplier_name is still empty.
 				for (int i = 0; i < 10; i++)
 				{
-					list2.Add(new SupplierInfo());
+					blankRows.Add(new SupplierInfo());
 				}
 				// Single quotes are doubled so the typed code stays inside the SQL string literal;
 				// the code is matched anywhere in supplier_code.
-				string text = "supplier_code like '%" + txt.Trim().Replace("'", "''") + "%'";
-				list = posDB.GetPageList<SupplierInfo>(list2, "suppliers", text, 10, 1);
+				string whereClause = "supplier_code like '%" + txt.Trim().Replace("'", "''") + "%'";
+				suppliers = posDB.GetPageList<SupplierInfo>(blankRows, "suppliers", whereClause, 10, 1);
 			}
-			this.showSupplier(list);
+			this.showSupplier(suppliers);
 			this.supplierTips1.Show();
 			this.supplierTips1.BringToFront();
 		}

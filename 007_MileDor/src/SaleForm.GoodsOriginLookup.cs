@@ -30,7 +30,7 @@ namespace MileDor
 
 
 
-            List<GoodsInfo> _list2 = new List<GoodsInfo>();
+            List<GoodsInfo> _goods = new List<GoodsInfo>();
 
             if (TempGoodsList != null && TempGoodsList.Count > 0)
             {
@@ -40,23 +40,23 @@ namespace MileDor
 
             if (HongData.LoginMode == (int)LOGINMODE.MOD_WEBAPI)
             {
-                _list2 = getGoods("", txt.Trim());
-                TempGoodsList = _list2;
+                _goods = getGoods("", txt.Trim());
+                TempGoodsList = _goods;
             }
-            if (_list2 == null) return;
+            if (_goods == null) return;
 
-            List<GoodsLog> _list = new List<GoodsLog>();
-            for (int i = 0; i < _list2.Count; i++)
+            List<GoodsLog> _goodsLogs = new List<GoodsLog>();
+            for (int i = 0; i < _goods.Count; i++)
             {
-                if (string.IsNullOrEmpty(_list2[i].Name)) continue;
+                if (string.IsNullOrEmpty(_goods[i].Name)) continue;
                 GoodsLog temp = new GoodsLog();
-                temp.Name = _list2[i].Name;
-                temp.Code = _list2[i].Goods_code;
-                temp.Orgin = _list2[i].CityName;
-                temp.Supplier_name = _list2[i].SupplierName;
-                _list.Add(temp);
+                temp.Name = _goods[i].Name;
+                temp.Code = _goods[i].Goods_code;
+                temp.Orgin = _goods[i].CityName;
+                temp.Supplier_name = _goods[i].SupplierName;
+                _goodsLogs.Add(temp);
             }
-            showGoodsLog(_list);
+            showGoodsLog(_goodsLogs);
 
             //把焦点给回去
             sTextBox_goodscode.doFoucs();

@@ -64,8 +64,8 @@ namespace MileDor
 			}
 			if (e.KeyCode == Keys.Return && this.sTextBox_goods.getLen() == 13 && MainM.IsNumeric(this.sTextBox_goods.HTxt) && this.sTextBox_goods.HTxt.Substring(0, 2) == "25")
 			{
-				int num = int.Parse(this.sTextBox_goods.HTxt.Substring(2, 5));
-				this.goods_id = num;
+				int barcodeGoodsId = int.Parse(this.sTextBox_goods.HTxt.Substring(2, 5));
+				this.goods_id = barcodeGoodsId;
 				this.checking = 1;
 				this.goodTips.Hide();
 				this.checking = 0;
@@ -78,7 +78,7 @@ namespace MileDor
 			{
 				return;
 			}
-			List<GoodsInfo> list = new List<GoodsInfo>();
+			List<GoodsInfo> goods = new List<GoodsInfo>();
 			if (this.sTextBox_goods.HTxt.Trim() == this.goodTips.lastKey)
 			{
 				return;
@@ -89,12 +89,12 @@ namespace MileDor
 				return;
 			}
 			this.goodTips.lastKey = this.sTextBox_goods.HTxt.Trim();
-			string text = "deleted=0";
-			list = MainM.GDB.GetLIST<GoodsInfo>(text + " and ( name like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or fullname like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or qpym like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or py like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or sn like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or barcode like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' ) limit 10");
-			this.showGoods(list);
-			if (list != null && list.Count > 0)
+			string deletedFilter = "deleted=0";
+			goods = MainM.GDB.GetLIST<GoodsInfo>(deletedFilter + " and ( name like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or fullname like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or qpym like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or py like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or sn like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' or barcode like '%" + MainM.replaceSqlInj(this.sTextBox_goods.HTxt.Trim()) + "%' ) limit 10");
+			this.showGoods(goods);
+			if (goods != null && goods.Count > 0)
 			{
-				this.goods_id = list[0].ID;
+				this.goods_id = goods[0].ID;
 				return;
 			}
 			this.goods_id = 0;

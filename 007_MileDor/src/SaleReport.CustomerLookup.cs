@@ -24,32 +24,32 @@ namespace MileDor
             header.Add("sessionType", "1");
             List<FormItemModel> param = new List<FormItemModel>();
 
-            FormItemModel itemModel = new FormItemModel();
-            itemModel.Key = "coId";
-            itemModel.Value = TorvaniaData.CompanyId.ToString();
-            param.Add(itemModel);
-            FormItemModel item1 = new FormItemModel();
-            item1.Key = "keywords";
-            item1.Value = keyword;
-            param.Add(item1);
+            FormItemModel companyItem = new FormItemModel();
+            companyItem.Key = "coId";
+            companyItem.Value = TorvaniaData.CompanyId.ToString();
+            param.Add(companyItem);
+            FormItemModel keywordItem = new FormItemModel();
+            keywordItem.Key = "keywords";
+            keywordItem.Value = keyword;
+            param.Add(keywordItem);
             // Company id and keywords go out as form items on a GET, while the login and session
             // identify the caller through the headers.
-            string returnS = TorvaniaData.Http(TorvaniaData.RootURL + "/api/customer/searchCustomer", param, "GET", header);
-            dynamic returns = Newtonsoft.Json.JsonConvert.DeserializeObject(returnS);
+            string response = TorvaniaData.Http(TorvaniaData.RootURL + "/api/customer/searchCustomer", param, "GET", header);
+            dynamic reply = Newtonsoft.Json.JsonConvert.DeserializeObject(response);
 
-            int code = returns.code;
+            int code = reply.code;
             List<CustomerInfo> cList = new List<CustomerInfo>();
             if (code != 10000)
                 return null;
             // Assumes data is a JSON array whenever code is 10000; anything else fails at run time
             // on the dynamic access.
-            int count = returns.data.Count;
+            int count = reply.data.Count;
             for (int i = 0; i < count; i++)
             {
                 CustomerInfo info = new CustomerInfo();
-                info.Id = returns.data[i].customerId;
-                info.Customer_name = returns.data[i].customerName;
-                info.Customer_number = returns.data[i].customerSn;
+                info.Id = reply.data[i].customerId;
+                info.Customer_name = reply.data[i].customerName;
+                info.Customer_number = reply.data[i].customerSn;
                 cList.Add(info);
             }
             return cList;

@@ -25,22 +25,22 @@ namespace MileDor
             headers.Add("sessionType", "1");
 
             List<FormItemModel> postData = new List<FormItemModel>();
-            FormItemModel goodid1 = new FormItemModel();
-            goodid1.Key = "shopId";
-            goodid1.Value = HongData.ShopId.ToString();
-            postData.Add(goodid1);
+            FormItemModel shopItem = new FormItemModel();
+            shopItem.Key = "shopId";
+            shopItem.Value = HongData.ShopId.ToString();
+            postData.Add(shopItem);
 
-            FormItemModel goodid2 = new FormItemModel();
-            goodid2.Key = "timeBegin";
+            FormItemModel beginItem = new FormItemModel();
+            beginItem.Key = "timeBegin";
             // Dates go to the service as yyyyMMdd, e.g. 20240105, while the subtitle below uses
             // yyyy-MM-dd for display.
-            goodid2.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
-            postData.Add(goodid2);
+            beginItem.Value = dateTimePickerbegindate.Value.ToString("yyyyMMdd");
+            postData.Add(beginItem);
 
-            FormItemModel goodid3 = new FormItemModel();
-            goodid3.Key = "timeEnd";
-            goodid3.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
-            postData.Add(goodid3);
+            FormItemModel endItem = new FormItemModel();
+            endItem.Key = "timeEnd";
+            endItem.Value = dateTimePickerenddate.Value.ToString("yyyyMMdd");
+            postData.Add(endItem);
 
             string title = dateTimePickerbegindate.Value.ToString("yyyy-MM-dd") + "至" + dateTimePickerenddate.Value.ToString("yyyy-MM-dd");
             this.msubtitle = "(" + title + ")";
@@ -50,15 +50,15 @@ namespace MileDor
             // still holds an earlier value.
             if (!string.IsNullOrEmpty(sTextBox_customername.HTxt))
             {
-                FormItemModel goodid4 = new FormItemModel();
-                goodid4.Key = "customerId";
-                goodid4.Value = this.customerid.ToString();
-                postData.Add(goodid4);
+                FormItemModel customerItem = new FormItemModel();
+                customerItem.Key = "customerId";
+                customerItem.Value = this.customerid.ToString();
+                postData.Add(customerItem);
             }
             string apiutl = HongData.RootURL + "/api/shopReport/getSaleGoodsByCustomerPrint";
             string result = HongData.Http(apiutl, postData, "GET", headers);
-            dynamic obj = JsonConvert.DeserializeObject<dynamic>(result);
-            int code = obj.code;
+            dynamic reply = JsonConvert.DeserializeObject<dynamic>(result);
+            int code = reply.code;
             int Count;
             List<WebCustomerGoodsList> customerlist = new List<WebCustomerGoodsList>();
             // Code 10002 raises the re-login command but does not return. Because 10002 is not
@@ -80,23 +80,23 @@ namespace MileDor
             // Each goodsList entry is one customer's row with its totals, and its nested
             // customerList holds that customer's goods lines. The outer list is keyed by customer
             // despite its name.
-            Count = obj.data.saleSummation.goodsList.Count;
+            Count = reply.data.saleSummation.goodsList.Count;
             for (int i = 0; i < Count; i++)
             {
                 WebCustomerGoodsList cr = new WebCustomerGoodsList();
-                cr.customerId = obj.data.saleSummation.goodsList[i].customerId;
-                cr.customerName = obj.data.saleSummation.goodsList[i].customerName;
-                cr.goodsId = obj.data.saleSummation.goodsList[i].goodsId;
-                cr.goodsName = obj.data.saleSummation.goodsList[i].goodsName;
-                cr.saleNumber = obj.data.saleSummation.goodsList[i].saleNumber;
-                cr.saleWeight = obj.data.saleSummation.goodsList[i].saleWeight;
-                cr.packMoney = obj.data.saleSummation.goodsList[i].packMoney;
-                cr.weightMoney = obj.data.saleSummation.goodsList[i].weightMoney;
-                cr.totalMoney = obj.data.saleSummation.goodsList[i].totalMoney;
+                cr.customerId = reply.data.saleSummation.goodsList[i].customerId;
+                cr.customerName = reply.data.saleSummation.goodsList[i].customerName;
+                cr.goodsId = reply.data.saleSummation.goodsList[i].goodsId;
+                cr.goodsName = reply.data.saleSummation.goodsList[i].goodsName;
+                cr.saleNumber = reply.data.saleSummation.goodsList[i].saleNumber;
+                cr.saleWeight = reply.data.saleSummation.goodsList[i].saleWeight;
+                cr.packMoney = reply.data.saleSummation.goodsList[i].packMoney;
+                cr.weightMoney = reply.data.saleSummation.goodsList[i].weightMoney;
+                cr.totalMoney = reply.data.saleSummation.goodsList[i].totalMoney;
                 // The JSON arrays are read through dynamic, so a missing field or a null array
                 // fails at run time rather than compile time.
-                int goodlistcount = obj.data.saleSummation.goodsList[i].customerList.Count;
-                dynamic goodsListobj = obj.data.saleSummation.goodsList[i].customerList;
+                int goodlistcount = reply.data.saleSummation.goodsList[i].customerList.Count;
+                dynamic goodsListobj = reply.data.saleSummation.goodsList[i].customerList;
                 List<WebCustomerGoodsInfo> goodsList = new List<WebCustomerGoodsInfo>();
                 for (int j = 0; j < goodlistcount; j++)
                 {
@@ -122,23 +122,23 @@ namespace MileDor
             }
             this.customerlist = customerlist;
             WebBilShopInfo web = new WebBilShopInfo();
-            web.coName = obj.data.reportDocument.coName;
-            web.complaintTel = obj.data.reportDocument.complaintTel;
-            web.complaintName = obj.data.reportDocument.complaintName;
-            web.shopAddress = obj.data.reportDocument.shopAddress;
+            web.coName = reply.data.reportDocument.coName;
+            web.complaintTel = reply.data.reportDocument.complaintTel;
+            web.complaintName = reply.data.reportDocument.complaintName;
+            web.shopAddress = reply.data.reportDocument.shopAddress;
             this.billshopinfo = web; 
             // This synthetic row carries the grand totals from saleSummation, not from the rows
             // summed here. It is labelled through customerName with an empty goodsName so it
             // prints as a total line.
-            WebCustomerGoodsInfo cr1 = new WebCustomerGoodsInfo();
-            cr1.goodsName = "";
-            cr1.customerName = "总合计：";
-            cr1.goodsNumber = obj.data.saleSummation.saleNumber;
-            cr1.goodsWeight = obj.data.saleSummation.saleWeight;
-            cr1.packMoney = obj.data.saleSummation.packMoney;
-            cr1.weightMoney = obj.data.saleSummation.weightMoney;
-            cr1.totalMoney = obj.data.saleSummation.totalMoney;
-            this.total_info = cr1;
+            WebCustomerGoodsInfo totalRow = new WebCustomerGoodsInfo();
+            totalRow.goodsName = "";
+            totalRow.customerName = "总合计：";
+            totalRow.goodsNumber = reply.data.saleSummation.saleNumber;
+            totalRow.goodsWeight = reply.data.saleSummation.saleWeight;
+            totalRow.packMoney = reply.data.saleSummation.packMoney;
+            totalRow.weightMoney = reply.data.saleSummation.weightMoney;
+            totalRow.totalMoney = reply.data.saleSummation.totalMoney;
+            this.total_info = totalRow;
         }
     }
 }

@@ -154,8 +154,8 @@ namespace ValnoVia
             Color drak = Color.FromArgb(243, 249, 255);
             Brush brush = new SolidBrush(drak);
 
-            Color drak1 = Color.Black;
-            Pen pen = new Pen(drak1, 0.6f);
+            Color lineColor = Color.Black;
+            Pen pen = new Pen(lineColor, 0.6f);
             // With no data, only a header row is drawn, at row 1; row 0 stays empty.
             if (_datatable == null)
             {         

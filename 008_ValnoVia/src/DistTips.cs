@@ -286,50 +286,50 @@ namespace ValnoVia
             Color c = Color.FromArgb(0xed, 0xf3, 0xff);
             Brush brush = new SolidBrush(c);
             e.Graphics.FillRectangle(brush, new RectangleF(new PointF(0f, 50f), new SizeF((float) this.Width, (float) this.itemheight)));
-            Color color2 = Color.FromArgb(0xf3, 0xf9, 0xff);
-            Brush brush2 = new SolidBrush(color2);
+            Color highlightColor = Color.FromArgb(0xf3, 0xf9, 0xff);
+            Brush highlightBrush = new SolidBrush(highlightColor);
             if (this.leftsign == 1)
             {
                 // When _index is -1 or past the rows, this rectangle lands in the header area or
                 // beyond the list.
-                e.Graphics.FillRectangle(brush2, new RectangleF(new PointF(0f, this.title_height + (this._index * this.itemheight)), new SizeF((float) ((int) (((double) this.Width) * 0.4)), (float) this.itemheight)));
+                e.Graphics.FillRectangle(highlightBrush, new RectangleF(new PointF(0f, this.title_height + (this._index * this.itemheight)), new SizeF((float) ((int) (((double) this.Width) * 0.4)), (float) this.itemheight)));
             }
             else
             {
-                e.Graphics.FillRectangle(brush2, new RectangleF(new PointF((float) ((int) (((double) this.Width) * 0.4)), this.title_height + (this._city_index * this.itemheight)), new SizeF((float) this.Width, (float) this.itemheight)));
+                e.Graphics.FillRectangle(highlightBrush, new RectangleF(new PointF((float) ((int) (((double) this.Width) * 0.4)), this.title_height + (this._city_index * this.itemheight)), new SizeF((float) this.Width, (float) this.itemheight)));
             }
             if (this.province_index > -1)
             {
-                e.Graphics.FillRectangle(brush2, new RectangleF(new PointF(0f, this.title_height + (this.province_index * this.itemheight)), new SizeF((float) ((int) (((double) this.Width) * 0.4)), (float) this.itemheight)));
+                e.Graphics.FillRectangle(highlightBrush, new RectangleF(new PointF(0f, this.title_height + (this.province_index * this.itemheight)), new SizeF((float) ((int) (((double) this.Width) * 0.4)), (float) this.itemheight)));
             }
-            Color color3 = Color.FromArgb(200, 200, 200);
-            Pen pen = new Pen(color3, 1f);
+            Color dividerColor = Color.FromArgb(200, 200, 200);
+            Pen pen = new Pen(dividerColor, 1f);
             // The divider starts at y=84, 10 px below where the rows begin.
             e.Graphics.DrawLine(pen, (float) (this.Width * 0.4), 84f, (float) (this.Width * 0.4), (float) this.Height);
             this.drawTitle(e, 0f, 0.4f, "省份");
             this.drawTitle(e, 0.4f, 0.6f, "城市");
             if (this._datatable != null)
             {
-                int num = 0;
-                foreach (DataRow row in this._datatable.Rows)
+                int rowIndex = 0;
+                foreach (DataRow provinceRow in this._datatable.Rows)
                 {
                     this.x_begin = 0f;
                     // x_begin is reset before each drawContent call, because drawContent advances
                     // it by widthp.
-                    this.drawContent(e, num, 0.4f, row["city_name"].ToString());
-                    num++;
+                    this.drawContent(e, rowIndex, 0.4f, provinceRow["city_name"].ToString());
+                    rowIndex++;
                 }
                 if (this._c_datatable == null)
                 {
                     // City rows are drawn only when province rows exist.
                     return;
                 }
-                num = 0;
-                foreach (DataRow row2 in this._c_datatable.Rows)
+                rowIndex = 0;
+                foreach (DataRow cityRow in this._c_datatable.Rows)
                 {
                     this.x_begin = 0.4f;
-                    this.drawContent(e, num, 0.6f, row2["city_name"].ToString());
-                    num++;
+                    this.drawContent(e, rowIndex, 0.6f, cityRow["city_name"].ToString());
+                    rowIndex++;
                 }
             }
         }
@@ -343,10 +343,10 @@ namespace ValnoVia
             float height = e.Graphics.MeasureString(txt, font).Height;
             // Text is centred inside its column share of (Width - 10). For example, with a width
             // of 247 and 0.4, the column is 94 px and the text starts at (94 - textWidth)/2.
-            int num3 = this.Width - 10;
-            int num4 = (int) (num3 * widthp);
-            int num5 = num4 - ((int) width);
-            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (num5 / 2)) + (this.x_begin * num3), (this.itemheight * _index) + this.title_height + ((this.itemheight - height) / 2f)));
+            int contentWidth = this.Width - 10;
+            int columnWidth = (int) (contentWidth * widthp);
+            int freeWidth = columnWidth - ((int) width);
+            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (freeWidth / 2)) + (this.x_begin * contentWidth), (this.itemheight * _index) + this.title_height + ((this.itemheight - height) / 2f)));
             this.x_begin += widthp;
             Pen pen = new Pen(c, 1f);
             // The separator spans the full width under each row, so city rows redraw the same
@@ -362,10 +362,10 @@ namespace ValnoVia
             Font font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0xe0);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num3 = this.Width - 10;
-            int num4 = (int) (num3 * widthp);
-            int num5 = num4 - ((int) width);
-            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (num5 / 2)) + (_start * num3), 50f + ((24f - height) / 2f)));
+            int contentWidth = this.Width - 10;
+            int columnWidth = (int) (contentWidth * widthp);
+            int freeWidth = columnWidth - ((int) width);
+            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (freeWidth / 2)) + (_start * contentWidth), 50f + ((24f - height) / 2f)));
         }
 
         private void drawTxt(PaintEventArgs e, float _start, float widthp, string txt)
@@ -376,9 +376,9 @@ namespace ValnoVia
             Font font = new Font("宋体", 10.5f, FontStyle.Bold, GraphicsUnit.Point, 0xe0);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num3 = this.Width;
-            int num4 = (int) (num3 - width);
-            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float) (num4 / 2), 20f));
+            int controlWidth = this.Width;
+            int freeWidth = (int) (controlWidth - width);
+            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF((float) (freeWidth / 2), 20f));
         }
 
         protected override void Dispose(bool disposing)

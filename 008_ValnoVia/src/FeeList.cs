@@ -71,24 +71,24 @@ namespace ValnoVia
             e.Graphics.FillRectangle(brush, new RectangleF(new PointF(0f, (float) (this._index * this.itemheight)), new SizeF((float) this.Width, (float) this.itemheight)));
             if (this._datatable != null)
             {
-                int num = 0;
+                int rowIndex = 0;
                 foreach (DataRow row in this._datatable.Rows)
                 {
                     this.x_begin = 0f;
-                    this.drawTxt(e, num, 0.15f, (num + 1).ToString());
-                    this.drawTxt(e, num, 0.25f, row["fee_code"].ToString());
-                    this.drawTxt(e, num, 0.25f, row["fee_name"].ToString());
-                    this.drawTxt(e, num, 0.25f, row["fee_type_str"].ToString());
+                    this.drawTxt(e, rowIndex, 0.15f, (rowIndex + 1).ToString());
+                    this.drawTxt(e, rowIndex, 0.25f, row["fee_code"].ToString());
+                    this.drawTxt(e, rowIndex, 0.25f, row["fee_name"].ToString());
+                    this.drawTxt(e, rowIndex, 0.25f, row["fee_type_str"].ToString());
                     // Status "0" is shown as disabled; any other value is shown as enabled.
                     if (row["status"].ToString() == "0")
                     {
-                        this.drawTxt(e, num, 0.1f, "禁用");
+                        this.drawTxt(e, rowIndex, 0.1f, "禁用");
                     }
                     else
                     {
-                        this.drawTxt(e, num, 0.1f, "启用");
+                        this.drawTxt(e, rowIndex, 0.1f, "启用");
                     }
-                    num++;
+                    rowIndex++;
                 }
             }
         }
@@ -106,10 +106,10 @@ namespace ValnoVia
             Font font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0xe0);
             float width = e.Graphics.MeasureString(txt, font).Width;
             float height = e.Graphics.MeasureString(txt, font).Height;
-            int num3 = this.Width - 10;
-            int num4 = (int) (num3 * widthp);
-            int num5 = num4 - ((int) width);
-            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (num5 / 2)) + (this.x_begin * num3), (this.itemheight * _index) + ((this.itemheight - height) / 2f)));
+            int contentWidth = this.Width - 10;
+            int columnWidth = (int) (contentWidth * widthp);
+            int freeWidth = columnWidth - ((int) width);
+            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (freeWidth / 2)) + (this.x_begin * contentWidth), (this.itemheight * _index) + ((this.itemheight - height) / 2f)));
             this.x_begin += widthp;
             e.Graphics.DrawLine(pen, 0, (_index + 1) * this.itemheight, this.Width, (_index + 1) * this.itemheight);
         }

@@ -49,11 +49,11 @@ namespace ValnoVia
             Pen pen = new Pen(c, 0.3f);
             Font font = new Font("微软雅黑", 9f, FontStyle.Bold, GraphicsUnit.Point, 0xe0);
             float width = e.Graphics.MeasureString(txt, font).Width;
-            int num2 = this.Width - 10;
-            int num3 = (int) (num2 * widthp);
-            int num4 = num3 - ((int) width);
+            int contentWidth = this.Width - 10;
+            int columnWidth = (int) (contentWidth * widthp);
+            int freeWidth = columnWidth - ((int) width);
             // Headers are centred in their column at a fixed y of 7.
-            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (num4 / 2)) + (this.x_begin * num2), 7f));
+            e.Graphics.DrawString(txt, font, new SolidBrush(color), new PointF(((float) (freeWidth / 2)) + (this.x_begin * contentWidth), 7f));
             this.x_begin += widthp;
         }
 

@@ -185,7 +185,7 @@ namespace ValnoVia
             else { 
                 this.BackColor = Color.White;
                 Color color = Color.FromArgb(24, 144, 255);
-                Brush b = new SolidBrush(color);
+                Brush accentBrush = new SolidBrush(color);
                 Color color_bg = Color.FromArgb(237, 243, 255);
                 Brush b_bg = new SolidBrush(color_bg);
                
@@ -206,7 +206,7 @@ namespace ValnoVia
                     e.Graphics.FillRectangle(b_bg, new RectangleF(new PointF(0, _index * itemheight + _boxheight), new SizeF(this.Width, itemheight)));
                     // A 5 px accent strip at the right edge; its width runs past the control and
                     // is clipped.
-                    e.Graphics.FillRectangle(b, new RectangleF(new PointF(this.Width-5, _index * itemheight + _boxheight), new SizeF(this.Width, itemheight)));
+                    e.Graphics.FillRectangle(accentBrush, new RectangleF(new PointF(this.Width-5, _index * itemheight + _boxheight), new SizeF(this.Width, itemheight)));
                 }
 
                 //判断是否有菜单
@@ -229,7 +229,7 @@ namespace ValnoVia
                         if (_selectindex == int.Parse(_row["menuindex"].ToString()))
                         {
                             e.Graphics.FillRectangle(b_bg, new RectangleF(new PointF(0, count * itemheight + _boxheight), new SizeF(this.Width, itemheight)));
-                            e.Graphics.FillRectangle(b, new RectangleF(new PointF(this.Width-5, count * itemheight + _boxheight), new SizeF(this.Width, itemheight)));
+                            e.Graphics.FillRectangle(accentBrush, new RectangleF(new PointF(this.Width-5, count * itemheight + _boxheight), new SizeF(this.Width, itemheight)));
                             drawBlueTxt(e, count, _menuname);
                         }
                         
@@ -460,15 +460,15 @@ namespace ValnoVia
 
         }
 
-        private void runOnUi(Action a)
+        private void runOnUi(Action action)
         {
             if (pictureBox_toggle.InvokeRequired)
             {
-                pictureBox_toggle.Invoke(a);
+                pictureBox_toggle.Invoke(action);
             }
             else
             {
-                a();
+                action();
             }
         }
 
@@ -476,7 +476,7 @@ namespace ValnoVia
         /// Rotates about the image centre. The output keeps the source size, so corners that turn
         /// outside it are cut off. The caller owns the returned Bitmap.
         /// </summary>
-        public Image RotateImage(Image img, float a)
+        public Image RotateImage(Image img, float angle)
         {
             Bitmap bitmap = new Bitmap(img.Width, img.Height);  // 以旋转图片作为参数创建位图对象//创建画布
             Graphics g = Graphics.FromImage(bitmap);
@@ -485,7 +485,7 @@ namespace ValnoVia
             // happen about the middle instead of the top-left corner.
             g.TranslateTransform(bitmap.Width / 2f, bitmap.Height / 2f); // 获取画布中心坐标
      
-            g.RotateTransform(a); // 旋转画布
+            g.RotateTransform(angle); // 旋转画布
             
             g.TranslateTransform(-(float)bitmap.Width / 2, -(float)bitmap.Height / 2);  // 恢复画布的坐标轴
   

@@ -159,7 +159,6 @@ namespace ZenleDor
             this.drawTxt(e, 0, 0.14f, "金额", 0);
             this.drawTxt(e, 0, 0.16f, "日期", 0);
             e.Graphics.DrawLine(solidPen, new Point(2 + this.marginLeft, y + 0x2d), new Point(((int)width) - 24 - this.marginLeft, y + 0x2d));
-            int unusedRowHeight = 0x1b;
             // Item range for the current page: with 30 per page, page 2 covers list indexes 30 to
             // 59, and the end is clamped to the list length so the last page can be short.
             int firstRow = (this.pageindex - 1) * this.pagesize;
@@ -170,7 +169,6 @@ namespace ZenleDor
             }
             // index starts at 1 because row 0 is the column header row.
             int index = 1;
-            float unusedTotal = 0f;
             for (int i = firstRow; i < endRow; i++)
             {
                 // Row numbering in the first column uses the absolute list index plus one, so

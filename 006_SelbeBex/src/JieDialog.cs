@@ -391,7 +391,6 @@ namespace SelbeBex
                 this.drawTxt(e, 0, 0.06f, "报损", 0, 0);
                 this.drawTxt(e, 0, 0.06f, "库存", 3, 0);
                 this.drawTxt(e, 0, 0.06f, "货差", 1, 0);
-                int num5 = 27;
                 if (_itemlist != null)
                 {
                     // Page one takes the first 14 rows and each later page takes pagesize rows,
@@ -404,7 +403,6 @@ namespace SelbeBex
                         endRow = _itemlist.Count;
                     }
                     int rowNumber = 1;
-                    float num9 = 0f;
                     for (int i = firstRow; i < endRow; i++)
                     {
                         this.x_begin = 0f;

@@ -255,7 +255,6 @@ namespace SelbeBex
 				endRow = _itemlist.Count;
 			}
 			int rowIndex = 1;
-			float unused = 0f;
 			for (int i = firstRow; i < endRow; i++)
 			{
 				x_begin = 0f;

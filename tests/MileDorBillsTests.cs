@@ -17,7 +17,7 @@ using Xunit;
 
 namespace ShopClient.Tests
 {
-    /// <summary>007_MileDor's bills: loan (借款单), repayment (还款单), loss (报损单), stock-take (盘点单) and the two reprint dialogs.</summary>
+    /// <summary>MileDor's bills: loan (借款单), repayment (还款单), loss (报损单), stock-take (盘点单) and the two reprint dialogs.</summary>
     [Collection("shop")]
     public class MileDorBillsTests : IDisposable
     {

@@ -155,11 +155,11 @@ namespace SelbeBex
                 int rowcount = json.data.Count;
                 for (int i = 0; i < rowcount; i++)
                 {
-                    CustomerInfo order = new CustomerInfo();
-                    order.Id = json.data[i].customerId;
-                    order.Customer_name = json.data[i].customerName;
-                    order.Customer_number = json.data[i].customerSn;
-                    customerlist.Add(order);
+                    CustomerInfo customer = new CustomerInfo();
+                    customer.Id = json.data[i].customerId;
+                    customer.Customer_name = json.data[i].customerName;
+                    customer.Customer_number = json.data[i].customerSn;
+                    customerlist.Add(customer);
                 }
                 return customerlist;
             }

@@ -54,13 +54,13 @@ namespace ZenleDor
             dynamic jsonObj = JsonConvert.DeserializeObject(json);
             int code = jsonObj.code;
             List<SelriLio.SupplierInfo> suppliers = new List<SelriLio.SupplierInfo>();
-            int pointer;
+            int count;
             // Only code 10000 is read as success. Any other code returns null, so callers must
             // check for null as well as for an empty list.
             if (code == 10000)
             {
-                pointer = jsonObj.data.Count;
-                for (int i = 0; i < pointer; i++)
+                count = jsonObj.data.Count;
+                for (int i = 0; i < count; i++)
                 {
                     SelriLio.SupplierInfo supplierInfo = new SelriLio.SupplierInfo();
                     supplierInfo.Id = jsonObj.data[i].supplierId;

@@ -123,6 +123,15 @@ namespace SelbeBex
         }
 
         /// <summary>
+        /// The pages the longest of the three fee columns needs, at pagesize rows a page.
+        /// </summary>
+        private int getFeePageCount()
+        {
+            int _feecount = Math.Max(getFeeListCount(supplier_list), Math.Max(getFeeListCount(incomelist), getFeeListCount(expan_list)));
+            return (int)Math.Ceiling((float)_feecount / (float)pagesize);
+        }
+
+        /// <summary>
         /// Counts each group's items plus 2 rows for its title and column header. This matches the
         /// rows getFeeLis builds.
         /// </summary>
@@ -392,10 +401,7 @@ namespace SelbeBex
                 this.pagecount = 1;
             else
                 this.pagecount = (int)Math.Ceiling((float)(_listcount - 14) / (float)pagesize) + 1;
-            int _feecount = Math.Max(getFeeListCount(supplier_list), Math.Max(getFeeListCount(incomelist), getFeeListCount(expan_list)));
-            int _feepages = (int)Math.Ceiling((float)_feecount / (float)pagesize);
-            if (_feepages > this.pagecount)
-                this.pagecount = _feepages;
+            this.pagecount = Math.Max(this.pagecount, getFeePageCount());
             // PrintPage advances pageindex itself. It is reset here so every print starts at page
             // 1.
             this.pageindex = 1;
@@ -1091,10 +1097,7 @@ namespace SelbeBex
                 this.pagecount = 1;
             else
                 this.pagecount = (int)Math.Ceiling((float)(_listcount - 14) / (float)pagesize)+1;
-            int _feecount = Math.Max(getFeeListCount(supplier_list), Math.Max(getFeeListCount(incomelist), getFeeListCount(expan_list)));
-            int _feepages = (int)Math.Ceiling((float)_feecount / (float)pagesize);
-            if (_feepages > this.pagecount)
-                this.pagecount = _feepages;
+            this.pagecount = Math.Max(this.pagecount, getFeePageCount());
             this.pageindex = 1;
 
             System.Drawing.Printing.PrinterSettings.StringCollection printers

@@ -100,9 +100,6 @@ namespace AlvaTia
             if ((int)reply.code == 10000)
             {
                 string datastr = JsonConvert.SerializeObject(reply.data);
-                // Every backslash is stripped from the re-serialized data before it is parsed into
-                // WebBuyList, so any escaped character inside string values loses its escape too.
-                datastr = datastr.Replace("\\", "");
                 WebBuyList buyList = JsonConvert.DeserializeObject<WebBuyList>(datastr);
                 int dayCount = buyList.goodsList.Count;
                 this.inComeSheet1.setData(buyList);

@@ -290,7 +290,8 @@ namespace ShopClient.Tests
         [Fact]
         public void BuyListDialogTotalsTheSavedNotesAndPrintsThem()
         {
-            SaveNote();
+            // A goods name with quotes in it comes through as it is.
+            SaveNote().goodsList[0].goodsName = "大白菜\"精品\"";
             var query = Open<BuyQueryForm>("进货查询", "BuyQueryForm_Load");
             var today = shop.Server.Data.consigns.Where(c => c.consignStatus == 1 && new DateTime(1970, 1, 1, 8, 0, 0).AddSeconds(c.createTime).Date == DateTime.Today).ToList();
             WebBuyList summary = null;
@@ -306,6 +307,7 @@ namespace ShopClient.Tests
             Assert.Equal(today.Sum(c => c.totalNumber), summary.totalNumber);
             Assert.Equal(today.Sum(c => c.totalMoney), summary.totalMoney, 2);
             Assert.Equal(today.Sum(c => c.goodsList.Count), summary.goodsList.Sum(d => d.goodsList.Count));
+            Assert.Contains(summary.goodsList.SelectMany(d => d.goodsList), g => g.goodsName == "大白菜\"精品\"");
             string text = Pdf.Printed(since, DateTime.Today.ToString("yyyy-MM-dd") + "至" + DateTime.Today.ToString("yyyy-MM-dd"));
             Assert.Contains("总合计", text);
             Assert.Contains("寿光蔬菜基地", text);

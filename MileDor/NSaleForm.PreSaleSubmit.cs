@@ -103,9 +103,6 @@ namespace MileDor
             orderinfo.Opid = ToInt(HongData.LoginID);
             orderinfo.Opman = "";
             orderinfo.Pre_owe_money = HongData.toInt(sTextBox_pre_qian.HTxt);
-            // Owe_money has not been assigned at this point, so the total owed is the previous
-            // debt plus whatever Owe_money already holds.
-            orderinfo.All_owe_money = orderinfo.Pre_owe_money + orderinfo.Owe_money;
             orderinfo.Total_money = saleBar1.getTotalMoney();
             orderinfo.Wxpay = ToInt(sTextBox_wxpay.HTxt);
             orderinfo.Alipay = ToInt(sTextBox_alipay.HTxt);
@@ -113,6 +110,9 @@ namespace MileDor
             // Paid amount is the sum of the three payment boxes, e.g. 50 WeChat + 30 Alipay + 20
             // cash gives 100.
             orderinfo.Pay_money = orderinfo.Wxpay + orderinfo.Alipay + orderinfo.Cash;
+            // What this order leaves owing, as at checkout: total − paid − tail.
+            orderinfo.Owe_money = (int)orderinfo.Total_money - orderinfo.Pay_money - orderinfo.Weishu;
+            orderinfo.All_owe_money = orderinfo.Pre_owe_money + orderinfo.Owe_money;
             if (HongData.LoginMode == 1)
             {
                 WebOrderInfo wObj = new WebOrderInfo();
@@ -186,11 +186,13 @@ namespace MileDor
                         _list[i].Orderid = id;
                         posdb.InsertData("pre_order_items", _list[i]);
                     }
+                    HongData.ShowBox("预开单成功");
+                    ClearOrder();
                 }
-                // The success message and ClearOrder run even when the insert returned no id and
-                // no items were saved.
-                HongData.ShowBox("预开单成功");
-                ClearOrder();
+                else
+                {
+                    HongData.ShowBox("预开单失败");
+                }
             }
 
         }

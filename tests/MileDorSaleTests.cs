@@ -183,6 +183,25 @@ namespace ShopClient.Tests
             Assert.Contains("删除成功", ShopFixture.Shown);
             Assert.DoesNotContain(shop.Server.Data.sales, s => s.saleSn == pre.saleSn);
             Assert.DoesNotContain(Rows(list), r => r["order_number"].ToString() == pre.saleSn);
+
+            // Offline the pre-sale is kept in the local database with what it leaves owing.
+            string db = PosDB.DBFile;
+            PosDB.DBFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".db");
+            try
+            {
+                page = Fill(shop, "C001", new[] { "G004", "6", "40" });
+                Type(page, "sTextBox_wxpay", "100");
+                TorvaniaData.LoginMode = 0;
+                Ui.Call(page, "pButton_pre_Click", page, EventArgs.Empty);
+                var saved = new PosDB().getData(new OrderInfo(), "pre_orders", "id>0");
+                Assert.Equal((146, saved.Pre_owe_money + 146), (saved.Owe_money, saved.All_owe_money));
+                Assert.Contains("预开单成功", ShopFixture.Shown);
+            }
+            finally
+            {
+                TorvaniaData.LoginMode = 1;
+                PosDB.DBFile = db;
+            }
         }
 
         [Fact]

@@ -149,11 +149,13 @@ namespace MileDor
                         _list[i].Orderid = _orderid;
                         _posdb.InsertData("order_items", _list[i]);
                     }
+                    TorvaniaData.ShowBox("订单成功");
+                    ClearOrder();
                 }
-                // This message and ClearOrder run even when _orderid is 0 or less and no items
-                // were saved.
-                TorvaniaData.ShowBox("订单成功");
-                ClearOrder();
+                else
+                {
+                    TorvaniaData.ShowBox("开单失败");
+                }
             }
         }
 

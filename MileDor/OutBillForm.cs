@@ -283,9 +283,15 @@ namespace MileDor
 							orderInfo.Mobile = sTextBox_mobile.HTxt;
 							orderInfo.Rtime = "";
 							PosDB posDB = new PosDB();
-							posDB.InsertData("orders", orderInfo);
-							HongData.ShowBox("记账成功");
-							ClearBox();
+							if (posDB.InsertData("orders", orderInfo) > 0)
+							{
+								HongData.ShowBox("记账成功");
+								ClearBox();
+							}
+							else
+							{
+								HongData.ShowBox("记账失败");
+							}
 						}
 					}
 				}

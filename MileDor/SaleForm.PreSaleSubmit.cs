@@ -184,11 +184,13 @@ namespace MileDor
                         _list[i].Orderid = orderid;
                         pos.InsertData("pre_order_items", _list[i]);
                     }
+                    TorvaniaData.ShowBox("预开单成功");
+                    ClearOrder();
                 }
-                // The success message and ClearOrder run whether or not the header insert returned
-                // an id.
-                TorvaniaData.ShowBox("预开单成功");
-                ClearOrder();
+                else
+                {
+                    TorvaniaData.ShowBox("预开单失败");
+                }
             }
 
         }

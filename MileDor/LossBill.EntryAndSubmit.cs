@@ -236,9 +236,6 @@ namespace MileDor
                 // The suggestion list skipped goods with no name, so they are skipped here too
                 // before _rindex picks the matching GoodsInfo.
                 goodsinfo = TempGoodsList.FindAll(g => !string.IsNullOrEmpty(g.Name))[_rindex];
-                // goodsid is set only in LoginMode 1; in other modes it stays 0 and pButton2_Click
-                // refuses to add the item.
-                goodsid = goodsinfo.Id;
             }
             else
             {
@@ -247,6 +244,7 @@ namespace MileDor
                 // SQL string literal.
                 goodsinfo = db.getData<GoodsInfo>(new GoodsInfo(), "goods", "goods_code='" + _row["code"].ToString().Replace("'", "''") + "'");
             }
+            goodsid = goodsinfo.Id;
 
             string unitt = goodsinfo.Unit.ToString();
             // Units 0 (斤) and 1 (公斤) are weighed, 2 (件) and 3 (袋) are counted, so the weight box

@@ -140,6 +140,15 @@ namespace SelbeBex
         }
 
         /// <summary>
+        /// The pages the longest of the four fee tables needs, at pagesize rows a page.
+        /// </summary>
+        private int getFeePageCount()
+        {
+            int feeCount = Math.Max(Math.Max(this.getFeeListCount(this.supplier_list), this.getFeeListCount(this.wei_list)), Math.Max(this.getFeeListCount(this.incomelist), this.getFeeListCount(this.expan_list)));
+            return (int)Math.Ceiling((float)feeCount / (float)this.pagesize);
+        }
+
+        /// <summary>
         /// Counts the rows getFeeLis produces: 2 per group plus its entries.
         /// </summary>
         private int getFeeListCount(List<List<WebFeeDetail>> _list)
@@ -180,6 +189,8 @@ namespace SelbeBex
                 // The float division and ceiling round a partial last page up to a whole page.
                 this.pagecount = (int)Math.Ceiling((float)listCount / (float)this.pagesize);
             }
+            // A fee table longer than the goods table adds pages of its own.
+            this.pagecount = Math.Max(this.pagecount, this.getFeePageCount());
             // One DayBigBox per page, stacked top to bottom. Growing panel1 fires panel1_Resize,
             // which shows or hides the scroll bar.
             for (int i = 0; i < this.pagecount; i++)
@@ -358,6 +369,8 @@ namespace SelbeBex
             {
                 this.pagecount = (int)Math.Ceiling((float)listCount / (float)this.pagesize);
             }
+            // A fee table longer than the goods table adds pages of its own.
+            this.pagecount = Math.Max(this.pagecount, this.getFeePageCount());
             this.pageindex = 1;
             this.print_rebill.Print();
         }
@@ -1160,6 +1173,8 @@ namespace SelbeBex
             {
                 this.pagecount = (int)Math.Ceiling((float)listCount / (float)this.pagesize);
             }
+            // A fee table longer than the goods table adds pages of its own.
+            this.pagecount = Math.Max(this.pagecount, this.getFeePageCount());
             this.pageindex = 1;
             PrinterSettings.StringCollection installedPrinters = PrinterSettings.InstalledPrinters;
             // Prints to the first installed printer whose name contains "PDF". The match is

@@ -269,6 +269,14 @@ namespace ShopClient.Tests
                 Ui.Call(day, "pButton4_Click", day, EventArgs.Empty);
                 Assert.Contains("262", Pdf.Printed(since, "(2021年03月15日至2021年03月15日)"));
                 SaveAs(file, () => Ui.Call(day, "pButton2_Click", day, EventArgs.Empty));
+                // Twenty incomes fill more than a page: their last rows print on a second page (pdftotext
+                // ends each page with a form feed; the fee tables themselves fall off the page under Mono).
+                var incomes = Enumerable.Range(1, 20).Select(i => new WebFeeDetail { title = "收入", name = "收入" + i, money = i.ToString() }).ToList();
+                day.setFeeList(new List<List<WebFeeDetail>> { incomes }, new List<List<WebFeeDetail>>(), new List<List<WebFeeDetail>>(), new List<List<WebFeeDetail>>());
+                System.Threading.Thread.Sleep(1100);
+                since = DateTime.Now;
+                Ui.Call(day, "pButton5_Click", day, EventArgs.Empty);
+                Assert.Equal(2, Pdf.Printed(since, "(2021年03月15日至2021年03月15日)").Count(c => c == '\f'));
             });
             string csv = File.ReadAllText(file);
             Assert.Contains("寿光蔬菜基地,10,300,20,3,15,262", csv);

@@ -40,11 +40,11 @@ namespace ValnoVia
             // nothing.
             if (this._index >= 0 && this._datatable != null && this._index < this._datatable.Rows.Count)
             {
-                // The arguments go out in the order id, fee_type_str, fee_name, status, filling
+                // The arguments go out in the order id, fee_code, fee_name, status, filling
                 // the delegate's id, code, name and status parameters. status must parse as an
                 // int.
                 if (this.OnItemSelect != null)
-                    this.OnItemSelect(this._datatable.Rows[this._index]["id"].ToString(), this._datatable.Rows[this._index]["fee_type_str"].ToString(), this._datatable.Rows[this._index]["fee_name"].ToString(), int.Parse(this._datatable.Rows[this._index]["status"].ToString()));
+                    this.OnItemSelect(this._datatable.Rows[this._index]["id"].ToString(), this._datatable.Rows[this._index]["fee_code"].ToString(), this._datatable.Rows[this._index]["fee_name"].ToString(), int.Parse(this._datatable.Rows[this._index]["status"].ToString()));
                 this.Invalidate();
             }
         }

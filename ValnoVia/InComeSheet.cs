@@ -145,8 +145,9 @@ namespace ValnoVia
         } 
 
         /// <summary>
-        /// Sets showtype 1 for x from 85% to 90% and 2 for x from 90% to 99% of Width minus 10.
-        /// Clicks outside the row count, or with no data, leave the control without repainting.
+        /// Sets showtype 1 for x from 85% to 90% and 2 for x from 90% to 99% of Width minus 10, and
+        /// hands the row's outlaySn and expenseType on with it, as InComeList does. Clicks outside
+        /// the row count, or with no data, leave the control without repainting.
         /// </summary>
         private void do_MouseClick(object sender, MouseEventArgs e)
         {
@@ -168,10 +169,11 @@ namespace ValnoVia
             }
             if (OnItemSelect != null)
             {
-                if (_datatable == null || _index >= _datatable.Rows.Count)
+                if (_datatable == null || _index < 0 || _index >= _datatable.Rows.Count)
                 {
                     return;
                 }
+                OnItemSelect(_datatable.Rows[_index]["outlaySn"].ToString(), _datatable.Rows[_index]["expenseType"].ToString(), showtype);
             }
             this.Invalidate();
           

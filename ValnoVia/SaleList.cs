@@ -84,17 +84,16 @@ namespace ValnoVia
                     // other lists.
                     drawTxt(e, _i, 0.07f, dr["id"].ToString());
                     drawTxt(e, _i, 0.21f, dr["goods_name"].ToString());
-                    // These cells draw the column captions as fixed text, not fields from the row.
-                    drawTxt(e, _i, 0.07f, "件数");
-                    drawTxt(e, _i, 0.07f, "重量");
-                    drawTxt(e, _i, 0.07f, "单位");
-                    drawTxt(e, _i, 0.07f, "减水");
-                    drawTxt(e, _i, 0.07f, "净重");
-                    drawTxt(e, _i, 0.07f, "单价");
-                    drawTxt(e, _i, 0.07f, "包装费");
-                    drawTxt(e, _i, 0.07f, "过磅费");
-                    drawTxt(e, _i, 0.07f, "金额");
-                    drawTxt(e, _i, 0.07f, "产地");
+                    drawTxt(e, _i, 0.07f, dr["jian_count"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["all_weight"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["unit"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["cut_off"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["weight"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["price"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["pack_fee"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["guo_fee"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["sub_total"].ToString());
+                    drawTxt(e, _i, 0.07f, dr["origin"].ToString());
                     _i++;
                 }
             }

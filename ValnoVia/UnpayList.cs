@@ -117,8 +117,8 @@ namespace ValnoVia
         {
             // The row is y / 34, and a y of 0 or less means no row.
             if (e.Location.Y > 0) _index = e.Location.Y / itemheight; else _index = -1;
-            if (_datatable == null || _index >= _datatable.Rows.Count) return;
-         
+            if (_datatable == null || _index < 0 || _index >= _datatable.Rows.Count) return;
+            if (OnItemSelect != null) OnItemSelect(_datatable.Rows[_index]["customerId"].ToString());
             this.Invalidate();
         }
 

@@ -1287,7 +1287,7 @@ namespace JallaVia
             photo.SetAbsolutePosition(startX, yw - 50);
             doc.Add(photo);
             writetxt(cb, TorvaniaDB.TorvaniaData.CompanyName, startX + 45, 20, 16);
-            string titlestr = "补打收入单";
+            string titlestr = btype > 0 ? "补打支出单" : "补打收入单";
             float fontwd1 = bf1.GetWidthPoint(titlestr, 12);
             float startX2 = (xw - fontwd1) / 2;
             writetxt(cb, titlestr, startX2, 45, 12);

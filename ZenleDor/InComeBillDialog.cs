@@ -13,7 +13,7 @@ using System.Windows.Forms;
 namespace ZenleDor
 {
     /// <summary>
-    /// 补打收入单：按单号取回一张收支单，显示、打印，或导出 PDF（PDFTool.printToPDF_Bill）。
+    /// 补打收入单（支出单）：按单号取回一张收支单，显示、打印，或导出 PDF（PDFTool.printToPDF_Bill）。
     /// FeeBillDialog（档口费用）和 SupplierFeeDialog（供应商费用）是同一个对话框，单据类别不同。
     /// </summary>
     public class InComeBillDialog : Form
@@ -53,7 +53,7 @@ namespace ZenleDor
 
         string title()
         {
-            return "补打收入单" + (btype == 1 ? "(档口费用)" : btype == 2 ? "(供应商费用)" : "");
+            return (btype > 0 ? "补打支出单" : "补打收入单") + (btype == 1 ? "(档口费用)" : btype == 2 ? "(供应商费用)" : "");
         }
 
         /// <summary>取回单号为 id 的收支单并显示。</summary>
@@ -118,7 +118,7 @@ namespace ZenleDor
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "PDF文件(*.pdf)|*.pdf";
-            sfd.FileName = "补打收入单";
+            sfd.FileName = btype > 0 ? "补打支出单" : "补打收入单";
             sfd.AddExtension = true;
             if (sfd.ShowDialog() != DialogResult.OK)
             {

@@ -40,7 +40,7 @@ namespace ShopClient.Tests
             }
         }
 
-        /// <summary>Writes the layout for a document of n lines; returns the file and the number, a line's name and the total it must show.</summary>
+        /// <summary>Writes the layout for a document of n lines; returns the file and the number, a line's name and the total it must show (and any other text it must show).</summary>
         static string[] Write(string layout, int n)
         {
             string file = Path.Combine(Path.GetTempPath(), "jallavia-" + Guid.NewGuid().ToString("N") + ".pdf");
@@ -74,7 +74,8 @@ namespace ShopClient.Tests
                     return new[] { file, "HK20240301", "李四", "1400" };
                 default:
                     tool.printToPDF_Bill(file, new WebFeeDetailInfo { outlaySn = "ZC20240301", createTime = 1709251200, _operator = "赵六", expenseName = "电费", outlayMoney = "86.5", remark = "三月" }, 1);
-                    return new[] { file, "ZC20240301", "电费", "86.5" };
+                    // A stall fee is an expense, headed as one.
+                    return new[] { file, "ZC20240301", "电费", "86.5", "补打支出单" };
             }
         }
 
@@ -93,7 +94,7 @@ namespace ShopClient.Tests
                 string[] got = Write(layout, 2);
                 Assert.Contains("/Subtype/Image", File.ReadAllText(got[0]));
                 string text = Text(got[0]);
-                Assert.True(text.Contains(got[1]) && text.Contains(got[2]) && text.Contains(got[3]) && text.Contains(TorvaniaData._SHOPBILL_.complaintName), layout + ":\n" + text);
+                Assert.True(got.Skip(1).All(text.Contains) && text.Contains(TorvaniaData._SHOPBILL_.complaintName), layout + ":\n" + text);
             }
             // A purchase slip of two full pages of 12 lines still ends with its totals row.
             string[] full = Write("进货单", 24);

@@ -47,7 +47,7 @@ namespace MileDor
 			// not there.
 			string logoFileName = TorvaniaData._SALEBILL_.coLogo.Substring(TorvaniaData._SALEBILL_.coLogo.LastIndexOf("/") + 1);
 			string logoPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", logoFileName);
-			e.Graphics.DrawImage(Image.FromFile(logoPath), new Rectangle((int)logoX + this.marginLeft, 25, 40, 40));
+			using (Image logoImage = Image.FromFile(logoPath)) e.Graphics.DrawImage(logoImage, new Rectangle((int)logoX + this.marginLeft, 25, 40, 40));
 			e.Graphics.DrawString(coName, titleFont, black, new PointF(logoX + (float)this.marginLeft + 50f, 35f), format);
 			int headerTop = 95;
 			string snText = "单号：" + this.orderinfo.lossSn;
@@ -124,7 +124,7 @@ namespace MileDor
 			// The QR image is resolved the same way as the logo.
 			string qrFileName = TorvaniaData._SALEBILL_.qrUrl.Substring(TorvaniaData._SALEBILL_.qrUrl.LastIndexOf("/") + 1);
 			string qrPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrFileName);
-			e.Graphics.DrawImage(Image.FromFile(qrPath), new Rectangle(5 + this.marginLeft, (int)height - 67, 55, 55));
+			using (Image qrImage = Image.FromFile(qrPath)) e.Graphics.DrawImage(qrImage, new Rectangle(5 + this.marginLeft, (int)height - 67, 55, 55));
 			string qrCaptionTop = "扫一扫关";
 			e.Graphics.DrawString(qrCaptionTop, bodyFont, black, new PointF((float)(70 + this.marginLeft), (float)((int)height - 56)), format);
 			string qrCaptionBottom = "注公众号";

@@ -584,7 +584,7 @@ namespace MileDor
             // to be in the webimage folder already.
             string _logo = TorvaniaData._SALEBILL_.coLogo.Substring(TorvaniaData._SALEBILL_.coLogo.LastIndexOf("/") + 1);
             string _logopath = System.AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + _logo;
-            e.Graphics.DrawImage(Image.FromFile(_logopath), new Rectangle((int)_con_left + marginLeft, 45, 40, 40));
+            using (Image logoImage = Image.FromFile(_logopath)) e.Graphics.DrawImage(logoImage, new Rectangle((int)_con_left + marginLeft, 45, 40, 40));
 
             e.Graphics.DrawString(_co_name, _font1, _brush, new PointF(_con_left + marginLeft + 50, 55), _stringFormat);
 
@@ -718,7 +718,7 @@ namespace MileDor
             #region 尾部二维码
             string _qrname = TorvaniaData._SALEBILL_.qrUrl.Substring(TorvaniaData._SALEBILL_.qrUrl.LastIndexOf("/") + 1);
             string _qrpath = System.AppDomain.CurrentDomain.BaseDirectory + "webimage\\" + _qrname;
-            e.Graphics.DrawImage(Image.FromFile(_qrpath), new Rectangle(5 + marginLeft, (int)_height - 67, 55, 55));
+            using (Image qrImage = Image.FromFile(_qrpath)) e.Graphics.DrawImage(qrImage, new Rectangle(5 + marginLeft, (int)_height - 67, 55, 55));
             string _tiptxt1 = "扫一扫关";
             e.Graphics.DrawString(_tiptxt1, _font2, _brush, new PointF(70 + marginLeft, (int)_height - 56), _stringFormat);
             string _tiptxt2 = "注公众号";

@@ -43,7 +43,7 @@ namespace MileDor
 			// the application directory. With no "/", the whole string is used.
 			string logo = TorvaniaData._SALEBILL_.coLogo.Substring(TorvaniaData._SALEBILL_.coLogo.LastIndexOf("/") + 1);
 			string largepic = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", logo);
-			e.Graphics.DrawImage(Image.FromFile(largepic), new System.Drawing.Rectangle((int)startw1 + marginLeft, 25, 40, 40));
+			using (Image logoImage = Image.FromFile(largepic)) e.Graphics.DrawImage(logoImage, new System.Drawing.Rectangle((int)startw1 + marginLeft, 25, 40, 40));
 			e.Graphics.DrawString(cotitle, font1, mybrush, new PointF(startw1 + marginLeft + 50, 35), format);
 			int y00 = 95;
 			string orderno = "单号：" + orderinfo.inventorySn;
@@ -112,7 +112,7 @@ namespace MileDor
 			//二维码
 			string qrcode = TorvaniaData._SALEBILL_.qrUrl.Substring(TorvaniaData._SALEBILL_.qrUrl.LastIndexOf("/") + 1);
 			string smallpic = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", qrcode);
-			e.Graphics.DrawImage(Image.FromFile(smallpic), new System.Drawing.Rectangle(5 + marginLeft, (int)pageHeight - 67, 55, 55));
+			using (Image qrImage = Image.FromFile(smallpic)) e.Graphics.DrawImage(qrImage, new System.Drawing.Rectangle(5 + marginLeft, (int)pageHeight - 67, 55, 55));
 			string label1 = "扫一扫关";
 			e.Graphics.DrawString(label1, font3, mybrush, new PointF(70 + marginLeft, (int)pageHeight - 56), format);
 			string label2 = "注公众号";

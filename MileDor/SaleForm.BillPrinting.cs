@@ -64,7 +64,7 @@ namespace MileDor
                 // string is used. Image.FromFile throws if the file is not there.
                 string imgName = HongDB.HongData._SALEBILL_.coLogo.Substring(HongDB.HongData._SALEBILL_.coLogo.LastIndexOf("/") + 1);
                 string imgpath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", imgName);
-                e.Graphics.DrawImage(Image.FromFile(imgpath), new Rectangle((int)distance.X + marginLeft, (int)distance.Y, 40, 40));
+                using (Image logoImage = Image.FromFile(imgpath)) e.Graphics.DrawImage(logoImage, new Rectangle((int)distance.X + marginLeft, (int)distance.Y, 40, 40));
                 // The name starts 50 px after the logo's left edge, which keeps it to the right of
                 // the 40 px image.
                 distance.X = sidepx + marginLeft + 50;
@@ -245,7 +245,7 @@ namespace MileDor
                 //二维码		
                 string imgName1 = HongDB.HongData._SALEBILL_.qrUrl.Substring(HongDB.HongData._SALEBILL_.qrUrl.LastIndexOf("/") + 1);
                 string imgpath1 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "webimage", imgName1);
-                e.Graphics.DrawImage(Image.FromFile(imgpath1),    // 二维码所在文件夹
+                using (Image qrImage = Image.FromFile(imgpath1)) e.Graphics.DrawImage(qrImage,    // 二维码所在文件夹
                     new Rectangle(5 + marginLeft, (int)height - 67, 55, 55));
                 //扫描二维码
                 string scanQRCode1 = "扫一扫关";

@@ -661,11 +661,11 @@ namespace MileDor
                 int _nw3 = (int)e.Graphics.MeasureString(_n3, _font3).Width;
                 e.Graphics.DrawString(_n3, _font3, _brush, new PointF(200 + marginLeft - _nw3, _per_height + _line_height + (_height_spance * _line_num)), _stringFormat);
                 //包装
-                string _n7 = _itemlist[i].Price.ToString();
+                string _n7 = _itemlist[i].Pack_fee.ToString();
                 int _nw7 = (int)e.Graphics.MeasureString(_n7, _font3).Width;
                 e.Graphics.DrawString(_n7, _font3, _brush, new PointF(220 + marginLeft + _wordwidth4 - _nw7, _per_height + _line_height + (_height_spance * _line_num)), _stringFormat);
                 //磅重
-                string _n4 = _itemlist[i].Price.ToString();
+                string _n4 = _itemlist[i].All_weight.ToString();
                 int _nw4 = (int)e.Graphics.MeasureString(_n4, _font3).Width;
                 e.Graphics.DrawString(_n4, _font3, _brush, new PointF(250 + marginLeft + _wordwidth5 - _nw4, _per_height + _line_height + (_height_spance * _line_num)), _stringFormat);
                 //合计
@@ -696,9 +696,8 @@ namespace MileDor
                 //----
                 string _n8 = saleBox1.BuyCount.ToString();
                 int _nw8 = (int)e.Graphics.MeasureString(_n8, _font3).Width;
-                // The piece-count total is placed using the weight column's x position but the
-                // piece-count header's width.
-                e.Graphics.DrawString(_n8, _font3, _brush, new PointF(100 + marginLeft + _wordwidth1 - _nw8, _per_height + 47 + (_height_spance * _line_num)), _stringFormat);
+                // The piece-count total is right-aligned under the piece-count header.
+                e.Graphics.DrawString(_n8, _font3, _brush, new PointF(70 + marginLeft + _wordwidth1 - _nw8, _per_height + 47 + (_height_spance * _line_num)), _stringFormat);
 
                 string _n9 = saleBox1.TotalMoney.ToString();
                 int _nw9 = (int)e.Graphics.MeasureString(_n9, _font3).Width;

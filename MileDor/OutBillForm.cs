@@ -599,6 +599,22 @@ namespace MileDor
 
 		private void label17_Click(object sender, EventArgs e)
 		{
+			// The same checks as the plain record button, before anything is posted.
+			if (customer_id == -1)
+			{
+				HongData.ShowBox("请填写客户信息");
+				return;
+			}
+			if (string.IsNullOrEmpty(sTextBox_contact.HTxt) || string.IsNullOrEmpty(sTextBox_mobile.HTxt))
+			{
+				HongData.ShowBox("请完善联系人信息");
+				return;
+			}
+			if (toInt(sTextBox_money.HTxt) <= 0)
+			{
+				HongData.ShowBox("借款金额需大于0");
+				return;
+			}
 			bool online = HongData.LoginMode == 1;
 			if (online)
 			{

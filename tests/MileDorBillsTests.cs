@@ -95,7 +95,14 @@ namespace ShopClient.Tests
             float before = c.totalArrears;
             Form page = LoanPage(shop, "C002");
             Assert.Equal(c.contactsName, Ui.Field<STextBox>(page, "sTextBox_contact").HTxt);
+            // 记账并打印 checks the form as 记账 does: without a phone nothing is posted.
+            string tel = Ui.Field<STextBox>(page, "sTextBox_mobile").HTxt;
+            Type(page, "sTextBox_mobile", "");
             Type(page, "sTextBox_money", "650");
+            int loans = shop.Server.Data.loans.Count;
+            Click(page, "label17_Click");
+            Assert.Equal((loans, "请完善联系人信息"), (shop.Server.Data.loans.Count, ShopFixture.Shown.Last()));
+            Type(page, "sTextBox_mobile", tel);
             Type(page, "sTextBox_reason", "进货周转");
             DateTime since = DateTime.Now;
             Click(page, "label17_Click");
